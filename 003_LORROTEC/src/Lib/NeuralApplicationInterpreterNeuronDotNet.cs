@@ -1,0 +1,38 @@
+using LORROTEC.Lib;
+using LORROTEC.Num;
+using LORROTEC.Neural;
+
+#pragma warning disable 162
+
+namespace LORROTEC.Lib
+  {
+  /// <summary>
+  /// Implements simple command-line intepreter that installs NeuronDotNet commands
+  /// related to training of neral network(s).
+  /// </summary>
+
+  public class NeuralApplicationInterpreterNeuronDotNet : NeuralApplicationInterpreter
+    {
+
+    /// <summary>
+    /// Defaults to case-insensitive command names.
+    /// </summary>
+    public NeuralApplicationInterpreterNeuronDotNet() : this(false)
+      {
+      // empty
+      }
+
+    /// <summary>
+    /// All command installation is left to the base interpreter.
+    /// </summary>
+    public NeuralApplicationInterpreterNeuronDotNet(bool caseSensitive) : base(caseSensitive)
+      {
+      // empty
+      }
+
+
+
+    } // NeuralApplicationInterpreterNeuronDotNet
+
+
+  } // LORROTEC.Lib

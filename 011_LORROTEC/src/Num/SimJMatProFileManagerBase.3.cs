@@ -1,0 +1,1017 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Collections.Generic;
+using LORROTEC.Lib;
+
+namespace LORROTEC.Num
+{
+    /// <summary>
+    /// Manages file system for material simulations.
+    /// </summary>
+    public abstract partial class SimJMatProFileManagerBase : ILockable
+    {
+
+        /// <summary>
+        /// Full path to the data directory where directories with corrupted material parameters are moved.
+        /// <br>
+        /// When setting, use null to clear the value. All other values are ignored.<br>
+        /// When the get method returns the computed path, the value computed in 
+        /// the set method is properly updated, and should be subsequently stable 
+        /// (even if the user changes the root directory).
+        /// </summary>
+        public virtual string StorageMaterialMaterialDataCorruptedDirectoryPath
+        {
+            get
+            {
+                lock (Lock)
+                {
+                    if (_storageMaterialMaterialDataCorruptedDirectoryPath == null)
+                    {
+                        // The root must be defined only on the first read. Once the path is
+                        // cached, a missing root no longer throws.
+                        if (string.IsNullOrEmpty(RootDataDirectoryPath))
+                            throw new InvalidOperationException("Root data directory path is not defined (null or empty string).");
+                        // The path is computed once from the root and then cached. Later changes
+                        // to RootDataDirectoryPath have no effect until the cache is cleared by
+                        // setting this property to null.
+                        _storageMaterialMaterialDataCorruptedDirectoryPath = Path.Combine(RootDataDirectoryPath, StorageMaterialMaterialDataCorruptedDirectoryname);
+                    }
+                    return _storageMaterialMaterialDataCorruptedDirectoryPath;
+                }
+            }
+            protected set
+            {
+                lock (Lock)
+                {
+                    // Null or empty is the only accepted value, and it clears the cached path. Any
+                    // other value throws rather than being ignored.
+                    if (!string.IsNullOrEmpty(value))
+                    {
+                        throw new InvalidOperationException("Name of the storage directory can not be modified.");
+                    }
+                    _storageMaterialMaterialDataCorruptedDirectoryPath = null;
+                }
+            }
+        }
+
+        public bool MoveMaterialDirectory(string materialDirectoryPath, string storageDirectoryPath)
+        {
+            if (string.IsNullOrEmpty(materialDirectoryPath))
+                throw new ArgumentException("Material directory path is not specified (null or empty string).");
+            if (string.IsNullOrEmpty(storageDirectoryPath))
+                throw new ArgumentException("Storage directory path is not specified (null or empty string).");
+            bool fileMoved = false;
+            bool locked = false;
+            try
+            {
+                // A timeout of -1 waits indefinitely. The cross-process mutex is held across the
+                // existence check, the busy check and the move, so no other holder of the mutex
+                // can set the busy flag between the check and the move.
+                locked = LockFileMutex.WaitOne(-1);
+                // The storage directory is created first because Directory.Move needs the parent
+                // of the target to exist.
+                if (!Directory.Exists(storageDirectoryPath))
+                    Directory.CreateDirectory(storageDirectoryPath);
+                if (!Directory.Exists(materialDirectoryPath))
+                {
+                    Console.WriteLine(Environment.NewLine + Environment.NewLine + 
+                        "ERROR: Can not move material directory, does not exist: " +
+                        Environment.NewLine + "  " + materialDirectoryPath +
+                        Environment.NewLine + Environment.NewLine);
+                    LogFileWriter.WriteLine(Environment.NewLine + Environment.NewLine +
+                        "ERROR: Can not move material directory, does not exist: " +
+                        Environment.NewLine + "  " + materialDirectoryPath +
+                        Environment.NewLine + Environment.NewLine);
+                }
+                else if (IsBusyFlagSet(materialDirectoryPath))
+                {
+                    Console.WriteLine(Environment.NewLine + Environment.NewLine +
+                        "ERROR: Can not move material directory, it has busy flag set: " +
+                        Environment.NewLine + "  " + materialDirectoryPath +
+                        Environment.NewLine + Environment.NewLine);
+                    LogFileWriter.WriteLine(Environment.NewLine + Environment.NewLine +
+                        "ERROR: Can not move material directory, it has busy flag set: " +
+                        Environment.NewLine + "  " + materialDirectoryPath +
+                        Environment.NewLine + Environment.NewLine);
+                }
+                else
+                {
+                    // The target keeps the leaf name of the material directory. For example,
+                    // material "D:\data\run17" with storage "D:\store\calc" gives
+                    // "D:\store\calc\run17".
+                    string storageSubDir = Path.Combine(storageDirectoryPath, Path.GetFileName(materialDirectoryPath));
+                    // Moving can fail if the target already exists in storage. In that case
+                    // the existing target is deleted and the directory is moved again.
+                    try
+                    {
+                        Directory.Move(materialDirectoryPath, storageSubDir);
+                        fileMoved = true;
+                    }
+                    catch (IOException)
+                    {
+                        // The existing copy in storage is deleted recursively, with all its
+                        // contents, before the second attempt. If this delete or the second move
+                        // throws, the exception leaves the method, the finally block still runs,
+                        // and nothing is returned.
+                        Directory.Delete(storageSubDir, true);
+                        Directory.Move(materialDirectoryPath, storageSubDir);
+                        fileMoved = true;
+                    }
+                }
+            }
+            catch (AbandonedMutexException aue)
+            {
+                // When the mutex is received in an abandoned state, it is released here and the
+                // method returns false without checking or moving anything.
+                if (aue.Mutex != null)
+                {
+                    aue.Mutex.ReleaseMutex();
+                    locked = false;
+                }
+            }
+            finally
+            {
+                // The mutex is released only if this call acquired it, because ReleaseMutex throws
+                // when the calling thread does not own the mutex.
+                if (locked) LockFileMutex.ReleaseMutex();
+            }
+            return fileMoved;
+        }
+
+        /// <summary>
+        /// Moves directories where material properties were successfully calculated
+        /// from data root to StorageMaterialCalculatedDirectoryPath.
+        /// Use with caution.
+        /// </summary>
+        public int MoveMaterialDirectoryToStorageMaterialCalculated()
+        {
+            int numberMoved = 0;
+            List<DirectoryInfo> list = null;
+            int n = 0;
+            Console.WriteLine(Environment.NewLine + "Moving to storage: directories where material properties were successfully calculated...");
+            LogFileWriter.WriteLine(Environment.NewLine + "Moving to storage: directories where material properties were successfully calculated...");
+            LogFileWriter.Flush(); 
+            // The list is filled through a ref parameter. A null or empty list results only in the
+            // "no directories" message and a return value of 0.
+            GetMaterialDirectoriesWhereMaterialCalculated(ref list);
+            if (list != null) n = list.Count;
+            if (n == 0)
+            {
+                Console.WriteLine("  There are no directoried to move.");
+                LogFileWriter.WriteLine("  There are no directoried to move.");
+            }
+            else
+            {
+                foreach (DirectoryInfo di in list)
+                {
+                    Console.WriteLine("  Moving " + di.Name + "...");
+                    LogFileWriter.WriteLine("  Moving " + di.Name + "...");
+                    LogFileWriter.Flush(); 
+                    bool cool = false;
+                    // move to storage only of it is still material calculated
+                    // since it might have been changed since its path was read
+                    if (IsMaterialCalculated(di.FullName) && !IsBusyFlagSet(di.FullName) && !IsMaterialDirectoryCorrupted(di.FullName))
+                    {
+                        cool = MoveMaterialDirectory(di.FullName, StorageMaterialCalculatedDirectoryPath);
+                        if (!cool)
+                        {
+                            Console.WriteLine("  Directory not moved (reason unknown).");
+                            LogFileWriter.WriteLine("  Directory not moved (reason unknown).");
+                        }
+                        else
+                        {
+                            Console.WriteLine("    ... done moving " + di.Name);
+                            LogFileWriter.WriteLine("    ... done moving " + di.Name);
+                            numberMoved++;
+                        }
+                    }
+                    else
+                    {
+                        Console.WriteLine("  Directory not moved, status changed.");
+                        LogFileWriter.WriteLine("  Directory not moved, status changed.");
+                    }
+                }
+            }
+            Console.WriteLine("Number of moved directories: " + numberMoved + Environment.NewLine);
+            LogFileWriter.WriteLine("Number of moved directories: " + numberMoved + Environment.NewLine);
+            LogFileWriter.Flush();
+            LogFileWriter = null;
+            return numberMoved;
+        }
+
+        /// <summary>
+        /// Moves directories where calculation is still buisy to StorageBusyFlagSetDirectoryPath.<br>
+        /// Use with caution.
+        /// </summary>
+        /// <returns>Number of successfuly moved directories.</returns>
+        public int MoveMaterialDirectoryToStorageBusyFlagSet()
+        {
+            int numberMoved = 0;
+            List<DirectoryInfo> list = null;
+            int n = 0;
+            Console.WriteLine(Environment.NewLine + "Moving to storage: directories where busy flag is set...");
+            LogFileWriter.WriteLine(Environment.NewLine + "Moving to storage: directories where busy flag is set...");
+            LogFileWriter.Flush();
+            GetMaterialDirectoriesWhereBusySet(ref list);
+            if (list != null) n = list.Count;
+            if (n == 0)
+            {
+                Console.WriteLine("  There are no directoried to move.");
+                LogFileWriter.WriteLine("  There are no directoried to move.");
+            }
+            else
+            {
+                foreach (DirectoryInfo di in list)
+                {
+                    Console.WriteLine("  Moving " + di.Name + "...");
+                    LogFileWriter.WriteLine("  Moving " + di.Name + "...");
+                    LogFileWriter.Flush();
+                    bool cool = false;
+                    // The busy flag must be cleared before moving, because MoveMaterialDirectory
+                    // refuses to move any directory that still has the busy flag set.
+                    if (IsBusyFlagSet(di.FullName))
+                    {
+                        Console.WriteLine("  Warning: busy flag cleared!");
+                        LogFileWriter.WriteLine("  Warning: busy flag cleared!");
+                        ClearBusyFlag(di.FullName);
+                        cool = MoveMaterialDirectory(di.FullName, StorageBusyFlagSetDirectoryPath);
+                        if (!cool)
+                        {
+                            Console.WriteLine("Directory not moved (reason unknown).");
+                            LogFileWriter.WriteLine("Directory not moved (reason unknown).");
+                        }
+                        else
+                        {
+                            Console.WriteLine("    ... done moving " + di.Name);
+                            LogFileWriter.WriteLine("    ... done moving " + di.Name);
+                            numberMoved++;
+                        }
+                    }
+                    else
+                    {
+                        Console.WriteLine("  Directory not moved, status changed.");
+                        LogFileWriter.WriteLine("  Directory not moved, status changed.");
+                    }
+                }
+            }
+            Console.WriteLine("Number of moved directories: " + numberMoved + Environment.NewLine);
+            LogFileWriter.WriteLine("Number of moved directories: " + numberMoved + Environment.NewLine);
+            LogFileWriter.Flush();
+            LogFileWriter = null;
+            return numberMoved;
+        }
+
+        /// <summary>
+        /// Moves directories where calculation TImed Out to StorageTimedoutDirectoryPath.<br>
+        /// Use with caution.
+        /// </summary>
+        /// <returns>Number of successfuly moved directories.</returns>
+        public int MoveMaterialDirectoryToStorageTimedout()
+        {
+            int numberMoved = 0;
+            List<DirectoryInfo> list = null;
+            int n = 0;
+            Console.WriteLine(Environment.NewLine + "Moving to storage: directories where material calculation timed out...");
+            LogFileWriter.WriteLine(Environment.NewLine + "Moving to storage: directories where material calculation timed out...");
+            LogFileWriter.Flush();
+            GetMaterialDirectoriesWhereTimedout(ref list);
+            if (list != null) n = list.Count;
+            if (n == 0)
+            {
+                Console.WriteLine("  There are no directoried to move.");
+                LogFileWriter.WriteLine("  There are no directoried to move.");
+            }
+            else
+            {
+                foreach (DirectoryInfo di in list)
+                {
+                    Console.WriteLine("  Moving " + di.Name + "...");
+                    LogFileWriter.WriteLine("  Moving " + di.Name + "...");
+                    LogFileWriter.Flush();
+                    bool cool = false;
+                    // The timed-out flag is re-read because it may have changed since the list was
+                    // built.
+                    if (!IsTimedoutFlagSet(di.FullName))
+                    {
+                        Console.WriteLine("  Directory not moved, status changed.");
+                        LogFileWriter.WriteLine("  Directory not moved, status changed.");
+                    }
+                    else
+                    {
+                        // A timed-out run may still carry its busy flag. It is cleared so the move
+                        // is not refused, and a warning is written because a live run could lose
+                        // its marker.
+                        if (IsBusyFlagSet(di.FullName))
+                        {
+                            Console.WriteLine("  WARNING: busy flag cleared!");
+                            LogFileWriter.WriteLine("  WARNING: busy flag cleared!");
+                            ClearBusyFlag(di.FullName);
+                        }
+                        cool = MoveMaterialDirectory(di.FullName, StorageTimedoutDirectoryPath);
+                        if (!cool)
+                        {
+                            Console.WriteLine("Directory not moved (reason unknown).");
+                            LogFileWriter.WriteLine("Directory not moved (reason unknown).");
+                        }
+                        else
+                        {
+                            Console.WriteLine("    ... done moving " + di.Name);
+                            LogFileWriter.WriteLine("    ... done moving " + di.Name);
+                            numberMoved++;
+                        }
+                    }
+                }
+            }
+            Console.WriteLine("Number of moved directories: " + numberMoved + Environment.NewLine);
+            LogFileWriter.WriteLine("Number of moved directories: " + numberMoved + Environment.NewLine);
+            LogFileWriter.Flush();
+            LogFileWriter = null;
+            return numberMoved;
+        }
+
+        /// <summary>
+        /// Moves directories where calculation failed to StorageMaterialCalculationFailedDirectoryPath, unless
+        /// the directory is marked as having finished succesfuly calculation.
+        /// <br>
+        /// Use with caution.
+        /// </summary>
+        /// <returns>Number of successfuly moved directories.</returns>
+        public int MoveMaterialDirectoryToStorageCalculationFailed()
+        {
+            int numberMoved = 0;
+            List<DirectoryInfo> list = null;
+            int n = 0;
+            Console.WriteLine(Environment.NewLine + "Moving to storage: directories where material calculation failed...");
+            LogFileWriter.WriteLine(Environment.NewLine + "Moving to storage: directories where material calculation failed...");
+            LogFileWriter.Flush();
+            GetMaterialDirectoriesWhereCalculationFailed(ref list);
+            if (list != null) n = list.Count;
+
+            if (n == 0)
+            {
+                Console.WriteLine("  There are no directoried to move.");
+                LogFileWriter.WriteLine("  There are no directoried to move.");
+            }
+            else
+            {
+                bool moved;
+                foreach (DirectoryInfo di in list)
+                {
+                    Console.WriteLine("  Moving " + di.Name + "...");
+                    LogFileWriter.WriteLine("  Moving " + di.Name + "...");
+                    LogFileWriter.Flush();
+                    moved = false;
+                    // A successful-calculation marker takes precedence over the failure listing,
+                    // so such a directory stays in place for the calculated batch.
+                    if (IsMaterialCalculated(di.FullName))
+                    {
+                        Console.WriteLine("  Directory not moved, status changed (material properties calculated).");
+                        LogFileWriter.WriteLine("  Directory not moved, status changed (material properties calculated).");
+                    }
+                    else
+                    {
+                        if (IsBusyFlagSet(di.FullName))
+                        {
+                            Console.WriteLine("  WARNING: busy flag cleared!");
+                            LogFileWriter.WriteLine("  WARNING: busy flag cleared!");
+                            ClearBusyFlag(di.FullName);
+                        }
+                        moved = MoveMaterialDirectory(di.FullName, StorageMaterialCalculationFailedDirectoryPath);
+                        if (!moved)
+                        {
+                            Console.WriteLine("Directory not moved (reason unknown).");
+                            LogFileWriter.WriteLine("Directory not moved (reason unknown).");
+                        }
+                        else
+                        {
+                            Console.WriteLine("    ... done moving " + di.Name);
+                            LogFileWriter.WriteLine("    ... done moving " + di.Name);
+                            numberMoved++;
+                        }
+                    }
+                }
+            }
+            Console.WriteLine("Number of moved directories: " + numberMoved + Environment.NewLine);
+            LogFileWriter.WriteLine("Number of moved directories: " + numberMoved + Environment.NewLine);
+            LogFileWriter.Flush();
+            LogFileWriter = null;
+            return numberMoved;
+        }
+        
+        /// <summary>
+        /// Moves directories where material data are corrupted to StorageMaterialCalculationFailedDirectoryPath, unless
+        /// the directory is no longer marked as having corrupted data.
+        ///   <br>
+        /// Use with caution.
+        /// </summary>
+        /// <returns>Number of successfuly moved directories.</returns>
+        public int MoveMaterialDirectoryToStorageDataCorrupted()
+        {
+            int numberMoved = 0;
+            List<DirectoryInfo> list = null;
+            int n = 0;
+            Console.WriteLine(Environment.NewLine + "Moving to storage: directories where material data (parameters) is corrupted...");
+            LogFileWriter.WriteLine(Environment.NewLine + "Moving to storage: directories where material data (parameters) is corrupted...");
+            LogFileWriter.Flush();
+            GetMaterialDirectoriesWhereMaterialDataCorrupted(ref list);
+            if (list != null) n = list.Count;
+
+            if (n == 0)
+            {
+                Console.WriteLine("  There are no directoried to move.");
+                LogFileWriter.WriteLine("  There are no directoried to move.");
+            }
+            else
+            {
+                bool moved;
+                foreach (DirectoryInfo di in list)
+                {
+                    Console.WriteLine("  Moving " + di.Name + "...");
+                    LogFileWriter.WriteLine("  Moving " + di.Name + "...");
+                    LogFileWriter.Flush();
+                    moved = false;
+                    // Only directories that still read as corrupted are moved. The busy flag is
+                    // cleared first, as in the other batches.
+                    if (!IsMaterialDirectoryCorrupted(di.FullName))
+                    {
+                        Console.WriteLine("  Directory not moved, status changed (data not corrupted any more).");
+                        LogFileWriter.WriteLine("  Directory not moved, status changed (data not corrupted any more).");
+                    }
+                    else
+                    {
+                        if (IsBusyFlagSet(di.FullName))
+                        {
+                            Console.WriteLine("  WARNING: busy flag cleared!");
+                            LogFileWriter.WriteLine("  WARNING: busy flag cleared!");
+                            ClearBusyFlag(di.FullName);
+                        }
+                        // The target here is StorageMaterialCalculationFailedDirectoryPath.
+                        moved = MoveMaterialDirectory(di.FullName, StorageMaterialCalculationFailedDirectoryPath);
+                        if (!moved)
+                        {
+                            Console.WriteLine("Directory not moved (reason unknown).");
+                            LogFileWriter.WriteLine("Directory not moved (reason unknown).");
+                        }
+                        else
+                        {
+                            Console.WriteLine("    ... done moving " + di.Name);
+                            LogFileWriter.WriteLine("    ... done moving " + di.Name);
+                            numberMoved++;
+                        }
+                    }
+                }
+            }
+            Console.WriteLine("Number of moved directories: " + numberMoved + Environment.NewLine);
+            LogFileWriter.WriteLine("Number of moved directories: " + numberMoved + Environment.NewLine);
+            LogFileWriter.Flush();
+            LogFileWriter = null;
+            return numberMoved;
+        }
+
+        /// <summary>
+        /// Moves directories to storage. 
+        /// Use with caution.
+        /// </summary>
+        public int MoveMaterialDirectoriesToStorageAll(bool moveBusy, bool moveMaterialCalculated)
+        {
+            // The total is the sum of the counts returned by the individual batches.
+            int numberMoved = 0;
+            Console.WriteLine(Environment.NewLine + "Moving material directories to storage...");
+            LogFileWriter.WriteLine(Environment.NewLine + "Moving material directories to storage...");
+            if (!moveBusy)
+            {
+                Console.WriteLine("  Directories with busy flag set will be excluded.");
+                LogFileWriter.WriteLine("  Directories with busy flag set will be excluded.");
+            }
+            if (!moveMaterialCalculated)
+            {
+                Console.WriteLine("  Directories where material properties were successfully calculated will be excluded.");
+                LogFileWriter.WriteLine("  Directories where material properties were successfully calculated will be excluded.");
+            }
+            LogFileWriter.Flush();
+
+            // The order matters. Each batch moves directories out of the data root, so later
+            // listings no longer see them. Calculated runs are taken first, and failed runs last
+            // so that they are only what remains after the other statuses.
+            if (moveMaterialCalculated)
+                numberMoved += MoveMaterialDirectoryToStorageMaterialCalculated();
+            numberMoved += MoveMaterialDirectoryToStorageTimedout();
+            numberMoved += MoveMaterialDirectoryToStorageDataCorrupted();
+            // When moveBusy is false, busy directories are never moved by the busy batch. The
+            // timed-out, corrupted and failed batches still clear the busy flag and move their own
+            // matches.
+            if (moveBusy)
+                numberMoved += MoveMaterialDirectoryToStorageBusyFlagSet();
+            numberMoved += MoveMaterialDirectoryToStorageCalculationFailed();
+            Console.WriteLine("Moving material directories to storage done, total moved: " + numberMoved + "." + Environment.NewLine);
+            LogFileWriter.WriteLine("Moving material directories to storage done, total moved: " + numberMoved + "." + Environment.NewLine);
+            return numberMoved;
+        }
+
+        /// <summary>
+        /// Checks whether material calculation is busy by verifying if 
+        /// StorageFilesNameMaterialLocalSpecificationMessageCalculationBusy file exists 
+        /// in the data directory.
+        /// </summary>
+        public bool IsMaterialCalculationBusy()
+        {
+            bool isBusy = false;
+            bool lLocked = false;
+            try
+            {
+                lLocked = LockFileMutex.WaitOne(-1);
+                // The directory check runs inside the try block. Its exception therefore leaves
+                // through the finally block, which releases the mutex.
+                if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
+                    throw new InvalidOperationException("Material data directory is not defined.");
+                // Marker files are tested only while the mutex is held, so the answer reflects a
+                // state in which no other holder of the mutex was creating or deleting them.
+                if (File.Exists(MsgMaterialCalculationBusyPath))
+                    isBusy = true;
+                else
+                    isBusy = false;
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+            return isBusy;
+        }
+
+        /// <summary>
+        /// Deletes the StorageFilesNameMaterialLocalSpecificationMessageCalculationBusy file in the main data directory.
+        /// </summary>
+        public virtual void ClearMaterialCalculationBusy()
+        {
+            bool lLocked = false;
+            try
+            {
+                lLocked = LockFileMutex.WaitOne(-1);
+                // Any failure while deleting the marker is swallowed, so clearing is best effort
+                // and never throws. File.Delete also does nothing when the file is absent.
+                try
+                { File.Delete(MsgMaterialCalculationBusyPath); }
+                catch
+                { }
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+        }
+
+        /// <summary>
+        /// Set the StorageFilesNameMaterialLocalSpecificationMessageCalculationBusy file in the data directory.
+        /// </summary>
+        public virtual bool SetMaterialCalculationBusy()
+        {
+            bool result = false;
+            // The loop repeats until this call creates the marker itself. While another party
+            // holds the marker, the loop sleeps _waitSleepTimeSeconds between attempts and can
+            // wait indefinitely. The method therefore only ever returns true.
+            while (!result)
+            {
+                bool lLocked = true;
+                try
+                {
+                    lLocked = LockFileMutex.WaitOne(-1);
+                    string filename = MsgMaterialCalculationBusyPath;
+                    // The existence test and the creation happen under the same mutex hold, so two
+                    // callers that both use the mutex cannot both create the marker.
+                    if (!File.Exists(filename))
+                    {
+                        using (TextWriter w = new StreamWriter(filename))
+                        {
+                            // The result is set only after the StreamWriter has opened the file.
+                            // If opening throws, the exception leaves the loop, and the finally
+                            // block releases the mutex first.
+                            result = true;
+                            w.WriteLine(DateTime.Now.ToString() + Environment.NewLine + "Material calculation busy.");
+                        }
+                    }
+                }
+                finally
+                {
+                    if (lLocked) LockFileMutex.ReleaseMutex();
+                }
+                // The sleep happens outside the mutex so other processes can clear the marker in
+                // the meantime.
+                if (!result) 
+                    Util.SleepSeconds(_waitSleepTimeSeconds);
+            }
+            return result;
+        }
+
+
+
+        /// <summary>
+        /// Checks whether material calculation is finished by verifying if 
+        /// StorageFilesNameMaterialLocalSpecificationMessageCalculationFinished file exists 
+        /// in the data directory.
+        /// </summary>
+        public bool IsMaterialCalculationFinished()
+        {
+            bool isFinished = false;
+            bool lLocked = false;
+            try
+            {
+                lLocked = LockFileMutex.WaitOne(-1);
+                if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
+                    throw new InvalidOperationException("Material data directory is not defined.");
+                if (File.Exists(MsgMaterialCalculationFinishedPath))
+                    isFinished = true;
+                else
+                    isFinished = false;
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+            return isFinished;
+        }
+
+        /// <summary>
+        /// Deletes the StorageFilesNameMaterialLocalSpecificationMessageCalculationFinished file in the data directory.
+        /// </summary>
+        public virtual void ClearMaterialCalculationFinished()
+        {
+            bool lLocked = false;
+            try
+            {
+                // Here the mutex wait is inside the catch-all as well, so an
+                // AbandonedMutexException is swallowed by that inner catch and does not reach the
+                // outer handler.
+                try
+                {
+                    lLocked = LockFileMutex.WaitOne(-1);
+                    File.Delete(MsgMaterialCalculationFinishedPath);
+                }
+                catch
+                { }
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+        }
+
+        /// <summary>
+        /// Set the StorageFilesNameMaterialLocalSpecificationMessageCalculationFinished file in the data directory.
+        /// </summary>
+        public virtual void SetMaterialCalculationFinished()
+        {
+            bool lLocked = false;
+            try
+            {
+                lLocked = LockFileMutex.WaitOne(-1);
+                string filename = MsgMaterialCalculationFinishedPath;
+                // The StreamWriter constructor creates or overwrites the file. Setting the marker
+                // when it already exists just replaces its contents with the new timestamp.
+                using (TextWriter w = new StreamWriter(filename))
+                {
+                    w.WriteLine(DateTime.Now.ToString() + Environment.NewLine + "Material calculation finished.");
+                }
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+        }
+
+
+
+        /// <summary>
+        /// Checks whether material calculation timed out by verifying if 
+        /// StorageFilesNameMaterialLocalSpecificationMessageCalculationTimedout file exists 
+        /// in the data directory.
+        /// </summary>
+        public bool IsMaterialCalculationTimedout()
+        {
+            bool Timedoutd = false;
+            bool lLocked = false;
+            try
+            {
+                lLocked = LockFileMutex.WaitOne(-1);
+                if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
+                    throw new InvalidOperationException("Material data directory is not defined.");
+                if (File.Exists(MsgMaterialCalculationTimedoutPath))
+                    Timedoutd = true;
+                else
+                    Timedoutd = false;
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+            return Timedoutd;
+        }
+
+        /// <summary>
+        /// Deletes the StorageFilesNameMaterialLocalSpecificationMessageCalculationTimedout file in the data directory.
+        /// </summary>
+        public virtual void ClearMaterialCalculationTimedout()
+        {
+            bool lLocked = false;
+            try
+            {
+                try
+                {
+                    lLocked = LockFileMutex.WaitOne(-1);
+                    File.Delete(MsgMaterialCalculationTimedoutPath);
+                }
+                catch
+                { }
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+        }
+
+        /// <summary>
+        /// Set the StorageFilesNameMaterialLocalSpecificationMessageCalculationTimedout file in the data directory.
+        /// </summary>
+        public virtual void SetMaterialCalculationTimedout(double timeOutSeconds)
+        {
+            bool lLocked = false;
+            try
+            {
+                lLocked = LockFileMutex.WaitOne(-1);
+                string filename = MsgMaterialCalculationTimedoutPath;
+                using (TextWriter w = new StreamWriter(filename))
+                {
+                    // The timeout is written as given. For example, 120 produces the text "120 s
+                    // timeout occurred." below the timestamp line.
+                    w.WriteLine(DateTime.Now.ToString() + Environment.NewLine + timeOutSeconds + " s timeout occurred.");
+                }
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+        }
+
+
+        /// <summary>
+        /// Checks whether material results are wrong by verifying if 
+        /// the file at MsgMaterialResultsWrongPath exists 
+        /// in the data directory.
+        /// </summary>
+        public bool IsMaterialResultsWrong()
+        {
+            bool resultsWrongd = false;
+            bool lLocked = false;
+            try
+            {
+                lLocked = LockFileMutex.WaitOne(-1);
+                if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
+                    throw new InvalidOperationException("Material data directory is not defined.");
+                if (File.Exists(MsgMaterialResultsWrongPath))
+                    resultsWrongd = true;
+                else
+                    resultsWrongd = false;
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+            return resultsWrongd;
+        }
+
+        /// <summary>
+        /// Deletes the file at MsgMaterialResultsWrongPath in the data directory.
+        /// </summary>
+        public virtual void ClearMaterialResultsWrong()
+        {
+            bool lLocked = false;
+            try
+            {
+                try
+                {
+                    lLocked = LockFileMutex.WaitOne(-1);
+                    File.Delete(MsgMaterialResultsWrongPath);
+                }
+                catch
+                { }
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+        }
+
+        /// <summary>
+        /// Writes the file at MsgMaterialResultsWrongPath in the data directory
+        /// and clears the calculation finished flag.
+        /// </summary>
+        public virtual void SetMaterialResultsWrong(string errorsString)
+        {
+            bool lLocked = false;
+            try
+            {
+                lLocked = LockFileMutex.WaitOne(-1);
+                string filename = MsgMaterialResultsWrongPath;
+                using (TextWriter w = new StreamWriter(filename))
+                {
+                    // The error text is written after a timestamp and a header line, and it
+                    // replaces any earlier contents of the file.
+                    w.WriteLine(DateTime.Now.ToString() + Environment.NewLine + "Errors in result file: " + Environment.NewLine + errorsString);
+                }
+                // This call waits on the same mutex while this thread already holds it. A Mutex
+                // can be acquired recursively by its owning thread, so this does not block, and
+                // the inner release leaves the outer hold in place.
+                ClearMaterialCalculationFinished();
+            }
+            catch (AbandonedMutexException e)
+            {
+                if (e.Mutex != null)
+                {
+                    e.Mutex.ReleaseMutex();
+                    lLocked = false;
+                }
+            }
+            finally
+            {
+                if (lLocked) LockFileMutex.ReleaseMutex();
+            }
+        }
+
+        /// <summary>
+        /// Reads and writes go through Lock so threads in the same process see a consistent value.
+        /// The cross-process mutex is not used for this property.
+        /// </summary>
+        public virtual string UserInteractionCommand
+        {
+            get
+            {
+                lock (Lock)
+                {
+					return _userInteractionCommand;
+                }
+            }
+            set
+            {
+                lock (Lock)
+                {
+					_userInteractionCommand = value;
+                }
+            }
+        }
+        /// <summary>
+        /// Directory path, relative to RootDataDirectoryPath,
+        /// to the JMatPro user interactions files directory.
+        /// </summary>
+        public virtual string UserInteractionRecordDir
+        {
+            get
+            {
+                lock (Lock)
+                {
+                    return _userInteractionRecordDir;
+                }
+            }
+            set
+            {
+                lock (Lock)
+                {
+					// The record paths computed from this directory are cleared first so they are
+					// rebuilt from the new value on next use.
+					UserInteractionRecordPathStartCalculation = null;
+					UserInteractionRecordPathSaveResults = null;
+                    _userInteractionRecordDir = value;
+                }
+            }
+        }
+        /// <summary>
+        /// Extension (without the first dot) of JMatPro 
+        /// user interactions files.
+        /// </summary>
+        public virtual string UserInteractionRecordExtension
+        {
+            get
+            {
+                lock (Lock)
+                {
+                    return _userInteractionRecordExtension;
+                }
+            }
+            set
+            {
+                lock (Lock)
+                {
+					// Changing the extension invalidates both record paths built from it, so they
+					// are cleared and recomputed later.
+					UserInteractionRecordPathStartCalculation = null;
+					UserInteractionRecordPathSaveResults = null;
+                    _userInteractionRecordExtension = value;
+                }
+            }
+        }
+        /// <summary>
+        /// First letters of JMatPro's startup user 
+        /// interactions request file.
+        /// </summary>
+        public virtual string UserInteractionRecordNameStartJMat
+        {
+            get
+            {
+                lock (Lock)
+                {
+                    return _userInteractionRecordNameStartJMat;
+                }
+            }
+            set
+            {
+                lock (Lock)
+                {
+					// Only the startup record path depends on this name, so only that path is
+					// cleared.
+					UserInteractionRecordPathStartJMat = null;
+                    _userInteractionRecordNameStartJMat = value;
+                }
+            }
+        }
+
+    }
+}
