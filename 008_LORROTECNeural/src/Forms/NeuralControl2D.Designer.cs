@@ -1134,7 +1134,7 @@ namespace LORROTEC.Neural.Forms {
       // 
       this.btStop2D.BackColor = System.Drawing.Color.LightSalmon;
       this.btStop2D.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-      this.btStop2D.Location = new System.Drawing.Point(13, 461);
+      this.btStop2D.Location = new System.Drawing.Point(11, 17);
       this.btStop2D.Margin = new System.Windows.Forms.Padding(2);
       this.btStop2D.Name = "btStop2D";
       this.btStop2D.Size = new System.Drawing.Size(112, 24);

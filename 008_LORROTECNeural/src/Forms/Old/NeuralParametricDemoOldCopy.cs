@@ -270,10 +270,10 @@ public class NeuralParametricDemoOldCopy : Form
     private DataGridViewTextBoxColumn MaxValue;
     private DataGridViewCheckBoxColumn Column1;
     private NumericUpDown numNumPointsParmTestRand;
-    private Label lblNumPointsRand;
+    private System.Windows.Forms.Label lblNumPointsRand;
     private ComboBox cBoxParmTestTypeRand;
     private CheckBox cBParmTestManualPointsRand;
-    private Label lblManualPointsRand;
+    private System.Windows.Forms.Label lblManualPointsRand;
     private Button btnParmTestEditPointsRand;
     private Button button1;
     private Button button2;

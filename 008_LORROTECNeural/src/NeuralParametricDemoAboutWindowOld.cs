@@ -6,9 +6,9 @@ namespace LORROTEC.Neural
     /// <summary>
     /// Simple window showing overview of the program.
     /// </summary>
-    public partial class NeuralParametricDemoOldAboutWindow : Form
+    public partial class NeuralParametricDemoAboutWindowOld : Form
     {
-        public NeuralParametricDemoOldAboutWindow ()
+        public NeuralParametricDemoAboutWindowOld ()
         {
             InitializeComponent();
         }
@@ -16,6 +16,22 @@ namespace LORROTEC.Neural
         private void btnAboutClose_Click (object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        /// <summary>
+        /// Shows help. No manual comes with the program, so the About window is shown.
+        /// </summary>
+        public void ShowHelp ()
+        {
+            this.ShowDialog();
+        }
+
+        /// <summary>
+        /// Shows the program's web page. No address is known, so the About window is shown.
+        /// </summary>
+        public void ShowWebPage ()
+        {
+            this.ShowDialog();
         }
 
         private void NeuralParametricDemoOldAboutWindow_Click (object sender, EventArgs e)

@@ -1,6 +1,6 @@
 namespace LORROTEC.Neural
 {
-    partial class NeuralParametricDemoOldAboutWindow
+    partial class NeuralParametricDemoAboutWindowOld
     {
         /// <summary>
         /// Required designer variable.
