@@ -1,0 +1,9 @@
+namespace LORROTEC.Neural.NetApp
+{
+
+  /// <summary>Window of the -old2d mode: the same 2D approximation control as NeuralDemo, filling the window.</summary>
+  public class NeuralApp2D : NeuralDemo
+  {
+  }
+
+}
