@@ -641,7 +641,7 @@ namespace LORROTEC.Neural.Forms.Old
             }
 
             IBoundingBox virtualOutputRange = null;
-			approximator.TrainingData.GetOutputRange(ref virtualOutputRange);
+			approximator.TrainingData.GetOutputRange(out virtualOutputRange);
             
 			//calculate the output range
 			double outputrange = 0;
@@ -813,7 +813,7 @@ namespace LORROTEC.Neural.Forms.Old
 		private void CalculateError(IVector[] exactOutputValues, IVector[] approximatedOutputValues, ref double maxError, ref double averageError)
 		{
 			IBoundingBox virtualOutputRange = null;
-			approximator.TrainingData.GetOutputRange(ref virtualOutputRange);
+			approximator.TrainingData.GetOutputRange(out virtualOutputRange);
 
 			double outputrange = 0;
 			for (int n = 0; n < approximator.OutputLength; n++)
