@@ -25,7 +25,8 @@ namespace LORROTEC.Lib
     /// <summary>Returns path relative to baseDirectory.</summary>
     public static string GetRelativePath(string baseDirectory, string path)
     {
-      string basePath = Path.GetFullPath(baseDirectory);
+      // An empty base directory (that of a bare file name) is the current one.
+      string basePath = Path.GetFullPath(string.IsNullOrEmpty(baseDirectory) ? "." : baseDirectory);
       StandardizeDirectoryPath(ref basePath);
       Uri relative = new Uri(basePath).MakeRelativeUri(new Uri(Path.GetFullPath(path)));
       return Uri.UnescapeDataString(relative.ToString()).Replace('/', Path.DirectorySeparatorChar);
