@@ -10,12 +10,12 @@ namespace LORROTEC.Tests
   public class NeuralTests
   {
 
-    private static double F(double x, double y)
+    internal static double F(double x, double y)
     {
       return x * x + 0.5 * y;
     }
 
-    private static IVector Point(double x, double y)
+    internal static IVector Point(double x, double y)
     {
       IVector p = new Vector(2);
       p[0] = x; p[1] = y;
@@ -23,7 +23,7 @@ namespace LORROTEC.Tests
     }
 
     /// <summary>Samples of F on an n x n grid over [-a, a]^2.</summary>
-    private static SampledDataSet Samples(int n, double a)
+    internal static SampledDataSet Samples(int n, double a)
     {
       SampledDataSet data = new SampledDataSet();
       for (int i = 0; i < n; i++)

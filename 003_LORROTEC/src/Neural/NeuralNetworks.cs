@@ -143,6 +143,8 @@ namespace LORROTEC.Neural
 
       NeuralApproximatorBase approximator = new NeuralApproximatorAforge();
 
+      // All configuration and training happen under the approximator's lock, so no other
+      // thread holding approximator.Lock sees a half-configured network.
       lock (approximator.Lock)
         {
         approximator.OutputLevel = +2;
@@ -250,6 +252,8 @@ namespace LORROTEC.Neural
 
       NeuralApproximatorBase appr = new NeuralApproximatorNeuron();
 
+      // Any nnType other than 1 or 2 keeps the NeuralApproximatorNeuron created above, with
+      // output range 0 to 1.
       if (nnType == 2)
         {
         appr = new NeuralApproximatorAforge();
@@ -375,6 +379,8 @@ namespace LORROTEC.Neural
         max = minMaxoutput.GetMax(i) - minMaxoutput.GetMin(i);
         }
 
+      // Inputs, exact outputs and approximations are collected per training point but never
+      // returned; only verificationData leads to the result.
       IVector[] calcInput = new IVector[Approximator.TrainingData.Length];
       IVector[] calcOutput = new IVector[Approximator.TrainingData.Length];
       IVector[] sampleOutput = new IVector[Approximator.TrainingData.Length];
@@ -402,6 +408,8 @@ namespace LORROTEC.Neural
         IVector outParams = verificationData.GetOutputValues(i);
         IVector calcOut = new Vector(verificationData.OutputLength);
         Approximator.CalculateOutput(inParams, ref calcOut);
+        // Each result element pairs the verification input with the network output; the
+        // exact verification outputs are read but not stored.
         approximationData.AddElement(new SampledDataElement(inParams, calcOut));
         }
       }
@@ -411,10 +419,9 @@ namespace LORROTEC.Neural
                                         out double maxError, out double averageError)
       {
       double max = 0;
-      for (int i = 0; i < exactOutputValues.Length; i++)
+      for (int i = 0; i < bounds.Dimension; i++)
         {
-        // The loop runs over the sample count while the bounds are indexed by dimension, and only
-        // the last range is kept. A zero range makes every error infinite or NaN.
+        // Only the range of the last output is kept. A zero range makes every error infinite or NaN.
         max = bounds.GetMax(i) - bounds.GetMin(i);
         }
 
@@ -434,6 +441,8 @@ namespace LORROTEC.Neural
         double y = outputApproximated[0];
 
 
+        // Only the first component of each output vector is compared. For exact 4.0 and
+        // approximation 3.8 with range 2.0, the error is 0.1.
         CalcRelErr[i] = Math.Abs(x - y);
 
         CalcRelErr[i] = CalcRelErr[i] / max;
@@ -460,6 +469,8 @@ namespace LORROTEC.Neural
       {
           IVector inputParam = new Vector(1);
           IVector outputParam = new Vector(1);
+          // Next(-5, 5) excludes 5, so val ranges over -5 to 4. Each input is val times a
+          // value in [0, 1), giving inputs in (-5, 4), and the output is the square.
           int val = rnd.Next(-5, 5);
           inputParam[0] = val * rnd.NextDouble();
           outputParam[0] = inputParam[0] * inputParam[0];

@@ -19,7 +19,7 @@ namespace LORROTEC.Neural.Applications
                 INeuralApproximator neuralApproximator = null;
                 SampledDataSet data = null; InputOutputDataDefiniton dataDefinition = null;
 
-                NeuralApproximatorBase.LoadJson("C:/tmp/CastingNN/SavedNN/neuralnetwork.json", out neuralApproximator);
+                NeuralApproximatorBaseExt.LoadJson("C:/tmp/CastingNN/SavedNN/neuralnetwork.json", ref neuralApproximator);
                 IVector errTrainingMeanAbs = null;
                 IVector errVerificationMeanAbs = null;
                 IBoundingBox outputRange = null;
@@ -43,9 +43,9 @@ namespace LORROTEC.Neural.Applications
                 sw.WriteLine("Verification average abs. error: " + errVerificationMeanAbs);
 
 
-                // Walks all training points but keeps only those listed in VerificationIndices, so
+                // Walks all samples but keeps only those listed in VerificationIndices, so
                 // verification samples are selected from the shared training data set.
-                for (int i = 0; i < neuralApproximator.NumTrainingPoints; i++)
+                for (int i = 0; i < neuralApproximator.TrainingData.Length; i++)
                 {
                     if (!neuralApproximator.VerificationIndices.Contains(i))
                     {
@@ -54,7 +54,7 @@ namespace LORROTEC.Neural.Applications
                     IVector inVec = neuralApproximator.TrainingData.GetInputParameters(i);
                     IVector outVec = neuralApproximator.TrainingData.GetOutputValues(i);
                     IVector calcOutVec = new Vector(neuralApproximator.OutputLength);
-                    neuralApproximator.CalculateOutput(inVec, out calcOutVec);
+                    neuralApproximator.CalculateOutput(inVec, ref calcOutVec);
                     // Each record is inputs, expected outputs and calculated outputs separated by
                     // semicolons, followed by an extra blank line.
                     sw.WriteLine(inVec.ToString() + ";" + outVec.ToString() + ";" + calcOutVec.ToString() + "\n");
