@@ -44,6 +44,14 @@ namespace LORROTEC.Num
 
     public static double pow(double x, double y) { return Math.Pow(x, y); }
 
+    public static double Sin(double x) { return Math.Sin(x); }
+
+    public static double Cos(double x) { return Math.Cos(x); }
+
+    public static double Exp(double x) { return Math.Exp(x); }
+
+    public static double Sqrt(double x) { return Math.Sqrt(x); }
+
   }
 
 }

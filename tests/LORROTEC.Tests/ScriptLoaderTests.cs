@@ -1,0 +1,44 @@
+using System;
+using LORROTEC.Num;
+using Xunit;
+
+namespace LORROTEC.Tests
+{
+
+  public class ScriptLoaderTests
+  {
+
+    private static IVector Point(double x, double y)
+    {
+      IVector p = new Vector(2);
+      p[0] = x; p[1] = y;
+      return p;
+    }
+
+    [Fact]
+    public void FormulaTypedAsTextGivesItsValue()
+    {
+      IScalarFunction f = Func2dFromScalarScript.CreateScalarFunction(new[] { "x", "y" }, "x*x + y*y");
+      Assert.Equal(25.0, f.Value(Point(3, 4)), 12);
+      IScalarFunction g = Func2dFromScalarScript.CreateScalarFunction(new[] { "x", "y" }, "sin(x)*cos(y)", null, null);
+      Assert.Equal(Math.Sin(0.5) * Math.Cos(2), g.Value(Point(0.5, 2)), 12);
+    }
+
+    [Fact]
+    public void AuxiliaryVariablesAreDefinedBeforeTheFormula()
+    {
+      IScalarFunction f = Func2dFromScalarScript.CreateScalarFunction(new[] { "x", "y" }, "0.5 * Cos(10 * Sqrt(r2))",
+        new[] { "r2" }, new[] { "x*x + y*y" });
+      Assert.Equal(0.5 * Math.Cos(10 * 5), f.Value(Point(3, 4)), 12);
+    }
+
+    [Fact]
+    public void FormulaWithMistakeThrowsCompilerMessage()
+    {
+      Exception ex = Assert.ThrowsAny<Exception>(() => Func2dFromScalarScript.CreateScalarFunction(new[] { "x", "y" }, "x*"));
+      Assert.Contains("CS", ex.Message);
+    }
+
+  }
+
+}
