@@ -33,6 +33,24 @@ namespace LORROTEC.Tests
     }
 
     [Fact]
+    public void LoaderCreatesRealFunction()
+    {
+      RealFunctionLoader loader = new RealFunctionLoader();
+      loader.IndependentVariableName = "x";
+      loader.InvalidateDefinitions();
+      loader.ValueDefinitionString = "x*x";
+      Assert.Equal(9.0, loader.CreateRealFunction().Value(3), 12);
+    }
+
+    [Fact]
+    public void LoaderReadsPowersAsInTheFormulaList()
+    {
+      RealFunctionLoader loader = new RealFunctionLoader();
+      loader.ValueDefinitionString = "2*x^2 - Exp(x-3)^ -(1+1) + 2^x^2";
+      Assert.Equal(2 * 9 - Math.Pow(1, -2) + Math.Pow(2, 9), loader.CreateRealFunction().Value(3), 9);
+    }
+
+    [Fact]
     public void FormulaWithMistakeThrowsCompilerMessage()
     {
       Exception ex = Assert.ThrowsAny<Exception>(() => Func2dFromScalarScript.CreateScalarFunction(new[] { "x", "y" }, "x*"));
