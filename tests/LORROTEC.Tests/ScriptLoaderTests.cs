@@ -43,6 +43,23 @@ namespace LORROTEC.Tests
     }
 
     [Fact]
+    public void SamplesOfFunctionHoldItsValues()
+    {
+      RealFunctionLoader loader = new RealFunctionLoader();
+      loader.ValueDefinitionString = "Sin(3*x)";
+      IRealFunction f = loader.CreateRealFunction();
+      SampledDataSet samples = new SampledDataSet();
+      TestFunctions.GenerateFunctionTrainingSamples(-1, 1, 0.5, f, ref samples);
+      Assert.Equal(5, samples.Length);
+      for (int i = 0; i < samples.Length; ++i)
+      {
+        double x = -1 + 0.5 * i;
+        Assert.Equal(x, samples.GetInputParameters(i)[0], 12);
+        Assert.Equal(f.Value(x), samples.GetOutputValues(i)[0], 12);
+      }
+    }
+
+    [Fact]
     public void LoaderReadsPowersAsInTheFormulaList()
     {
       RealFunctionLoader loader = new RealFunctionLoader();
