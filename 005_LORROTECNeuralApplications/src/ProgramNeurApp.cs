@@ -5,7 +5,6 @@ using LORROTEC.Lib;
 using LORROTEC.Num;
 using LORROTEC.Neural;
 using LORROTEC.Neural.NetApp;
-using IG.Gfx;
 
 namespace LORROTEC.Neural.Applications
 {

@@ -22,8 +22,3 @@ namespace LORROTEC.Neural.NetApp
   }
 
 }
-
-namespace IG.Gfx
-{
-  // ProgramNeurApp imports this namespace.
-}

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using LORROTEC.Num;
-using IG.Gra;
 using ZedGraph;
 using LORROTEC.Lib;
 using System.Linq;
