@@ -13,7 +13,7 @@ namespace LORROTEC.Lib
         /// <summary>
         /// Mutex for getting single access to running the casting simulation software.
         /// </summary>
-        public const string LockFileMutex = "LORROTEC.Lib.SimCastingInterface.LockFileMutex";
+        public const string LockFileMutex = "IG.Lib.SimCastingInterface.LockFileMutex";
         
         #endregion
 
