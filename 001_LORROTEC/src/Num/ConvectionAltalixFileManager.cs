@@ -179,7 +179,7 @@ namespace LORROTEC.Num
                 {
                     if (!String.IsNullOrEmpty(value))
                     {
-                        _optInputJsonFilename = Path.GetFileName(value);
+                        OptInputJsonFilename = Path.GetFileName(value);
                     }
                     _optInputJsonPath = null;
                 }
@@ -231,7 +231,7 @@ namespace LORROTEC.Num
                 {
                     if (!String.IsNullOrEmpty(value))
                     {
-                        _optOutputJsonFilename = Path.GetFileName(value);
+                        OptOutputJsonFilename = Path.GetFileName(value);
                     }
                     _optOutputJsonPath = null;
                 }

@@ -488,7 +488,7 @@ namespace LORROTEC.Num
                     {
                         if (String.IsNullOrEmpty(SimulationName))
                             throw new InvalidDataException("Can not establich path of optimization input file, simulation name not specified."); 
-                        if (String.IsNullOrEmpty(SimulationName))
+                        if (String.IsNullOrEmpty(ProjectName))
                             throw new InvalidDataException("Can not establich path of optimization input file, project name not specified.");
 
                         // Input and output JSON share the same file name, simulation name +
@@ -524,7 +524,7 @@ namespace LORROTEC.Num
                     {                        
                         if (String.IsNullOrEmpty(SimulationName))
                             throw new InvalidDataException("Can not establich path of optimization output file, simulation name not specified.");
-                        if (String.IsNullOrEmpty(SimulationName))
+                        if (String.IsNullOrEmpty(ProjectName))
                             throw new InvalidDataException("Can not establich path of optimization output file, project name not specified.");
 
                         _optOutputJsonFilename = SimulationName + _simJsonExtension;
