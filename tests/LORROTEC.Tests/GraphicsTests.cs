@@ -1,4 +1,9 @@
+using System;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using LORROTEC.Gr;
 using LORROTEC.Gr3d;
 using LORROTEC.Lib;
@@ -8,6 +13,7 @@ using Xunit;
 namespace LORROTEC.Tests
 {
 
+  [Collection("Console")]
   public class GraphicsTests
   {
 
@@ -56,6 +62,43 @@ namespace LORROTEC.Tests
       Assert.Equal(1.0, between.R, 12);
       Assert.Equal(Color.Yellow.G / 255.0 / 2, between.G, 12);
       Assert.Equal(0.0, between.B, 12);
+    }
+
+      [Fact]
+    public void ExampleNeuralRaltarenPrintsThePlotsOfTheFormulaAndTheNetwork()
+    {
+      TextWriter console = Console.Out;
+      StringWriter writer = new StringWriter();
+      Console.SetOut(writer);
+      try
+      {
+        TestVtkGraphic.ExampleNeuralRaltaren(30, 30);
+      }
+      finally
+      {
+        Console.SetOut(console);
+      }
+      string[] lines = writer.ToString().Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.StartsWith("Vtk")).ToArray();
+      // Shown one by one: the formula's grid, the training points, the network's surface, its contours and the
+      // surface again; then the plotter with its three plots.
+      Assert.Equal(8, lines.Length);
+      Assert.Equal("VtkSurfacePlot: 900 points, z in [-2, 2]", lines[0]);
+      Assert.Equal(lines[0], lines[1]);
+      Assert.Equal(lines[0] + ", 100 custom points, 50 lines", lines[5]);
+      Assert.Equal(lines[2], lines[4]);
+      Assert.Equal(lines[2], lines[6]);
+      Assert.Equal(lines[3], lines[7]);
+      Match surface = Regex.Match(lines[2], @"^VtkSurfacePlot: 900 points, z in \[(\S+), (\S+)\], values in \[(\S+), (\S+)\]$");
+      Match contours = Regex.Match(lines[3], @"^VtkContourPlot: 900 points, z in \[(\S+), (\S+)\], 20 contours$");
+      Assert.True(surface.Success && contours.Success);
+      Func<Match, int, double> number = (m, i) => double.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture);
+      // The network approximates sin(x) + sin(y), whose range on the grid is [-2, 2], and its differences from
+      // the formula colour the surface.
+      Assert.InRange(number(surface, 1), -2.3, -1.7);
+      Assert.InRange(number(surface, 2), 1.7, 2.3);
+      Assert.InRange(number(surface, 3), 0.0, number(surface, 4));
+      Assert.InRange(number(surface, 4), 1e-3, 0.4);
+      Assert.Equal(number(surface, 1), number(contours, 1));
     }
 
   }

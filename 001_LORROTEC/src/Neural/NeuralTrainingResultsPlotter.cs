@@ -7,7 +7,7 @@ using ZedGraph;
 using NeuronDotNet.Core;
 
 using LORROTEC.Lib;
-using IG.Gr;
+using LORROTEC.Gr;
 using LORROTEC.Num;
 
 namespace LORROTEC.Neural {
