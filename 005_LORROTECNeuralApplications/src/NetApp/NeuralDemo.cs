@@ -13,10 +13,15 @@ namespace LORROTEC.Neural.NetApp
 
     public NeuralDemo()
     {
+      SuspendLayout();
       Text = GetType().Name;
+      // Scaled with the font as the control is, so that the control fits where the font is larger.
+      AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+      AutoScaleMode = AutoScaleMode.Font;
       ClientSize = Control2D.MinimumSize;
       Control2D.Dock = DockStyle.Fill;
       Controls.Add(Control2D);
+      ResumeLayout(false);
     }
 
   }
