@@ -334,7 +334,9 @@ public class NeuralParametricDemoOldCopy : Form
             strings[1] = NeuralDataDefinition.GetInputElement(i).Title;
             strings[2] = NeuralDataDefinition.GetInputElement(i).DefaultValue.ToString();
 
-            dGridInputParam.Rows.Add(strings);
+            // The row is filled before it is added, so that no cell-changed event sees it half filled.
+            row.CreateCells(dGridInputParam, strings);
+            dGridInputParam.Rows.Add(row);
         }
     }
 
@@ -424,7 +426,9 @@ public class NeuralParametricDemoOldCopy : Form
             strings[3] = NeuralDataDefinition.GetInputElement(i).MaximalValue.ToString();
             strings[4] = true.ToString();
 
-            dGridParmTestInputParamRand.Rows.Add(strings);
+            // The row is filled before it is added, so that no cell-changed event sees it half filled.
+            row.CreateCells(dGridParmTestInputParamRand, strings);
+            dGridParmTestInputParamRand.Rows.Add(row);
         }
     }
 
