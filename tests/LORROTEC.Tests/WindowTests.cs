@@ -402,7 +402,9 @@ namespace LORROTEC.Tests
 
     private static string MakeNetworkDirectory()
     {
-      string dir = Path.Combine(Path.GetTempPath(), "lorrotec-demo-" + Guid.NewGuid().ToString("N"));
+      string dir = Path.Combine(Path.GetTempPath(), "lorrotec-window-tests");
+      if (Directory.Exists(dir))
+        Directory.Delete(dir, true);
       Directory.CreateDirectory(dir);
       SampledDataSet training = new SampledDataSet(2, 2), verification = new SampledDataSet(2, 2);
       for (int i = 0; i < 5; ++i)
