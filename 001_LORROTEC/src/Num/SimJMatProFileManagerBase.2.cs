@@ -7,96 +7,13 @@ using LORROTEC.Lib;
 using LORROTEC.Num;
 
 
-
 namespace LORROTEC.Num
 {
     public abstract partial class SimJMatProFileManagerBase : ILockable
     {
 
         #region Properties
-        public virtual string UserInteractionCommand
-        {
-            get
-            {
-                lock (Lock)
-                {
-                    return _userInteractionCommand;
-                }
-            }
-            set
-            {
-                lock (Lock)
-                {
-                    _userInteractionCommand = value;
-                }
-            }
-        }
 
-        public virtual string UserInteractionRecordDir
-        {
-            get
-            {
-                lock (Lock)
-                {
-                    return _userInteractionRecordDir;
-                }
-            }
-            set
-            {
-                lock (Lock)
-                {
-                    // Changing the directory invalidates only the two cached paths cleared here;
-                    // the StartJMat, CloseJMat, RepairJMat and unit-change paths keep their old
-                    // directory until reset.
-                    UserInteractionRecordPathStartCalculation = null;
-                    UserInteractionRecordPathSaveResults = null;
-                    _userInteractionRecordDir = value;
-                }
-            }
-        }
-
-        public virtual string UserInteractionRecordExtension
-        {
-            get
-            {
-                lock (Lock)
-                {
-                    string x = _userInteractionRecordExtension;
-                    return x;
-                }
-            }
-            set
-            {
-                lock (Lock)
-                {
-                    // Same partial invalidation as for the directory: only these two cached paths
-                    // pick up the new extension.
-                    UserInteractionRecordPathStartCalculation = null;
-                    UserInteractionRecordPathSaveResults = null;
-                    _userInteractionRecordExtension = value;
-                }
-            }
-        }
-
-        public virtual string UserInteractionRecordNameStartJMat
-        {
-            get
-            {
-                lock (Lock)
-                {
-                    string x = _userInteractionRecordNameStartJMat;
-                    return x;
-                }
-            }
-            set
-            {
-                lock (Lock)
-                {
-                    UserInteractionRecordPathStartJMat = null;
-                    _userInteractionRecordNameStartJMat = value;
-                }
-            }
-        }
 
         public virtual string UserInteractionRecordPathStartJMat
         {
@@ -388,7 +305,6 @@ namespace LORROTEC.Num
         #endregion Properties
 
 
-
         #region Methods
 
         #region User Inteactions
@@ -408,7 +324,6 @@ namespace LORROTEC.Num
             string path = WorkingMaterialParametersPath;
             Console.WriteLine("Path: " + path);
             LogFileWriter.WriteLine("Path: " + path);
-
 
 
             IVector parameters = null;
@@ -453,7 +368,6 @@ namespace LORROTEC.Num
             this.SaveSettings(path);
             Console.WriteLine("  ... settings saved to " + path + Environment.NewLine);
         }
-
 
 
         /// <summary>
@@ -571,9 +485,6 @@ namespace LORROTEC.Num
         }
 
         #endregion User Interactions
-
-
-
 
 
         /// <summary>
@@ -710,8 +621,6 @@ namespace LORROTEC.Num
         #endregion Directory handling
 
 
-
-
         #region File handling
 
         /// <summary>
@@ -756,7 +665,6 @@ namespace LORROTEC.Num
             movedDirCount += MoveMaterialDirectoryToStorageCalculationFailed();
 
 
-
             Console.WriteLine("Moving material directories to storage done, total moved: "
                 + movedDirCount + "."+ Environment.NewLine);
             LogFileWriter.WriteLine("Moving material directories to storage done, total moved: "
@@ -768,400 +676,6 @@ namespace LORROTEC.Num
         #endregion File handling
 
         
-
-
-
-        public bool IsMaterialCalculationBusy()
-        {
-
-            bool ret = false;
-
-            bool lockTaken = false;
-            try
-            {
-                // The file mutex serializes access to the flag files across processes sharing the
-                // material directory, not only across threads.
-                lockTaken = LockFileMutex.WaitOne();
-
-                // Throws inside the mutex; finally still releases it because lockTaken is already
-                // true.
-                if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
-                {
-                    throw new InvalidOperationException("Material data directory is not defined.");
-                }
-
-                if (File.Exists(MsgMaterialCalculationBusyPath))
-                    ret = true;
-                else
-                    ret = false;
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
-
-            }
-            finally
-            {
-                if (lockTaken)
-                    LockFileMutex.ReleaseMutex();
-            }
-
-            return ret;
-        }
-
-
-        public virtual void ClearMaterialCalculationBusy()
-        {
-
-            bool lockTaken = false;
-            try
-            {
-
-                lockTaken = LockFileMutex.WaitOne();
-                // Deletion errors are ignored, so clearing a flag that is absent or locked is
-                // silently a no-op.
-                try
-                {
-                    File.Delete(MsgMaterialCalculationBusyPath);
-                }
-                catch { }
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
-
-            }
-            finally
-            {
-                if (lockTaken)
-                    LockFileMutex.ReleaseMutex();
-            }
-        }
-
-        /// <summary>
-        /// Blocks until it creates the busy flag file itself, retrying every _waitSleepTimeSeconds
-        /// while another holder's flag exists; it therefore only ever returns true and can wait
-        /// without limit.
-        /// </summary>
-        public virtual bool SetMaterialCalculationBusy()
-        {
-
-            bool lockTaken = false;
-
-            bool ret = false;
-            while (!ret)
-            {
-                // Reset to true before WaitOne, so if WaitOne throws the finally block still calls
-                // ReleaseMutex; unlike the other flag methods there is no AbandonedMutexException
-                // handler here.
-                lockTaken = true;
-                try
-                {
-                    lockTaken = LockFileMutex.WaitOne();
-
-                    string path = MsgMaterialCalculationBusyPath;
-                    // The existence check and the file creation happen under the same mutex, so
-                    // two processes cannot both see no flag and both claim it.
-                    if (!File.Exists(path))
-                    {
-                        using (TextWriter w = new StreamWriter(path))
-                        {
-                            ret = true;
-                            w.WriteLine(DateTime.Now.ToString() + Environment.NewLine +
-                                "Material calculation busy.");
-                        }
-                    }
-                }
-                finally
-                {
-                    if (lockTaken)
-                        LockFileMutex.ReleaseMutex();
-                }
-
-                // The sleep is taken after releasing the mutex so the current holder can clear its
-                // flag meanwhile.
-                if (ret == false)
-                    Util.SleepSeconds(_waitSleepTimeSeconds);
-            }
-
-            return ret;
-        }
-
-        public bool IsMaterialCalculationFinished()
-        {
-
-            bool ret = false;
-
-            bool lockTaken = false;
-            try
-            {
-                lockTaken = LockFileMutex.WaitOne();
-                if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
-                {
-                    throw new InvalidOperationException("Material data directory is not defined.");
-                }
-
-                if (File.Exists(MsgMaterialCalculationFinishedPath))
-                    ret = true;
-                else
-                    ret = false;
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
-
-            }
-            finally
-            {
-                if (lockTaken)
-                    LockFileMutex.ReleaseMutex();
-            }
-
-            return ret;
-        }
-
-        public virtual void ClearMaterialCalculationFinished()
-        {
-            bool lockTaken = false;
-            try
-            {
-                // Here the inner catch also swallows an AbandonedMutexException from WaitOne, so
-                // the outer handler never runs and the inherited mutex is not released.
-                try
-                {
-                    lockTaken = LockFileMutex.WaitOne();
-                    File.Delete(MsgMaterialCalculationFinishedPath);
-                }
-                catch { }
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
-
-            }
-            finally
-            {
-                if (lockTaken)
-                    LockFileMutex.ReleaseMutex();
-            }
-        }
-
-        public virtual void SetMaterialCalculationFinished()
-        {
-            bool lockTaken = false;
-            try
-            {
-                lockTaken = LockFileMutex.WaitOne();
-                string path = MsgMaterialCalculationFinishedPath;
-                // Overwrites any existing finished flag with a fresh timestamp; the call is
-                // idempotent.
-                using (TextWriter w = new StreamWriter(path))
-                {
-                    w.WriteLine(DateTime.Now.ToString() + Environment.NewLine +
-                        "Material calculation finished.");
-                }
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
-
-            }
-            finally
-            {
-                if (lockTaken)
-                    LockFileMutex.ReleaseMutex();
-            }
-        }
-
-        public bool IsMaterialCalculationTimedout()
-        {
-
-            bool ret = false;
-
-            bool lockTaken = false;
-            try
-            {
-                lockTaken = LockFileMutex.WaitOne();
-                if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
-                {
-                    throw new InvalidOperationException("Material data directory is not defined.");
-                }
-
-                if (File.Exists(MsgMaterialCalculationTimedoutPath))
-                    ret = true;
-                else
-                    ret = false;
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
-
-            }
-            finally
-            {
-                if (lockTaken)
-                    LockFileMutex.ReleaseMutex();
-            }
-
-            return ret;
-        }
-
-        public virtual void ClearMaterialCalculationTimedout()
-        {
-            bool lockTaken = false;
-            try
-            {
-                try
-                {
-                    lockTaken = LockFileMutex.WaitOne();
-                    File.Delete(MsgMaterialCalculationTimedoutPath);
-                }
-                catch { }
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
-
-            }
-            finally
-            {
-                if (lockTaken)
-                    LockFileMutex.ReleaseMutex();
-            }
-        }
-
-        public virtual void SetMaterialCalculationTimedout(double timeOutSeconds)
-        {
-            bool lockTaken = false;
-            try
-            {
-                lockTaken = LockFileMutex.WaitOne();
-                string path = MsgMaterialCalculationTimedoutPath;
-                using (TextWriter w = new StreamWriter(path))
-                {
-                    w.WriteLine(DateTime.Now.ToString() + Environment.NewLine +
-                        timeOutSeconds + " s timeout occurred.");
-                }
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
-
-            }
-            finally
-            {
-                if (lockTaken)
-                    LockFileMutex.ReleaseMutex();
-            }
-        }
-
-        public bool IsMaterialResultsWrong()
-        {
-
-            bool ret = false;
-
-            bool lockTaken = false;
-            try
-            {
-                lockTaken = LockFileMutex.WaitOne();
-                if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
-                {
-                    throw new InvalidOperationException("Material data directory is not defined.");
-                }
-
-                if (File.Exists(MsgMaterialResultsWrongPath))
-                    ret = true;
-                else
-                    ret = false;
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
-
-            }
-            finally
-            {
-                if (lockTaken)
-                    LockFileMutex.ReleaseMutex();
-            }
-
-            return ret;
-        }
-
-        public virtual void ClearMaterialResultsWrong()
-        {
-            bool lockTaken = false;
-            try
-            {
-                try
-                {
-                    lockTaken = LockFileMutex.WaitOne();
-                    File.Delete(MsgMaterialResultsWrongPath);
-                }
-                catch { }
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
-
-            }
-            finally
-            {
-                if (lockTaken)
-                    LockFileMutex.ReleaseMutex();
-            }
-        }
-
         /// <summary>
         /// Writing the wrong-results flag also removes the finished flag, so a run is never marked
         /// both finished and wrong.
@@ -1198,8 +712,6 @@ namespace LORROTEC.Num
                     LockFileMutex.ReleaseMutex();
             }
         }
-
-
 
 
         public virtual void JMatOpen()
@@ -1480,7 +992,6 @@ namespace LORROTEC.Num
 
             return ret;
         }
-
 
 
         #endregion Methods

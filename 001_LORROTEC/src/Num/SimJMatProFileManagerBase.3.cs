@@ -44,32 +44,6 @@ namespace LORROTEC.Num
             }
         }
 
-        /// <summary>
-        /// Calculates material properties simulated by SimJMatProFileManager 
-        /// for parameters loaded from file with given path (line number).
-        /// </summary>
-        /// <param name="parametersPath"></param>
-        public void CalculateMaterialProperties(string parametersPath)
-        {
-            if (string.IsNullOrEmpty(parametersPath))
-            {
-                parametersPath = WorkingMaterialParametersPath;
-            }
-            else
-            {
-                // A path that does not exist as given is taken as relative to the working
-                // directory. A null or empty path selects the default parameters file.
-                if (!File.Exists(parametersPath))
-                    parametersPath = Path.Combine(WorkingDirectory, parametersPath);
-            }
-            UtilSystem.StandardizeDirectoryPath(ref parametersPath);
-            if (!File.Exists(parametersPath))
-                throw new ArgumentException("File containing parameters does not exist: " + parametersPath + ".");
-
-            IVector parameters = null;
-            VectorBase.LoadJson(parametersPath, ref parameters);
-            CalculateMaterialProperties(parameters);
-        }
 
         /// <summary>
         /// Calculates material properties simulated by SimJMatProFileManager 
@@ -474,7 +448,6 @@ namespace LORROTEC.Num
         }
 
 
-
         #endregion
         #region report                              ////////////////////////
         
@@ -510,30 +483,6 @@ namespace LORROTEC.Num
             LogFileWriter = null;
         }
 
-        /// <summary>
-        /// Resets material calculation timer and numbers of calculation statistics.
-        /// </summary>
-        /// <param name="numIntendedCalculations"></param>
-        public void MaterialCalculationStatisticsReset(int numIntendedCalculations)
-        {
-            lock (Lock)
-            {
-                MaterialCalculationStatus = CalculationStatus.None;
-                // Timer, times and all counters are zeroed together, so the totals in later
-                // reports refer only to the batch that starts here.
-                MaterialCalculationTimer.Reset();
-                MaterialCalculationTime = 0;
-                LongestMaterialCalculationTime = 0;
-                MaterialCalculationTime = 0;
-                NumMaterialCalculationsIntended = numIntendedCalculations;
-                NumMaterialCalculationsPerformed = 0;
-                NumMaterialCalculationsSuccessful = 0;
-                NumMaterialCalculationsTimedout = 0;
-                NumMaterialCalculationsUnsuccessful = 0;
-                NumconsecutiveMaterialCalculationTimedout = 0;
-                NumconsecutiveMaterialCalculationsUnsuccessful = 0;
-            }
-        }
 
         /// <summary>
         /// Starts timer for measurement of time necessary for one complete 
@@ -658,26 +607,6 @@ namespace LORROTEC.Num
                 }
             }
         }
-        public double LongestMaterialCalculationTime
-        {
-            get 
-            {
-                lock (Lock)
-                {
-                    lock (Lock)
-                    {
-                        return _longestMaterialCalculationTime;
-                    }
-                }
-            }
-            protected set
-            {
-                lock (Lock)
-                {
-                    _longestMaterialCalculationTime = value;
-                }
-            }
-        }
         public double MaterialCalculationTime
         {
             get 
@@ -696,23 +625,6 @@ namespace LORROTEC.Num
                     if (value > LongestMaterialCalculationTime)
                         LongestMaterialCalculationTime = value;
                     _materialCalculationTime = value;
-                }
-            }
-        }
-        public int NumMaterialCalculationsIntended
-        {
-            get 
-            {
-                lock (Lock)
-                {
-                    return _numMaterialCalculationsIndended;
-                }
-            }
-            protected set
-            {
-                lock (Lock)
-                {
-                    _numMaterialCalculationsIndended = value;
                 }
             }
         }

@@ -144,94 +144,6 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 	protected string _executableFileName;
 	protected string _executableFilePath;
 
-	public virtual string JMatInstallationPath
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (_jmatInstallationPath == null)
-				{
-					if (string.IsNullOrEmpty(NameJMatProBase))
-						throw new InvalidOperationException(
-							"Can not get name of the directory containing executable, base name not specified.");
-					if (string.IsNullOrEmpty(JMatExecutableFileName))
-						throw new InvalidOperationException(
-							"Can not check the name of the directory containing executable, file name not specified.");
-
-					// Candidate parent directories are probed in order and the first one whose
-					// NameJMatProBase subfolder holds the executable wins. If none match, the
-					// field stays null and the probe runs again on the next get.
-					for (int idir = 0; idir < SimJMatProConst.DefaultExecutableContainingDirectories.Length; idir++)
-					{
-						string trialDir = Path.Combine(
-							SimJMatProConst.DefaultExecutableContainingDirectories[idir], 
-							NameJMatProBase);
-						string trialExecFilePath = Path.Combine(trialDir, JMatExecutableFileName);
-
-						if (File.Exists(trialExecFilePath))
-						{
-							_jmatInstallationPath = trialDir;
-							break;
-						}
-					}
-				}
-				return _jmatInstallationPath;
-			}
-		}
-		set
-		{
-			lock (Lock)
-			{
-				if (!string.IsNullOrEmpty(value))
-				{
-					// A trailing separator is appended, so "C:\Tools\X" is stored as
-					// "C:\Tools\X\". An empty value or null is stored as is.
-					char trialLast = value[value.Length - 1];
-					if (trialLast != Path.DirectorySeparatorChar 
-					 && trialLast != Path.AltDirectorySeparatorChar)
-					 {
-						 value += Path.DirectorySeparatorChar;
-					 }
-				}
-				_jmatInstallationPath = value;
-				// Clears the cached executable path so it is rebuilt from the new directory on the
-				// next read.
-				JMatExecutableFilePath = null;
-			}
-		}
-	}
-
-	public virtual string JMatExecutableFileName
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (_executableFileName == null)
-				{
-					if (NameJMatProBase == null)
-					{
-						throw new InvalidOperationException(
-							"JMatPro base (directory & executable) name not defined.");
-					}
-					// The default executable name follows the base name: base "JMatPro" gives
-					// "JMatPro.exe".
-					_executableFileName = NameJMatProBase + ".exe";
-				}
-				return _executableFileName;
-			}
-		}
-
-		set
-		{
-			lock (Lock)
-			{
-				_executableFileName = value;
-				JMatExecutableFilePath = null;
-			}
-		}
-	}
 
 	public virtual string JMatExecutableFilePath
 	{
@@ -260,29 +172,6 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 
 	protected string _jmatDataPath;
 
-	public virtual string JMatDataPath
-	{
-		get
-		{
-			lock (Lock)
-			{
-				// An empty data path falls back to the installation path. Setting an empty value
-				// therefore restores that default rather than clearing it.
-				if (string.IsNullOrEmpty(_jmatDataPath))
-				{
-					_jmatDataPath = JMatInstallationPath;
-				}
-				return _jmatDataPath;
-			}
-		}
-		set
-		{
-			lock (Lock)
-			{
-				_jmatDataPath = value;
-			}
-		}
-	}
 
 	/// <summary>   File containing composition data for JMatPro simulation. </summary>
 
@@ -316,111 +205,17 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 
 	protected string _jmatCompositionFilePath;
 
-	public virtual string JMatCompositionFilePath
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (_jmatCompositionFilePath == null)
-				{
-					// The relative name is resolved against the installation directory, for
-					// example "C:\Tools\X\" plus "inits/compos.ini". A null installation path
-					// makes Path.Combine throw.
-					_jmatCompositionFilePath = Path.Combine(JMatInstallationPath, JMatCompositionFilename);
-				}
-				return _jmatCompositionFilePath;
-			}
-		}
-		set
-		{
-			lock (Lock)
-			{
-				_jmatCompositionFilePath = value;
-			}
-		}
-	}
 
 	/// <summary>   File containing results data for JMatPro simulation. </summary>
 
 	protected string _jmatResultsFilename = @"export/data/0000.dat";
 
-	public virtual string JMatResultsFilename
-	{
-		get
-		{
-			lock (Lock)
-			{
-				return _jmatResultsFilename;
-			}
-		}
-		set
-		{
-			lock (Lock)
-			{
-				// Same reset rule as for the composition file name: null or empty names do not
-				// clear the cached path.
-				if (value != _jmatResultsFilename
-					&& !string.IsNullOrEmpty(value))
-				{
-					JMatResultsFilePath = null;
-				}
-				_jmatResultsFilename = value;
-			}
-		}
-	}
 
 	protected string _jmatResultsFilePath;
 
-	public virtual string JMatResultsFilePath
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (_jmatResultsFilePath == null)
-				{
-					// Resolved against the installation directory, not the data path.
-					_jmatResultsFilePath = Path.Combine(JMatInstallationPath, JMatResultsFilename);
-				}
-				return _jmatResultsFilePath;
-			}
-		}
-		set
-		{
-			lock (Lock)
-			{
-				_jmatResultsFilePath = value;
-			}
-		}
-	}
 
 	protected string _jmatCompletionDetectionFilename = @"temp\coldfire.out";
 
-	public virtual string JMatCompletionDetectionFilename
-	{
-		get
-		{
-			lock (Lock)
-			{
-				return _jmatCompletionDetectionFilename;
-			}
-		}
-		set
-		{
-			lock (Lock)
-			{
-				// Same reset rule as for the other file names: null or empty names do not clear
-				// the cached path.
-				if (value != _jmatCompletionDetectionFilename
-					&& !string.IsNullOrEmpty(value))
-				{
-					JMatCompletionDetectionFilePath = null;
-				}
-				_jmatCompletionDetectionFilename = value;
-			}
-		}
-	}
 
 	/// <summary>
 	/// Defaults: poll every 0.1 s, completion size threshold 2000, and a 3.5 s wait before saving.
@@ -431,391 +226,62 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 
 	protected string _jmatCompletionDetectionFilePath;
 
-	public virtual string JMatCompletionDetectionFilePath
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (_jmatCompletionDetectionFilePath == null)
-				{
-					_jmatCompletionDetectionFilePath = Path.Combine(JMatInstallationPath, JMatCompletionDetectionFilename);
-				}
-				return _jmatCompletionDetectionFilePath;
-			}
-		}
-		set
-		{
-			lock (Lock)
-			{
-				_jmatCompletionDetectionFilePath = value;
-			}
-		}
-	}
-
-	public virtual double JMatCompletionDetectionSleepTimeSeconds
-	{
-		get
-		{
-			lock (Lock)
-			{
-				return _jmatCompletionDetectionSleepTimeSeconds;
-			}
-		}
-		set
-		{
-			lock (Lock)
-			{
-				_jmatCompletionDetectionSleepTimeSeconds = value;
-			}
-		}
-	}
-
-	public virtual int JMatCompletionDetectionSize
-	{
-		get
-		{
-			lock (Lock)
-			{
-				return _jmatCompletionDetectionSize;
-			}
-		}
-		set
-		{
-			lock (Lock)
-			{
-				_jmatCompletionDetectionSize = value;
-			}
-		}
-	}
-
-	public virtual double JMatBeforeSaveSleepTimeSeconds
-	{
-		get
-		{
-			lock (Lock)
-			{
-				return _jmatBeforeSaveSleepTimeSeconds;
-			}
-		}
-		set
-		{
-			lock (Lock)
-			{
-				_jmatBeforeSaveSleepTimeSeconds = value;
-			}
-		}
-	}
 
 #endregion // JMatPro
 
 #region SimCastingAltalix
 
 	protected bool _checkWorkingDirectoryExistence = true;
-	public bool CheckWorkingDirectoryExistence
-	{
-		get { lock (Lock) { return _checkWorkingDirectoryExistence; } }
-		set { lock (Lock) { _checkWorkingDirectoryExistence = value; } }
-	}
 
 	protected string _workingDirectory = null;
 
-	public string WorkingDirectory
-	{
-		get { lock (Lock) { return _workingDirectory; } }
-		set
-		{
-			lock (Lock)
-			{
-				_workingDirectory = value;
-				if (!string.IsNullOrEmpty(value))
-				{
-					// The path is standardized in the field, but the existence check and error
-					// message use the raw value as passed.
-					UtilSystem.StandardizeDirectoryPath(ref _workingDirectory);
-					// The existence check runs only while CheckWorkingDirectoryExistence is true.
-					// Constructors call this setter before settings load, so the default of true
-					// applies then.
-					if (_checkWorkingDirectoryExistence)
-						if (!Directory.Exists(value))
-							throw new ArgumentException(
-								  "Working directory does not exist." + Environment.NewLine
-								+ "  directory: " + value  + Environment.NewLine
-								+ "  full path: " + Path.GetFullPath(value) );
-				}
-			}
-		}
-	}
 
 	protected string _dataDefinitionSupersetFilename = @"datadefinitionsuperset.json";
 
-	public virtual string DataDefinitionSupersetFilename
-	{
-		get { lock (Lock) { return _dataDefinitionSupersetFilename; } }
-		set
-		{
-			lock (Lock)
-			{
-				// Unlike the JMat file names, this resets the cached path for any change,
-				// including to null or empty.
-				if (value != _dataDefinitionSupersetFilename)
-				{
-					DataDefinitionSupersetFilePath = null;
-				}
-				_dataDefinitionSupersetFilename = value;
-			}
-		}
-	}
 
 	protected string _dataDefinitionSupersetFilePath = null;
 
-	public virtual string DataDefinitionSupersetFilePath
-	{
-		get
-		{
-			lock (Lock)
-			{
-				// The path is built from the working directory only while no path is cached and a
-				// name exists. With a null WorkingDirectory, Path.Combine throws.
-				if (string.IsNullOrEmpty(_dataDefinitionSupersetFilePath)
-					&& !string.IsNullOrEmpty(_dataDefinitionSupersetFilename))
-				{
-					_dataDefinitionSupersetFilePath = Path.Combine(WorkingDirectory, _dataDefinitionSupersetFilename);
-				}
-					return _dataDefinitionSupersetFilePath;
-			}
-		}
-		set { lock (Lock) { _dataDefinitionSupersetFilePath = value; } }
-	}
 
 	protected string _dataDefinitionJMatFilename = @"datadefinitionjmat.json";
 
-	public virtual string DataDefinitionJMatFilename
-	{
-		get { lock (Lock) { return _dataDefinitionJMatFilename; } }
-		set
-		{
-			lock (Lock)
-			{
-				if (value != _dataDefinitionJMatFilename)
-				{
-					DataDefinitionJMatFilePath = null;
-				}
-				_dataDefinitionJMatFilename = value;
-			}
-		}
-	}
 
 	protected string _dataDefinitionJMatFilePath = null;
 
-	public virtual string DataDefinitionJMatFilePath
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (string.IsNullOrEmpty(_dataDefinitionJMatFilePath)
-					&& !string.IsNullOrEmpty(_dataDefinitionJMatFilename))
-				{
-					_dataDefinitionJMatFilePath = Path.Combine(WorkingDirectory, _dataDefinitionJMatFilename);
-				}
-				return _dataDefinitionJMatFilePath;
-			}
-		}
-		set { lock (Lock) { _dataDefinitionJMatFilePath = value; } }
-	}
 
 	/// <summary>   Filename of the process parameters definitions. </summary>
 
 	protected string _dataDefinitionProcessFilename = @"datadefinitionproc.json";
 
-	public virtual string DataDefinitionProcessFilename
-	{
-		get { lock (Lock) { return _dataDefinitionProcessFilename; } }
-		set
-		{
-			lock (Lock)
-			{
-				if (value != _dataDefinitionProcessFilename)
-				{
-					DataDefinitionProcessFilePath = null;
-				}
-				_dataDefinitionProcessFilename = value;
-			}
-		}
-	}
 
 	protected string _dataDefinitionProcessFilePath = null;
 
-	public virtual string DataDefinitionProcessFilePath
-	{
-		get
-		{
-		lock (Lock)
-			{
-				if (string.IsNullOrEmpty(_dataDefinitionProcessFilePath)
-					&& !string.IsNullOrEmpty(_dataDefinitionProcessFilename))
-				{
-					_dataDefinitionProcessFilePath = Path.Combine(WorkingDirectory, _dataDefinitionProcessFilename);
-				}
-					return _dataDefinitionProcessFilePath;
-			}
-		}
-		set { lock (Lock) { _dataDefinitionProcessFilePath = value; } }
-	}
 
 	/// <summary>   Filename of the joint parameters definitions. </summary>
 
 	protected string _dataDefinitionJointFilename = @"datadefinitionjoint.json";
 
-	public virtual string DataDefinitionJointFilename
-	{
-		get { lock (Lock) { return _dataDefinitionJointFilename; } }
-		set
-		{
-			lock (Lock)
-			{
-				if (value != _dataDefinitionJointFilename)
-				{
-					DataDefinitionJointFilePath = null;
-				}
-				_dataDefinitionJointFilename = value;
-			}
-		}
-	}
 
 	protected string _dataDefinitionJointFilePath = null;
 
-	public virtual string DataDefinitionJointFilePath
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (string.IsNullOrEmpty(_dataDefinitionJointFilePath)
-					&& !string.IsNullOrEmpty(_dataDefinitionJointFilename))
-				{
-					_dataDefinitionJointFilePath = Path.Combine(WorkingDirectory, _dataDefinitionJointFilename);
-				}
-				return _dataDefinitionJointFilePath;
-			}
-		}
-		set { lock (Lock) { _dataDefinitionJointFilePath = value; } }
-	}
 
 	/// <summary>   Filename of the JMatPro parameters definitions. No nitrogen option. </summary>
 
 	protected string _dataDefinitionJMatFilenameNoNitrogen = @"datadefinitionjmatnonitrogen.json";
 
-	public virtual string DataDefinitionJMatFilenameNoNitrogen
-	{
-		get { lock (Lock) { return _dataDefinitionJMatFilenameNoNitrogen; } }
-		set
-		{
-			lock (Lock)
-			{
-				if (value != _dataDefinitionJMatFilenameNoNitrogen)
-				{
-					DataDefinitionJMatFilePathNoNitrogen = null;
-				}
-				_dataDefinitionJMatFilenameNoNitrogen = value;
-			}
-		}
-	}
 
 	protected string _dataDefinitionJMatFilePathNoNitrogen = null;
 
-	public virtual string DataDefinitionJMatFilePathNoNitrogen
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (string.IsNullOrEmpty(_dataDefinitionJMatFilePathNoNitrogen)
-					&& !string.IsNullOrEmpty(_dataDefinitionJMatFilenameNoNitrogen))
-				{
-					_dataDefinitionJMatFilePathNoNitrogen = Path.Combine(WorkingDirectory, _dataDefinitionJMatFilenameNoNitrogen);
-				}
-				return _dataDefinitionJMatFilePathNoNitrogen;
-			}
-		}
-		set { lock (Lock) { _dataDefinitionJMatFilePathNoNitrogen = value; } }
-	}
 
 	/// <summary>   Filename of the joint parameters definitions. No nitrogen option. </summary>
 
 	protected string _dataDefinitionJointFilenameNoNitrogen = @"datadefinitionjointnonitrogen.json";
 
-	public virtual string DataDefinitionJointFilenameNoNitrogen
-	{
-		get { lock (Lock) { return _dataDefinitionJointFilenameNoNitrogen; } }
-		set
-		{
-			lock (Lock)
-			{
-				if (value != _dataDefinitionJointFilenameNoNitrogen)
-				{
-					DataDefinitionJointFilePathNoNitrogen = null;
-				}
-				_dataDefinitionJointFilenameNoNitrogen = value;
-			}
-		}
-	}
 
 	protected string _dataDefinitionJointFilePathNoNitrogen = null;
 
-	public virtual string DataDefinitionJointFilePathNoNitrogen
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (string.IsNullOrEmpty(_dataDefinitionJointFilePathNoNitrogen)
-					&& !string.IsNullOrEmpty(_dataDefinitionJointFilenameNoNitrogen))
-				{
-					_dataDefinitionJointFilePathNoNitrogen = Path.Combine(WorkingDirectory, _dataDefinitionJointFilenameNoNitrogen);
-				}
-				return _dataDefinitionJointFilePathNoNitrogen;
-			}
-		}
-		set { lock (Lock) { _dataDefinitionJointFilePathNoNitrogen = value; } }
-	}
-
-	public InputOutputDataDefiniton DataDefinitionSuperset
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (_dataDefinitionSuperset == null)
-				{
-					// The definition is loaded from JSON on first access and cached. Replace it
-					// through the protected setter to force a reload.
-					InputOutputDataDefiniton.LoadJson(DataDefinitionSupersetFilePath, ref _dataDefinitionSuperset);
-				}
-				return _dataDefinitionSuperset;
-			}
-		}
-		protected set { lock (Lock) { _dataDefinitionSuperset = value; } }
-	}
 
 	protected InputOutputDataDefiniton _dataDefinitionSuperset = null;
 	
-	public InputOutputDataDefiniton DataDefinitionJMat
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (_dataDefinitionJMat == null)
-				{
-					InputOutputDataDefiniton.LoadJson(DataDefinitionJMatFilePath, ref _dataDefinitionJMat);
-				}
-				return _dataDefinitionJMat;
-			}
-		}
-		protected set { lock (Lock) { _dataDefinitionJMat = value; } }
-	}
 
 	protected InputOutputDataDefiniton _dataDefinitionJMat = null;
 
@@ -852,120 +318,12 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 
 	protected IBoundingBox  _materialParameterBounds = null;
 
-	public virtual void GetRandomMaterialParameters(ref IVector result)
-	{
-		// Uses the Random member, which is not shown here.
-		GetRandomMaterialParameters(Random, ref result);
-	}
-
-	public virtual void GetRandomMaterialParameters(IRandomGenerator rand, ref IVector result)
-	{
-		MaterialParameterBounds.GetRandomPoint(ref result, rand);
-	}
-
-	public InputOutputDataDefiniton DataDefinitionProcess
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (_dataDefinitionProcess == null)
-				{
-					InputOutputDataDefiniton.LoadJson(DataDefinitionProcessFilePath, ref _dataDefinitionProcess);
-				}
-				return _dataDefinitionProcess;
-			}
-		}
-		protected set { lock (Lock) { _dataDefinitionProcess = value; } }
-	}
 
 	protected InputOutputDataDefiniton _dataDefinitionProcess = null;
 
-	public InputOutputDataDefiniton DataDefinitionJoint
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (_dataDefinitionJoint == null)
-				{
-					InputOutputDataDefiniton.LoadJson(DataDefinitionJointFilePath, ref _dataDefinitionJoint);
-				}
-				return _dataDefinitionJoint;
-			}
-		}
-		protected set { lock (Lock) { _dataDefinitionJoint = value; } }
-	}
 
 	protected InputOutputDataDefiniton  _dataDefinitionJoint = null;
 
-	public virtual void CreateJointParameters(
-		IVector            materialParameters,
-		IVector            processParameters,
-		ref IVector        jointParameters)
-	{
-		// The output vector is reused when it already has NumParameters elements, and reallocated
-		// only when it is null or the wrong length.
-		bool dimSet = false;
-
-		if (materialParameters == null)
-			throw new ArgumentException("Material parameters not specified (null reference).");
-		// Each length check reads NumMaterialParameters or NumProcessParameters, which may load
-		// the JSON definitions on first use.
-		if (materialParameters.Length != NumMaterialParameters)
-			throw new ArgumentException("Vector of material parameters is of incorrect dimension, "
-				+ materialParameters.Length + " instead of " + NumMaterialParameters + ".");
-		if (processParameters == null)
-			throw new ArgumentException("Process parameters not specified (null reference).");
-		if (processParameters.Length != NumProcessParameters)
-			throw new ArgumentException("Vector of process parameters is of incorrect dimension, "
-				+ processParameters.Length + " instead of " + NumProcessParameters + ".");
-
-		if (jointParameters == null)
-			dimSet = true;
-		else if (jointParameters.Length != NumParameters)
-			dimSet = true;
-
-		if (dimSet)
-			VectorBase.Resize(ref jointParameters, NumParameters);
-
-		// The layout is materials first, then process parameters. With 5 material and 3 process
-		// values, indices 0 to 4 hold materials and 5 to 7 hold process values. This assumes the
-		// joint input length equals the sum of the two; nothing here checks that.
-		for (int i = 0; i < NumMaterialParameters; ++i)
-		{
-			jointParameters[i] = materialParameters[i];
-		}
-
-		for (int i = 0; i < NumProcessParameters; ++i)
-		{
-			jointParameters[NumMaterialParameters + i] = processParameters[i];
-		}
-	}
-
-	public virtual void ExtractMaterialParameters(
-		IVector        jointParameters,
-		ref IVector    materialParameters)
-	{
-		// The joint vector's length is not checked. A short vector fails on indexing, and extra
-		// elements are ignored.
-		if (jointParameters == null)
-			throw new ArgumentException("Vector of problem parameters not specified (null reference).");
-
-		bool dimSet = false;
-		if (materialParameters == null)
-			dimSet = true;
-		else if (materialParameters.Length != NumMaterialParameters)
-			dimSet = true;
-
-		if (dimSet)
-			VectorBase.Resize(ref materialParameters, NumMaterialParameters);
-
-		for (int i = 0; i < NumMaterialParameters; ++i)
-		{
-			materialParameters[i] = jointParameters[i];
-		}
-	}
 
 	public virtual void ExtractProcessParameters(
 		IVector        jointParameters,
@@ -991,23 +349,6 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 		}
 	}
 
-	public virtual void ExtractMaterialAndProcessParameters(
-		IVector        jointParameters,
-		ref IVector    materialParameters,
-		ref IVector    processParameters)
-	{
-		ExtractMaterialParameters(jointParameters, ref materialParameters);
-		ExtractProcessParameters(jointParameters, ref processParameters);
-	}
-
-	/// <summary>
-	/// Each count comes from the input or output length of its definition file. Reading any of them
-	/// triggers loading that JSON.
-	/// </summary>
-	public int NumMaterialParameters { get { lock (Lock) { return DataDefinitionJMat.InputLength; } } }
-	public int NumProcessParameters { get { lock (Lock) { return DataDefinitionProcess.InputLength; } } }
-	public int NumParameters { get { lock (Lock) { return DataDefinitionJoint.InputLength; } } }
-	public int NumOutputValues { get { lock (Lock) { return DataDefinitionJoint.OutputLength; } } }
 
 	protected string _workingmaterialParametersPath = null;
 	protected string _workingmaterialParametersDefPath = null;
@@ -1173,37 +514,6 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 		settings.CopyTo(ref trgt);
 	}
 
-	public virtual string WorkingMaterialParametersPath
-	{
-		get
-		{
-			lock (Lock)
-			{
-				if (string.IsNullOrEmpty(WorkingDirectory))
-					throw new InvalidOperationException("Working data directory is not defined.");
-				// This path is built from the MaterialParametersFilename member, which is not
-				// shown here. It is cached once and never rebuilt after the working directory
-				// changes.
-				if (_workingmaterialParametersPath == null)
-					_workingmaterialParametersPath = Path.Combine(WorkingDirectory, MaterialParametersFilename);
-				return _workingmaterialParametersPath;
-			}
-		}
-		protected set
-		{
-			lock (Lock)
-			{
-				// This only accepts null or empty values, which clear the cache so the path is
-				// rebuilt from the working directory on the next read. Any other value throws.
-				if (!string.IsNullOrEmpty(value))
-				{
-					throw new InvalidOperationException(
-						"Path of the file for storing working material parameters can not be modified.");
-				}
-				_workingmaterialParametersPath = null;
-			}
-		}
-	}
 
 #endregion // SimCastingAltalix
 

@@ -469,45 +469,6 @@ namespace LORROTEC.Num
             return numberMoved;
         }
 
-        /// <summary>
-        /// Moves directories to storage. 
-        /// Use with caution.
-        /// </summary>
-        public int MoveMaterialDirectoriesToStorageAll(bool moveBusy, bool moveMaterialCalculated)
-        {
-            // The total is the sum of the counts returned by the individual batches.
-            int numberMoved = 0;
-            Console.WriteLine(Environment.NewLine + "Moving material directories to storage...");
-            LogFileWriter.WriteLine(Environment.NewLine + "Moving material directories to storage...");
-            if (!moveBusy)
-            {
-                Console.WriteLine("  Directories with busy flag set will be excluded.");
-                LogFileWriter.WriteLine("  Directories with busy flag set will be excluded.");
-            }
-            if (!moveMaterialCalculated)
-            {
-                Console.WriteLine("  Directories where material properties were successfully calculated will be excluded.");
-                LogFileWriter.WriteLine("  Directories where material properties were successfully calculated will be excluded.");
-            }
-            LogFileWriter.Flush();
-
-            // The order matters. Each batch moves directories out of the data root, so later
-            // listings no longer see them. Calculated runs are taken first, and failed runs last
-            // so that they are only what remains after the other statuses.
-            if (moveMaterialCalculated)
-                numberMoved += MoveMaterialDirectoryToStorageMaterialCalculated();
-            numberMoved += MoveMaterialDirectoryToStorageTimedout();
-            numberMoved += MoveMaterialDirectoryToStorageDataCorrupted();
-            // When moveBusy is false, busy directories are never moved by the busy batch. The
-            // timed-out, corrupted and failed batches still clear the busy flag and move their own
-            // matches.
-            if (moveBusy)
-                numberMoved += MoveMaterialDirectoryToStorageBusyFlagSet();
-            numberMoved += MoveMaterialDirectoryToStorageCalculationFailed();
-            Console.WriteLine("Moving material directories to storage done, total moved: " + numberMoved + "." + Environment.NewLine);
-            LogFileWriter.WriteLine("Moving material directories to storage done, total moved: " + numberMoved + "." + Environment.NewLine);
-            return numberMoved;
-        }
 
         /// <summary>
         /// Checks whether material calculation is busy by verifying if 
@@ -620,7 +581,6 @@ namespace LORROTEC.Num
         }
 
 
-
         /// <summary>
         /// Checks whether material calculation is finished by verifying if 
         /// StorageFilesNameMaterialLocalSpecificationMessageCalculationFinished file exists 
@@ -718,7 +678,6 @@ namespace LORROTEC.Num
                 if (lLocked) LockFileMutex.ReleaseMutex();
             }
         }
-
 
 
         /// <summary>
@@ -881,41 +840,6 @@ namespace LORROTEC.Num
             }
         }
 
-        /// <summary>
-        /// Writes the file at MsgMaterialResultsWrongPath in the data directory
-        /// and clears the calculation finished flag.
-        /// </summary>
-        public virtual void SetMaterialResultsWrong(string errorsString)
-        {
-            bool lLocked = false;
-            try
-            {
-                lLocked = LockFileMutex.WaitOne(-1);
-                string filename = MsgMaterialResultsWrongPath;
-                using (TextWriter w = new StreamWriter(filename))
-                {
-                    // The error text is written after a timestamp and a header line, and it
-                    // replaces any earlier contents of the file.
-                    w.WriteLine(DateTime.Now.ToString() + Environment.NewLine + "Errors in result file: " + Environment.NewLine + errorsString);
-                }
-                // This call waits on the same mutex while this thread already holds it. A Mutex
-                // can be acquired recursively by its owning thread, so this does not block, and
-                // the inner release leaves the outer hold in place.
-                ClearMaterialCalculationFinished();
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
-                }
-            }
-            finally
-            {
-                if (lLocked) LockFileMutex.ReleaseMutex();
-            }
-        }
 
         /// <summary>
         /// Reads and writes go through Lock so threads in the same process see a consistent value.

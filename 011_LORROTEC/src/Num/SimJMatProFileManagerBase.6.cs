@@ -183,9 +183,6 @@ namespace LORROTEC.Num
 
     #region Saving and loading settings
 
-    /// <summary>Saves current settings to the specified JSON-format file, overwriting any existibg content before
-    /// writing.</summary>
-    public void SaveSettings(string filePath) { SaveSettings(filePath, append: false); }  //SaveSettings()
 
     /// <summary>Saves current settings to the specified JSON-format file, overwriting any existibg content before
     /// writing.</summary>
@@ -202,18 +199,6 @@ namespace LORROTEC.Num
     public static void SaveSettings(SimJmatProSettingsDto settings, string filePath)
       { SaveSettings(settings, filePath, append: false); }  //SaveSettings()
 
-    /// <summary>Saves content into a JSON-format file.</summary>
-    /// <param name="filePath">Path to the file into which to save the settings.</param>
-    public static void SaveSettings(SimJmatProSettingsDto settings, string filePath, bool append)
-    {
-      // Arguments are validated before any serializer work, so invalid input never creates or
-      // truncates the file.
-      if (string.IsNullOrEmpty(filePath)) throw new ArgumentException(
-        "File path not specified properly (null or empty string).");
-      if (settings==null) throw new ArgumentException("Settings object is not specified (null reference).");
-      ISerializer jSer = new SerializerJson();
-      jSer.Serialize(settings, filePath, append);
-    }//SaveSettings()
     
     /// <summary>Loads settings from the specified JSON-format file.</summary>
     /// <param name="filePath">Path to the JSON-format file with settings.</param>
@@ -387,8 +372,6 @@ namespace LORROTEC.Num
       }//set
     }//property CompositionElementSymbols
 
-    /// <summary>Number of chemical elements which form compositions of considered aloys.</summary>
-    public int GetNumCompositionElements() { return CompositionElementSymbols.Length; }
 
     /// <summary>Symbol of the "which"-th chemical element forming aloys partitioned into fractions.</summary>
     public string GetCompositionElementSymbol(int which)
@@ -408,41 +391,6 @@ namespace LORROTEC.Num
     /// <remarks>Iron is usually the first element given in the list of element symbols.</remarks>
     public virtual string SymbolIron { get { return "Fe"; } }
 
-    /// <summary>Initializes members representing precompiled data about chemical elements.</summary>
-    /// <remarks>We should set all remaining initializations of data about chemical element inside this function.</remarks>
-    protected void InitElements()
-    {
-      // The lock guards the whole if statement that follows. The condition lets a second call do
-      // nothing once both fields are set, but rebuilds both when either is null.
-      lock (Lock)  // Ensure thread safety.
-      if (_elementData == null || _compositionElementSymbols == null)
-      {
-        // Elements with numeric data
-        _elementData = new System.Collections.Generic.List<JMatProElemetData>();
-        // Atomic weights are in grams per mole; for example, iron with 55.84 means one mole of Fe
-        // weighs 55.84 g.
-        AddElements(_elementData,
-          new JMatProElemetData("Fe", 55.84, "iron"), new JMatProElemetData("Al",  26.98, "aluminium"),
-          new JMatProElemetData("Cr",  52.00, "chromium"), new JMatProElemetData("Cu",  63.55, "copper"),
-          new JMatProElemetData("Co",  58.93, "cobalt"), new JMatProElemetData("Mn",  54.94, "manganese"),
-          new JMatProElemetData("Mo",  95.94, "molybdenum"), new JMatProElemetData("Nb",  92.91,"niobium"),
-          new JMatProElemetData("Ni",  58.69, "nickel"), new JMatProElemetData("O",  16.00, "oxygen"),
-          new JMatProElemetData("Si",  28.09, "silicon"), new JMatProElemetData("Ta",  180.95, "tantalum"),
-          new JMatProElemetData("Ti",  47.87, "titanium"), new JMatProElemetData("V",  50.94, "vanadium"),
-          new JMatProElemetData("W",  183.84, "tungsten"), new JMatProElemetData("B",  10.81, "boron"),
-          new JMatProElemetData("C",  12.01, "carbon"), new JMatProElemetData("N",  14.01,"nitrogen"),
-          new JMatProElemetData("P",  30.97, "phosphorus"), new JMatProElemetData("S",  32.07, "sulfur"));
-
-        // All chemical elements which differenciate compositions of samples from each other
-        // (fractions of all other elements are identical for every sample)
-        _compositionElementSymbols = new[] { "Fe", "Al", "Cr", "Cu", "Co", "Mn", "Mo", "Nb", "Ni", "O", "Si", "Ta", "Ti",
-          "V", "W", "B", "C", "N", "P", "S" };
-
-        // The flag is static, so it is shared by all instances, while the element data it marks is
-        // held per instance.
-        _elementsInitialized = true;
-      }//if
-    }//InitElements()
 
     /// <summary>Flag that the set of prrecompiled data about chemical elements is initialized.</summary>
     /// <remarks>Set to <c>true</c> by InitElements() method.</remarks>

@@ -125,38 +125,6 @@ namespace LORROTEC.Num
             }
         }
 
-        /// <summary>
-        /// Full path of the JMatPro executable file.
-        /// </summary>
-        public virtual String JMatExecutableFilePath
-        {
-            get
-            {
-                lock (Lock)
-                {
-                    // The path is built lazily from the installation directory and the executable
-                    // name. Both must be non-empty, otherwise InvalidOperationException is thrown.
-                    if (_executableFilePath == null)
-                    {
-                        if (String.IsNullOrEmpty(JMatInstallationPath))
-                        {
-                            throw new InvalidOperationException("Executable directory is not defined.");
-                        }
-                        if (String.IsNullOrEmpty(JMatExecutableFileName))
-                        {
-                            throw new InvalidOperationException("Executable file name is not defined.");
-                        }
-                        _executableFilePath = Path.Combine(JMatInstallationPath, JMatExecutableFileName);
-                    }
-                }
-                // This read of the cached field happens outside the lock block above.
-                return _executableFilePath;
-            }
-            set
-            {
-                _executableFilePath = value;
-            }
-        }
 
         /// <summary>
         /// Directory of JMatPro data. If not set, the installation directory is used.
@@ -186,32 +154,6 @@ namespace LORROTEC.Num
             }
         }
 
-        /// <summary>
-        /// Name of the file containing JMatPro input composition in the JMatPro directory.
-        /// </summary>
-        public virtual String JMatCompositionFilename
-        {
-            get
-            {
-                lock (Lock)
-                {
-                    return _jmatCompositionFilename;
-                }
-            }
-            set
-            {
-                lock (Lock)
-                {
-                    // The cached path is cleared only when the name really changes to a non-empty
-                    // value. Assigning null or empty keeps the previously built path.
-                    if (value != _jmatCompositionFilename && !String.IsNullOrEmpty(value))
-                    {
-                        JMatCompositionFilePath = null;
-                    }
-                    _jmatCompositionFilename = value;
-                }
-            }
-        }
 
         /// <summary>
         /// Path of the file containing JMatPro input composition in the JMatPro directory.
@@ -892,39 +834,6 @@ namespace LORROTEC.Num
             }
         }
         /// <summary>
-        /// Bounding box of material parameters.
-        /// </summary>
-        public virtual IBoundingBox MaterialParameterBounds
-        {
-            get
-            {
-                lock (Lock)
-                {
-                    // The bounds are derived once from the input bounds of the JMat data
-                    // definition, and that definition is loaded from file on first use. The inner
-                    // lock on the same object is reentrant and adds no further exclusion.
-                    if (_materialParameterBounds == null)
-                    {
-                        lock (Lock)
-                        {
-                            if (_materialParameterBounds == null)
-                            {
-                                DataDefinitionJMat.GetInputBounds(ref _materialParameterBounds);
-                            }
-                        }
-                    }
-                    return _materialParameterBounds;
-                }
-            }
-            protected set
-            {
-                lock (Lock)
-                {
-                    _materialParameterBounds = value;
-                }
-            }
-        }
-        /// <summary>
         /// Returns sample uniformly distributed points within feasible space of material parameters.
         /// Uses current default random generator.
         /// </summary>
@@ -1098,44 +1007,6 @@ namespace LORROTEC.Num
                 // Material values are read from the start of the joint vector, matching the layout
                 // written by CreateJointParameters.
                 materialParameters[i] = jointParameters[i];
-            }
-        }
-        /// <summary>
-        /// Extracts process parameters from vector of joint parameters.
-        /// </summary>
-        /// <param name="jointParameters">
-        /// Vector of material and process variables for which we want to compute JMatPro responses.
-        /// </param>
-        /// <param name="processParameters">
-        /// Vector of process parameters connected with outcomes of individual JMatPro simulations.
-        /// </param>
-        public virtual void ExtractProcessParameters(
-            IVector jointParameters,
-            ref IVector processParameters)
-        {
-            Boolean r;
-            Int32 i;
-
-            // Check that problem parameter values are non-null
-            if (jointParameters == null) { throw new ArgumentException("Vector of problem parameters not specified (null reference)."); }
-
-            // Resize if needed
-            r = false;
-            // The output vector is reused when it already has NumProcessParameters elements, and
-            // is otherwise resized.
-            if (processParameters == null) { r = true; }
-            else if (processParameters.Length != NumProcessParameters)
-            {
-                r = true;
-            }
-            if (r) { LORROTEC.Num.VectorBase.Resize(ref processParameters, NumProcessParameters); }
-
-            // Fill in by process parameters
-            for (i = 0; i < NumProcessParameters; i++)
-            {
-                // Process values start right after the material block. With 3 material and 2
-                // process parameters, joint indices 3 and 4 are copied to 0 and 1.
-                processParameters[i] = jointParameters[NumMaterialParameters + i];
             }
         }
 
