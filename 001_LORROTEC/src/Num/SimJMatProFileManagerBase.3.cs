@@ -907,7 +907,7 @@ namespace LORROTEC.Num
                         JMatProElemetData compositionElementData = _compositionData[row];
                         massFractionTotal += compositionElementData.MassFraction;
                         moleFractionTotal += compositionElementData.MoleFraction;
-                        if (compositionElementData.Name == SymbolIron)
+                        if (compositionElementData.Symbol == SymbolIron)
                         {
                             // since there is not many non-iron atoms in low carbon, alloyed steel, 
                             // the number of moles of iron is very similar to the number of moles 

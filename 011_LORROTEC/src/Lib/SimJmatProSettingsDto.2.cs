@@ -41,9 +41,9 @@ namespace LORROTEC.Lib
         /// <returns>A newly created object.</returns>
         public override SimJMatProFileManagerBase CreateObject()
         {
-            // A null path creates a manager with no paths set; the path fields are filled later by
-            // the copy.
-            return new SimJMatProFileManager4_0((string) null);
+            // The manager is created in the working directory of the settings; the other fields
+            // are filled later by the copy.
+            return new SimJMatProFileManager4_0(WorkingDirectory);
         }
     }
 }

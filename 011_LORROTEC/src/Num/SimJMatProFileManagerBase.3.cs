@@ -400,7 +400,7 @@ namespace LORROTEC.Num
         }
         
         /// <summary>
-        /// Moves directories where material data are corrupted to StorageMaterialCalculationFailedDirectoryPath, unless
+        /// Moves directories where material data are corrupted to StorageMaterialMaterialDataCorruptedDirectoryPath, unless
         /// the directory is no longer marked as having corrupted data.
         ///   <br>
         /// Use with caution.
@@ -446,8 +446,7 @@ namespace LORROTEC.Num
                             LogFileWriter.WriteLine("  WARNING: busy flag cleared!");
                             ClearBusyFlag(di.FullName);
                         }
-                        // The target here is StorageMaterialCalculationFailedDirectoryPath.
-                        moved = MoveMaterialDirectory(di.FullName, StorageMaterialCalculationFailedDirectoryPath);
+                        moved = MoveMaterialDirectory(di.FullName, StorageMaterialMaterialDataCorruptedDirectoryPath);
                         if (!moved)
                         {
                             Console.WriteLine("Directory not moved (reason unknown).");

@@ -160,8 +160,8 @@ namespace LORROTEC.Num
 		/// </summary>
 		public int RetryCalculateMaterialProperties()
 		{
-			List<DirectoryInfo> failedMatDirs;
-			GetMaterialDirectoriesWhereCalculationFailed(out failedMatDirs);
+			List<DirectoryInfo> failedMatDirs = null;
+			GetMaterialDirectoriesWhereCalculationFailed(ref failedMatDirs);
 
 			int numberOfFails = 0;
 			if (failedMatDirs != null)

@@ -34,9 +34,8 @@ namespace LORROTEC.Num
         DataDefinitionJointFilename = settings.DataDefinitionJointFilename;
       if (settings.DataDefinitionJointFilePath != null)
         DataDefinitionJointFilePath = settings.DataDefinitionJointFilePath;
-      // ...material parameter directory path
-      if (settings.WorkingMaterialParametersPath != null)
-        WorkingMaterialParametersPath = settings.WorkingMaterialParametersPath;
+      // ...the material parameters paths are derived from the directories and file names (their setters
+      // refuse other values), so they are not restored
       // Members related to locations of files's repositories
       if (settings.RootDataDirectoryName != null)
         RootDataDirectoryName = settings.RootDataDirectoryName;
@@ -52,16 +51,10 @@ namespace LORROTEC.Num
         MaterialDataDirectoryPath = settings.MaterialDataDirectoryPath;
       if (settings.MaterialParametersFilename != null)
         MaterialParametersFilename = settings.MaterialParametersFilename;
-      if (settings.MaterialParametersPath != null)
-        MaterialParametersPath = settings.MaterialParametersPath;
       if (settings.MaterialCompositionFilename != null)
         MaterialCompositionFilename = settings.MaterialCompositionFilename;
-      if (settings.MaterialCompositionPath != null)
-        MaterialCompositionPath = settings.MaterialCompositionPath;
       if (settings.MaterialResultsFilename != null)
         MaterialResultsFilename = settings.MaterialResultsFilename;
-      if (settings.MaterialResultsPath != null)
-        MaterialResultsPath = settings.MaterialResultsPath;
       // Information for starting JMatPro
       if (settings.NameJMatProBase != null)
         NameJMatProBase = settings.NameJMatProBase;
