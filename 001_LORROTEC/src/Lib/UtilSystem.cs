@@ -12,13 +12,14 @@ namespace LORROTEC.Lib
 
     #region Paths
 
-    /// <summary>Converts a directory path to its full form that ends with a directory separator.</summary>
+    /// <summary>Converts a directory path to its full form that ends with a directory separator (the path of
+    /// an existing file gets none).</summary>
     public static void StandardizeDirectoryPath(ref string path)
     {
       if (string.IsNullOrEmpty(path))
         return;
       path = Path.GetFullPath(path);
-      if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
+      if (!File.Exists(path) && !path.EndsWith(Path.DirectorySeparatorChar.ToString()))
         path += Path.DirectorySeparatorChar;
     }
 

@@ -6,9 +6,7 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Threading;
 using NeuronDotNet.Core;
-using NeuronDotNet.Core.Initializers;
 using NeuronDotNet.Core.Backpropagation;
-using NeuronDotNet.Core.SOM;
 using LORROTEC.Lib;
 using ZedGraph;
 
