@@ -57,6 +57,10 @@ namespace LORROTEC.Lib
     /// waits until it ends.</summary>
     public static void ExecuteSystemCommand(string workingDirectory, bool asynchronous, string command, params string[] args)
     {
+      // A command given by a relative path to a file is taken from the current directory (Mono looks
+      // for such a name only on PATH).
+      if (File.Exists(command))
+        command = Path.GetFullPath(command);
       ProcessStartInfo info = new ProcessStartInfo(command, string.Join(" ", (args ?? new string[0]).Select(QuoteArgument)));
       info.UseShellExecute = false;
       if (!string.IsNullOrEmpty(workingDirectory))
