@@ -4,8 +4,9 @@
 // file contract of the manager. The folder of keymouse.exe stands for the JMatPro installation folder
 // (JMatInstallationPath). It acts by the record's name:
 //   jmatstart  starts the "running JMatPro" process, a copy of the system's sleep program named JMatPro-4.0
-//              (so that IsJMatProRunning() sees it), and keeps its id in temp/jmatpro.pid;
-//   jmatclose  ends that process by its id;
+//              (so that IsJMatProRunning() sees it), under a keymouse --program process that waits for it, and
+//              keeps its id in temp/jmatpro.pid;
+//   jmatclose  ends that process by its id and returns once it is gone;
 //   jmatrun    reads inits/compos.ini and writes the completion file temp/coldfire.out;
 //   jmatsave   writes export/data/0000.dat: phase fractions computed from the composition in [Compo Wt];
 //   others     (jmatrepair, jmatchtempunit, jmatchfracunit) nothing: the table is always in C and wt%.
@@ -15,6 +16,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 
 namespace KeyMouse
 {
@@ -38,8 +40,13 @@ namespace KeyMouse
         Console.Error.WriteLine("Usage: keymouse <record path>");
         return 1;
       }
-      string record = Path.GetFileNameWithoutExtension(args[0].Replace('\\', '/'));
       Directory.CreateDirectory(Path.Combine(Installation, "temp"));
+      if (args[0] == "--program")
+      {
+        RunProgram();
+        return 0;
+      }
+      string record = Path.GetFileNameWithoutExtension(args[0].Replace('\\', '/'));
       switch (record.ToLowerInvariant())
       {
         case "jmatstart":
@@ -58,25 +65,38 @@ namespace KeyMouse
       return 0;
     }
 
-    /// <summary>Starts the process that plays the running JMatPro program (it ends by itself after 2 minutes).</summary>
+    /// <summary>Starts the process that plays the running JMatPro program and returns once it runs.</summary>
     static void Start()
     {
       if (Running() != null)
         return;
+      File.Delete(PidFile);
+      Process.Start(new ProcessStartInfo(typeof(Program).Assembly.Location, "--program") { UseShellExecute = false });
+      for (int i = 0; i < 100 && Running() == null; ++i)
+        Thread.Sleep(100);
+    }
+
+    /// <summary>Runs the program that plays JMatPro (it ends by itself after 2 minutes) and waits for it, so that
+    /// it is cleared from the process table as soon as it ends.</summary>
+    static void RunProgram()
+    {
       string program = Path.Combine(Installation, "JMatPro-4.0");
       File.Copy("/bin/sleep", program, true);
       Process process = Process.Start(new ProcessStartInfo(program, "120") { UseShellExecute = false });
       File.WriteAllText(PidFile, process.Id.ToString());
+      process.WaitForExit();
     }
 
-    /// <summary>Ends the process started by Start, found by the id it left.</summary>
+    /// <summary>Ends the process started by Start, found by the id it left, and waits until it is gone.</summary>
     static void Close()
     {
       Process process = Running();
       if (process != null)
       {
+        int id = process.Id;
         process.Kill();
-        process.WaitForExit();
+        for (int i = 0; i < 100 && Array.Exists(Process.GetProcesses(), p => p.Id == id); ++i)
+          Thread.Sleep(100);
       }
       File.Delete(PidFile);
     }

@@ -74,9 +74,6 @@ namespace LORROTEC.Num
 		}
 		#endregion // Properties: JMatPro Process Names
 
-		#region Properties: JMatPro File Paths
-		#endregion // Properties: JMatPro File Paths
-
 		#region Methods: JMatPro on/off
 		/// <summary>
 		/// All three process groups are killed by name substring. Any unrelated process whose name
