@@ -98,6 +98,7 @@ namespace LORROTEC.Tests
       fresh.LoadSettings(saved);
       fresh.SaveSettings(savedAgain);
       Assert.Equal(File.ReadAllText(saved), File.ReadAllText(savedAgain));
+      Assert.Equal(manager.UserInteractionCommand, new SimJMatProFileManager4_0(_wd, "saved.json").UserInteractionCommand);
 
       manager.PrepareSettingsTemplate();
       SimJmatProSettingsDto template = null;
