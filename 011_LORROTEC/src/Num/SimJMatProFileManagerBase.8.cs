@@ -16,7 +16,7 @@ namespace LORROTEC.Num
 
     /// <summary>Returns true if the file flagFilename exists in the material directory; checked while the
     /// file locking mutex is held.</summary>
-    protected bool IsFlagFileSet(string materialDirectoryPath, string flagFilename)
+    private bool IsFlagFileSet(string materialDirectoryPath, string flagFilename)
     {
       bool isSet = false;
       bool locked = false;
@@ -104,7 +104,7 @@ namespace LORROTEC.Num
 
     /// <summary>Material directories in the root data directory (not in the storage directories) for which
     /// condition holds.</summary>
-    protected List<DirectoryInfo> GetMaterialDirectoriesWhere(Predicate<string> condition)
+    private List<DirectoryInfo> GetMaterialDirectoriesWhere(Predicate<string> condition)
     {
       List<DirectoryInfo> directories = new List<DirectoryInfo>();
       DirectoryInfo root = new DirectoryInfo(RootDataDirectoryPath);
