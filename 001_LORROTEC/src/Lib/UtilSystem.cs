@@ -12,13 +12,14 @@ namespace LORROTEC.Lib
 
     #region Paths
 
-    /// <summary>Converts a directory path to its full form that ends with a directory separator.</summary>
+    /// <summary>Converts a directory path to its full form that ends with a directory separator (the path of
+    /// an existing file gets none).</summary>
     public static void StandardizeDirectoryPath(ref string path)
     {
       if (string.IsNullOrEmpty(path))
         return;
       path = Path.GetFullPath(path);
-      if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
+      if (!File.Exists(path) && !path.EndsWith(Path.DirectorySeparatorChar.ToString()))
         path += Path.DirectorySeparatorChar;
     }
 
@@ -56,6 +57,10 @@ namespace LORROTEC.Lib
     /// waits until it ends.</summary>
     public static void ExecuteSystemCommand(string workingDirectory, bool asynchronous, string command, params string[] args)
     {
+      // A command given by a relative path to a file is taken from the current directory (Mono looks
+      // for such a name only on PATH).
+      if (File.Exists(command))
+        command = Path.GetFullPath(command);
       ProcessStartInfo info = new ProcessStartInfo(command, string.Join(" ", (args ?? new string[0]).Select(QuoteArgument)));
       info.UseShellExecute = false;
       if (!string.IsNullOrEmpty(workingDirectory))
