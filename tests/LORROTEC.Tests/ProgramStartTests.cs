@@ -14,7 +14,6 @@ namespace LORROTEC.Tests
 {
 
   /// <summary>The windows that NeurApp's Main opens (run under xvfb-run).</summary>
-  [Collection("Windows")]
   public class ProgramStartTests
   {
 

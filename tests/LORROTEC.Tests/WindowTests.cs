@@ -19,15 +19,7 @@ using ZedGraph;
 namespace LORROTEC.Tests
 {
 
-  /// <summary>Windows are driven one at a time, on the test's thread, and never together with the tests that set
-  /// the static NeuralNetworks settings.</summary>
-  [CollectionDefinition("Windows", DisableParallelization = true)]
-  public class WindowsCollection
-  {
-  }
-
   /// <summary>The jobs of the windows of 008 (run under xvfb-run).</summary>
-  [Collection("Windows")]
   public class WindowTests
   {
 
