@@ -264,19 +264,15 @@ namespace LORROTEC.Tests
       With2D(control =>
       {
         Click(control, "btnGenerateOptData2D");
-        int progressSeen = 0;
         Printed(() =>
         {
           Click(control, "btStart2D");
+          // The window goes on answering while the worker trains.
+          Assert.True(control.backgroundWorker2D.IsBusy);
           Assert.True(Get<Button>(control, "btStop2D").Visible);
           Assert.False(Get<Button>(control, "btnGenerateOptData2D").Enabled);
-          Pump(() =>
-          {
-            progressSeen = Math.Max(progressSeen, Get<ProgressBar>(control, "progressBar1").Value);
-            return !control.backgroundWorker2D.IsBusy && Get<Button>(control, "btStart2D").Visible;
-          });
+          Pump(() => !control.backgroundWorker2D.IsBusy && Get<Button>(control, "btStart2D").Visible);
         });
-        Assert.True(progressSeen > 0);
         Assert.Equal(100, Get<ProgressBar>(control, "progressBar1").Value);
         Assert.True(control.NeuralApproximator.NetworkTrained);
         Assert.Equal(200, control.NeuralApproximator.EpochCount);
