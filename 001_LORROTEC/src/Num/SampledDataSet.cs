@@ -75,16 +75,6 @@ namespace LORROTEC.Num
 
     #region Ranges
 
-    /// <summary>Creates the box of the input parameters of all elements.</summary>
-    public void GetInputRange(out IBoundingBox range)
-    {
-      BoundingBox box = new BoundingBox(InputLength);
-      foreach (SampledDataElement element in _elements)
-        for (int i = 0; i < InputLength; ++i)
-          box.Update(i, element.InputParameters[i]);
-      range = box;
-    }
-
     /// <summary>Creates the box of the output values of all elements (per output, the smallest and
     /// the largest value).</summary>
     public void GetOutputRange(out IBoundingBox range)
