@@ -50,11 +50,6 @@ namespace AForge.Neuro
 
     public int InputsCount { get; private set; }
 
-    public int OutputsCount
-    {
-      get { return outputs[outputs.Length - 1].Length; }
-    }
-
     /// <summary>Sets all weights and thresholds to random values in [-1, 1).</summary>
     public void Randomize()
     {

@@ -169,12 +169,6 @@ namespace NeuronDotNet.Core.Backpropagation
       isStopping = false;
     }
 
-    /// <summary>Stops learning after the current sample.</summary>
-    public void StopLearning()
-    {
-      isStopping = true;
-    }
-
     /// <summary>One back-propagation step on a sample: forward pass, output error, deltas of all layers
     /// backwards, then changes of the weights and biases (learning rate and momentum).</summary>
     protected virtual void LearnSample(TrainingSample trainingSample, int currentIteration, int trainingEpochs)
