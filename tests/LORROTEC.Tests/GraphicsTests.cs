@@ -67,18 +67,8 @@ namespace LORROTEC.Tests
       [Fact]
     public void ExampleNeuralRaltarenPrintsThePlotsOfTheFormulaAndTheNetwork()
     {
-      TextWriter console = Console.Out;
-      StringWriter writer = new StringWriter();
-      Console.SetOut(writer);
-      try
-      {
-        TestVtkGraphic.ExampleNeuralRaltaren(30, 30);
-      }
-      finally
-      {
-        Console.SetOut(console);
-      }
-      string[] lines = writer.ToString().Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.StartsWith("Vtk")).ToArray();
+      string printed = AppTests.Capture(() => TestVtkGraphic.ExampleNeuralRaltaren(30, 30));
+      string[] lines = printed.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.StartsWith("Vtk")).ToArray();
       // Shown one by one: the formula's grid, the training points, the network's surface, its contours and the
       // surface again; then the plotter with its three plots.
       Assert.Equal(8, lines.Length);

@@ -30,7 +30,7 @@ namespace LORROTEC.Tests
     {
       string dir = NetworkDirectory;
       // As Main: the options are parsed first, then the windows read them.
-      Printed(() => NeurApp.Init(new[] { "-old", dir }));
+      AppTests.Capture(() => NeurApp.Init(new[] { "-old", dir }));
       Assert.Equal(dir, ProgramNeurApp.App.WorkingDirectory);
 
       using (NeuralDemo window = new NeuralDemo())

@@ -110,20 +110,13 @@ namespace LORROTEC.Tests
     {
       Directory.CreateDirectory(_temp);
       var script = new SimulatorScript { OptimizationDirectory = _temp, ProjectName = "SS", SimulationName = "DUMMY_01" };
-      var console = new StringWriter();
-      TextWriter previous = Console.Out;
-      Console.SetOut(console);
-      try
+      string printed = AppTests.Capture(() =>
       {
         Assert.Throws<InvalidDataException>(() => script.SimCastingAltalixFM);
         Assert.Throws<InvalidDataException>(() => script.SimConvectionAltalixFM);
-      }
-      finally
-      {
-        Console.SetOut(previous);
-      }
-      Assert.Contains("Default casting simulator root directory does not exist", console.ToString());
-      Assert.Contains("Default Nafems simulator root directory does not exist", console.ToString());
+      });
+      Assert.Contains("Default casting simulator root directory does not exist", printed);
+      Assert.Contains("Default Nafems simulator root directory does not exist", printed);
     }
 
     [Fact]

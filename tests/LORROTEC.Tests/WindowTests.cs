@@ -75,17 +75,6 @@ namespace LORROTEC.Tests
       typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { new KeyEventArgs(keys) });
     }
 
-    /// <summary>Runs action with the console output captured; returns what it printed.</summary>
-    internal static string Printed(Action action)
-    {
-      TextWriter saved = Console.Out;
-      StringWriter writer = new StringWriter();
-      Console.SetOut(writer);
-      try { action(); }
-      finally { Console.SetOut(saved); }
-      return writer.ToString();
-    }
-
     private static FormNeural1DOld Form1D(int maxEpoch = 300)
     {
       FormNeural1DOld form = new FormNeural1DOld();
@@ -252,7 +241,7 @@ namespace LORROTEC.Tests
       With2D(control =>
       {
         Click(control, "btnGenerateOptData2D");   // (x*x)+(y*y) on [-1, 1] x [-1, 1]
-        string printed = Printed(() => Click(control, "btnShowDefault"));
+        string printed = AppTests.Capture(() => Click(control, "btnShowDefault"));
         Assert.Contains("VtkSurfacePlot: 10000 points", printed);
         Assert.Contains("VtkSurfacePlot: 25 points, z in [0, 2]", printed);
       });
@@ -264,7 +253,7 @@ namespace LORROTEC.Tests
       With2D(control =>
       {
         Click(control, "btnGenerateOptData2D");
-        Printed(() =>
+        AppTests.Capture(() =>
         {
           Click(control, "btStart2D");
           // The window goes on answering while the worker trains.
@@ -291,7 +280,7 @@ namespace LORROTEC.Tests
         Button stop = Get<Button>(control, "btStop2D");
         Assert.True(Get<GroupBox>(control, "groupBox4").ClientRectangle.Contains(stop.Bounds));
         Click(control, "btnGenerateOptData2D");
-        Printed(() =>
+        AppTests.Capture(() =>
         {
           Click(control, "btStart2D");
           Pump(() => control.NeuralApproximator.EpochCount > 0);
@@ -308,8 +297,8 @@ namespace LORROTEC.Tests
     {
       With2D(control =>
       {
-        Printed(() => Train2D(control));
-        string printed = Printed(() => Click(control, "btnShowApprox"));
+        AppTests.Capture(() => Train2D(control));
+        string printed = AppTests.Capture(() => Click(control, "btnShowApprox"));
         Assert.Equal(3, Regex.Matches(printed, "VtkSurfacePlot: ").Count);
         Assert.Contains("VtkSurfacePlot: 25 points", printed);
       });
@@ -320,7 +309,7 @@ namespace LORROTEC.Tests
     {
       With2D(control =>
       {
-        Printed(() => Train2D(control));
+        AppTests.Capture(() => Train2D(control));
         INeuralApproximator approximator = control.NeuralApproximator;
         var choices = new (string, List<IVector>)[] {
           ("rbRmsTrainError2D", approximator.ConvergenceErrorsTrainingRmsList),
@@ -342,7 +331,7 @@ namespace LORROTEC.Tests
     {
       With2D(control =>
       {
-        Printed(() => Train2D(control));
+        AppTests.Capture(() => Train2D(control));
         Click(control, "btReset2D");
         Assert.Equal(0, TrainingData2D(control).Length);
         Assert.False(Get<Button>(control, "btStart2D").Enabled || Get<Button>(control, "btnShowDefault").Enabled
@@ -404,7 +393,7 @@ namespace LORROTEC.Tests
         }
       new NeuralNetworks { HiddenNeuron1L = 5, HiddenNeuron2L = 0, MaxEpoch = 300, EpochBundle = 100, RMS = 0.001,
         LearningRate = 0.3, Momentum = 0.6, InputSafetyFactor = 1.3, OutputSafetyFactor = 1.3 };
-      Printed(() => NeuralApproximatorBaseExt.SaveJson(NeuralNetworks.TrainNetwork(training, verification),
+      AppTests.Capture(() => NeuralApproximatorBaseExt.SaveJson(NeuralNetworks.TrainNetwork(training, verification),
         Path.Combine(dir, "neuralnetwork.json")));
 
       InputOutputDataDefiniton definition = new InputOutputDataDefiniton();
