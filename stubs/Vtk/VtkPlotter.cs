@@ -39,12 +39,6 @@ namespace LORROTEC.Gr3d
 
     private List<VtkPlotBase> _plots = new List<VtkPlotBase>();
 
-    /// <summary>Plots on this plotter, in the order they were made.</summary>
-    public List<VtkPlotBase> Plots
-    {
-      get { return _plots; }
-    }
-
     public void AddPlotObject(VtkPlotBase plot)
     {
       if (!_plots.Contains(plot))

@@ -22,7 +22,7 @@ namespace LORROTEC.Lib
     {
       _commands = new Dictionary<string, ApplicationCommandDelegate>(
         caseSensitive ? StringComparer.Ordinal : StringComparer.OrdinalIgnoreCase);
-      _mainThread = new CommandThread(this);
+      _mainThread = new CommandThread();
     }
 
     /// <summary>Installs a command under the given name (replacing one of the same name).</summary>
