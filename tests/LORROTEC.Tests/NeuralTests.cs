@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Reflection;
 using LORROTEC.Neural;
+using LORROTEC.Neural.Forms;
 using LORROTEC.Num;
 using Xunit;
 
@@ -94,6 +96,29 @@ namespace LORROTEC.Tests
       IVector output = null;
       appr.CalculateOutput(Point(0.25, -0.75), ref output);
       Assert.InRange(output[0] - F(0.25, -0.75), -0.2, 0.2);
+    }
+
+    /// <summary>NeuralControl2D's training with the settings as the window opens (x*x + y*y on 5 x 5 points in
+    /// [-1, 1]^2, 5 hidden neurons, learning rate 0.3, momentum 0.6, 5000 epochs) approximates the function in every
+    /// run.</summary>
+    [Fact]
+    public void DefaultTrainingOfNeuralDemoNeverEndsStuck()
+    {
+      MethodInfo train = typeof(NeuralControl2D).GetMethod("TrainNetwork", BindingFlags.Instance | BindingFlags.NonPublic);
+      WindowTests.With2D(control =>
+      {
+        WindowTests.Click(control, "btnGenerateOptData2D");
+        SampledDataSet trainingData = WindowTests.Get<SampledDataSet>(control, "trainingData2D");
+        for (int run = 0; run < 10; run++)
+        {
+          INeuralApproximator appr = null;
+          AppTests.Capture(() => appr = (INeuralApproximator)train.Invoke(control, new object[] { trainingData, null }));
+          IVector trainingMax = null;
+          appr.GetErrorsTrainingMax(ref trainingMax);
+          // The function spans [0, 2]; a stuck run ends near 0.9.
+          Assert.InRange(trainingMax[0], 0.0, 0.3);
+        }
+      }, 0);
     }
 
     [Fact]

@@ -167,9 +167,9 @@ namespace LORROTEC.Tests
 
     #region NeuralControl2D (in NeuralDemo, as the program shows it)
 
-    /// <summary>Opens the window, with a short training, and runs job in it; the worker's completion comes back to
-    /// this thread through the Windows Forms context, as under Application.Run.</summary>
-    private static void With2D(Action<NeuralControl2D> job, int maxEpoch = 200)
+    /// <summary>Opens the window, with a short training (or the window's own if maxEpoch is 0), and runs job in it;
+    /// the worker's completion comes back to this thread through the Windows Forms context, as under Application.Run.</summary>
+    internal static void With2D(Action<NeuralControl2D> job, int maxEpoch = 200)
     {
       SynchronizationContext saved = SynchronizationContext.Current;
       SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
@@ -179,8 +179,11 @@ namespace LORROTEC.Tests
         {
           window.Show();
           NeuralControl2D control = window.Control2D;
-          Get<NumericUpDown>(control, "numMaxEpoch2D").Value = maxEpoch;
-          Get<NumericUpDown>(control, "numEpochBundle2D").Value = 50;
+          if (maxEpoch > 0)
+          {
+            Get<NumericUpDown>(control, "numMaxEpoch2D").Value = maxEpoch;
+            Get<NumericUpDown>(control, "numEpochBundle2D").Value = 50;
+          }
           job(control);
         }
       }
@@ -190,7 +193,7 @@ namespace LORROTEC.Tests
       }
     }
 
-    private static void Train2D(NeuralControl2D control)
+    internal static void Train2D(NeuralControl2D control)
     {
       Click(control, "btnGenerateOptData2D");
       Click(control, "btStart2D");

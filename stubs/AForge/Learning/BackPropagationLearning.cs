@@ -1,5 +1,6 @@
 // Stand-in for the back-propagation teacher of the AForge.NET neural network library (not available):
-// trains an ActivationNetwork sample by sample with a learning rate and momentum.
+// trains an ActivationNetwork sample by sample with a learning rate and momentum; each change keeps the
+// momentum's share of the previous change, and the rest of it is the learning-rate step.
 using System;
 
 namespace AForge.Neuro.Learning
@@ -37,7 +38,7 @@ namespace AForge.Neuro.Learning
 
     public double LearningRate { get; set; }
 
-    /// <summary>Share of the previous change of a weight added to its next change.</summary>
+    /// <summary>Share of the previous change of a weight kept in its next change; the rest is the learning-rate step.</summary>
     public double Momentum { get; set; }
 
     /// <summary>One learning step on a sample; returns half the sum of squared output errors before the step.</summary>
@@ -70,10 +71,10 @@ namespace AForge.Neuro.Learning
           double[] dw = _weightChanges[l][n];
           for (int i = 0; i < w.Length; i++)
           {
-            dw[i] = LearningRate * _deltas[l][n] * layerInput[i] + Momentum * dw[i];
+            dw[i] = Momentum * dw[i] + (1.0 - Momentum) * LearningRate * _deltas[l][n] * layerInput[i];
             w[i] += dw[i];
           }
-          _thresholdChanges[l][n] = LearningRate * _deltas[l][n] + Momentum * _thresholdChanges[l][n];
+          _thresholdChanges[l][n] = Momentum * _thresholdChanges[l][n] + (1.0 - Momentum) * LearningRate * _deltas[l][n];
           _network.thresholds[l][n] += _thresholdChanges[l][n];
         }
       }
