@@ -50,7 +50,7 @@ namespace AForge.Neuro
 
     public int InputsCount { get; private set; }
 
-    /// <summary>Sets all weights and thresholds to random values in [-1, 1).</summary>
+    /// <summary>Sets the weights to random values in [-2, 2) and the thresholds to random values in [-1, 1).</summary>
     public void Randomize()
     {
       lock (_random)
@@ -58,7 +58,7 @@ namespace AForge.Neuro
           for (int n = 0; n < weights[l].Length; n++)
           {
             for (int i = 0; i < weights[l][n].Length; i++)
-              weights[l][n][i] = 2.0 * _random.NextDouble() - 1.0;
+              weights[l][n][i] = 4.0 * _random.NextDouble() - 2.0;
             thresholds[l][n] = 2.0 * _random.NextDouble() - 1.0;
           }
     }
