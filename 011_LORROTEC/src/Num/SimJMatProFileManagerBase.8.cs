@@ -14,16 +14,15 @@ namespace LORROTEC.Num
 
     #region Flags of a material directory
 
-    /// <summary>Returns true if the file flagFilename exists in the material directory; checked while the
-    /// file locking mutex is held.</summary>
-    private bool IsFlagFileSet(string materialDirectoryPath, string flagFilename)
+    /// <summary>Runs action while the file locking mutex is held; an abandoned mutex is released and action is
+    /// not run.</summary>
+    private void WithFileLock(Action action)
     {
-      bool isSet = false;
       bool locked = false;
       try
       {
         locked = LockFileMutex.WaitOne(-1);
-        isSet = File.Exists(Path.Combine(materialDirectoryPath, flagFilename));
+        action();
       }
       catch (AbandonedMutexException e)
       {
@@ -37,6 +36,14 @@ namespace LORROTEC.Num
       {
         if (locked) LockFileMutex.ReleaseMutex();
       }
+    }
+
+    /// <summary>Returns true if the file flagFilename exists in the material directory; checked while the
+    /// file locking mutex is held.</summary>
+    private bool IsFlagFileSet(string materialDirectoryPath, string flagFilename)
+    {
+      bool isSet = false;
+      WithFileLock(() => isSet = File.Exists(Path.Combine(materialDirectoryPath, flagFilename)));
       return isSet;
     }
 
@@ -77,24 +84,7 @@ namespace LORROTEC.Num
     /// <summary>Deletes the busy flag in the specified material directory.</summary>
     public void ClearBusyFlag(string materialDirectoryPath)
     {
-      bool locked = false;
-      try
-      {
-        locked = LockFileMutex.WaitOne(-1);
-        File.Delete(Path.Combine(materialDirectoryPath, _msgMaterialCalculationBusyFilename));
-      }
-      catch (AbandonedMutexException e)
-      {
-        if (e.Mutex != null)
-        {
-          e.Mutex.ReleaseMutex();
-          locked = false;
-        }
-      }
-      finally
-      {
-        if (locked) LockFileMutex.ReleaseMutex();
-      }
+      WithFileLock(() => File.Delete(Path.Combine(materialDirectoryPath, _msgMaterialCalculationBusyFilename)));
     }
 
     #endregion Flags of a material directory
