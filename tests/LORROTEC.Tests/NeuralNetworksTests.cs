@@ -21,23 +21,6 @@ namespace LORROTEC.Tests
   public class NeuralNetworksTests
   {
 
-    /// <summary>Runs f with the console output going into printed.</summary>
-    private static T Printing<T>(Func<T> f, out string printed)
-    {
-      TextWriter console = Console.Out;
-      StringWriter writer = new StringWriter();
-      Console.SetOut(writer);
-      try
-      {
-        return f();
-      }
-      finally
-      {
-        Console.SetOut(console);
-        printed = writer.ToString();
-      }
-    }
-
     private static INeuralApproximator TrainWithSettings(int maxEpoch)
     {
       NeuralNetworks settings = new NeuralNetworks();
@@ -50,8 +33,9 @@ namespace LORROTEC.Tests
       settings.HiddenNeuron2L = 0;
       settings.InputSafetyFactor = 1.3;
       settings.OutputSafetyFactor = 1.3;
-      string printed;
-      return Printing(() => NeuralNetworks.TrainNetwork(Samples(5, 1), Samples(2, 0.5)), out printed);
+      INeuralApproximator appr = null;
+      AppTests.Capture(() => appr = NeuralNetworks.TrainNetwork(Samples(5, 1), Samples(2, 0.5)));
+      return appr;
     }
 
     [Fact]
@@ -74,8 +58,8 @@ namespace LORROTEC.Tests
     public void Example3DTrainsOnGivenDataAndPrints(int nnType, Type type)
     {
       SampledDataSet data = Samples(5, 1);
-      string text;
-      INeuralApproximator appr = Printing(() => NeuralNetworks.Example3D(2, 1, ref data, nnType), out text);
+      INeuralApproximator appr = null;
+      string text = AppTests.Capture(() => appr = NeuralNetworks.Example3D(2, 1, ref data, nnType));
       Assert.IsType(type, appr);
       Assert.Same(data, appr.TrainingData);
       IVector rms = null;

@@ -1,19 +1,13 @@
 using System;
 using LORROTEC.Num;
 using Xunit;
+using static LORROTEC.Tests.NeuralTests;
 
 namespace LORROTEC.Tests
 {
 
   public class ScriptLoaderTests
   {
-
-    private static IVector Point(double x, double y)
-    {
-      IVector p = new Vector(2);
-      p[0] = x; p[1] = y;
-      return p;
-    }
 
     [Fact]
     public void FormulaTypedAsTextGivesItsValue()

@@ -2,6 +2,7 @@ using LORROTEC.Lib;
 using LORROTEC.Num;
 using LORROTEC.Script;
 using Xunit;
+using static LORROTEC.Tests.NeuralTests;
 
 namespace LORROTEC.Tests
 {
@@ -19,13 +20,6 @@ namespace LORROTEC.Tests
         for (int i = 0; i < original.Length; ++i)
           transformed[i] = original[i] + Offset;
       }
-    }
-
-    private static IVector Point(double x, double y)
-    {
-      IVector p = new Vector(2);
-      p[0] = x; p[1] = y;
-      return p;
     }
 
     [Fact]
