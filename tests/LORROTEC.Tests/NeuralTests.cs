@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using LORROTEC.Neural;
 using LORROTEC.Neural.Forms;
 using LORROTEC.Num;
@@ -149,6 +151,51 @@ namespace LORROTEC.Tests
       finally
       {
         Directory.Delete(dir, true);
+      }
+    }
+
+    /// <summary>Serializable type that counts the objects the formatter makes of it.</summary>
+    [Serializable]
+    public class Foreign
+    {
+      internal static int Created;
+
+      [OnDeserialized]
+      private void Count(StreamingContext context)
+      {
+        Created++;
+      }
+    }
+
+    /// <summary>A saved network state loads again; a state file that holds another type is refused before an
+    /// object of it is made.</summary>
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void NetworkStateLoadsAndStateOfAnotherTypeIsRefused(int nnType)
+    {
+      NeuralApproximatorBase appr = Create(nnType, 100);
+      appr.TrainNetwork();
+      string path = Path.Combine(Path.GetTempPath(), "NeuralTests_" + Guid.NewGuid().ToString("N") + ".dat");
+      string state = Path.ChangeExtension(path, null) + "_0.dat";
+      try
+      {
+        IVector expected = null, actual = null;
+        appr.CalculateOutput(Point(0.3, -0.2), ref expected);
+        appr.SaveNetwork(path);
+        appr.LoadNetwork(path);
+        appr.CalculateOutput(Point(0.3, -0.2), ref actual);
+        Assert.Equal(expected[0], actual[0], 12);
+
+        using (Stream stream = File.Create(state))
+          new BinaryFormatter().Serialize(stream, new Foreign());
+        Foreign.Created = 0;
+        Assert.Throws<SerializationException>(() => appr.LoadNetwork(path));
+        Assert.Equal(0, Foreign.Created);
+      }
+      finally
+      {
+        File.Delete(state);
       }
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using AForge.Neuro;
 using AForge.Neuro.Learning;
 using LORROTEC.Num;
@@ -116,7 +117,9 @@ namespace LORROTEC.Neural
       {
         PrepareNetworksArray();
         for (int n = 0; n < _networks.Length; n++)
-          _networks[n] = ActivationNetwork.Load(GetNetworkFilePath(fileOrDirectoryPath, n));
+          // Read as ActivationNetwork.Load does, but only the network's own types may be created.
+          using (Stream stream = File.OpenRead(GetNetworkFilePath(fileOrDirectoryPath, n)))
+            _networks[n] = (ActivationNetwork)new BinaryFormatter { Binder = new NetworkStateBinder(typeof(ActivationNetwork), typeof(ActivationNetwork).Assembly) }.Deserialize(stream);
         NetworkPrepared = true;
       }
     }

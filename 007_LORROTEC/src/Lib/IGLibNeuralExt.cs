@@ -294,14 +294,13 @@ namespace LORROTEC.Neural
         {
           for (int n = 0; n < _networks.Length; n ++)
           {
-            Stream stream = File.Open (GetNetworkFilePath (fileOrDirectoryPath, n), FileMode.Create);
+            using (Stream stream = File.Open (GetNetworkFilePath (fileOrDirectoryPath, n), FileMode.Create))
+            {
+              // Serialize the data.
+              IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
-            // Serialize the data.
-            IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-
-            formatter.Serialize (stream, _networks [n]);
-
-            stream.Close ();
+              formatter.Serialize (stream, _networks [n]);
+            }
           } // for n
 
           NetworkPrepared = true;
@@ -322,14 +321,14 @@ namespace LORROTEC.Neural
         {
           for (int n = 0; n < _networks.Length; n ++)
           {
-            Stream stream = File.Open (GetNetworkFilePath (fileOrDirectoryPath, n), FileMode.Open);
+            using (Stream stream = File.Open (GetNetworkFilePath (fileOrDirectoryPath, n), FileMode.Open))
+            {
+              // Deserialize the data; only the network's own types may be created.
+              IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter ();
+              formatter.Binder = new NetworkStateBinder (typeof (MyNeuronBackPropagation), typeof (BackpropagationNetwork).Assembly);
 
-            // Deserialize the data.
-            IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter ();
-
-            _networks [n] = (MyNeuronBackPropagation) formatter.Deserialize (stream);
-
-            stream.Close ();
+              _networks [n] = (MyNeuronBackPropagation) formatter.Deserialize (stream);
+            }
           } // for n
         } // if _networks != null
 
