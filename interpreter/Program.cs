@@ -1,6 +1,5 @@
 using System;
 using LORROTEC.Lib;
-using LORROTEC.Neural;
 
 namespace LORROTEC.Interpreter
 {
@@ -13,7 +12,6 @@ namespace LORROTEC.Interpreter
     public static void Main(string[] args)
     {
       NeuralApplicationInterpreterNeuronDotNet interpreter = new NeuralApplicationInterpreterNeuronDotNet();
-      NeuralAllpicationCommandsNeuronDotNet.InstallCommands(interpreter);
       string line;
       while ((line = Console.ReadLine()) != null)
         interpreter.ExecuteCommandLine(line);

@@ -90,6 +90,14 @@ namespace LORROTEC.Tests
       Assert.Equal(number(surface, 1), number(contours, 1));
     }
 
+    /// <summary>A training grid of fewer points than the formula's grid still gets its 50 error lines.</summary>
+    [Fact]
+    public void ExampleNeuralRaltarenDrawsTheErrorLinesForACoarseTrainingGrid()
+    {
+      string printed = AppTests.Capture(() => TestVtkGraphic.ExampleNeuralRaltaren(10, 10));
+      Assert.Contains("VtkSurfacePlot: 100 points, z in [-1.991, 1.991], 100 custom points, 50 lines", printed);
+    }
+
   }
 
 }

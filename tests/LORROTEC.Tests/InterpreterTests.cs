@@ -60,6 +60,8 @@ namespace LORROTEC.Tests
       interpreter.AddCommand("Echo", (thread, cmdName, args) => string.Join("|", args));
       string output = AppTests.Capture(() => { interpreter.ExecuteCommandLine("echo a"); interpreter.ExecuteCommandLine(" Echo a  b "); });
       Assert.Equal("Unknown command: echo" + Environment.NewLine + "a|b" + Environment.NewLine, output);
+      // The interpreter installs its NeuronDotNet commands itself.
+      Assert.Contains("It does nothing.", AppTests.Capture(() => interpreter.ExecuteCommandLine("ExampleNeuron")));
     }
 
   }

@@ -70,6 +70,14 @@ namespace LORROTEC.Tests
     }
 
     [Fact]
+    public void Example3DWithoutDataReachesTheRefusalOfAnEmptySet()
+    {
+      SampledDataSet data = null;
+      ArgumentNullException e = Assert.Throws<ArgumentNullException>(() => NeuralNetworks.Example3D(1, 1, ref data, 1));
+      Assert.Contains("No training sets defined.", e.Message);
+    }
+
+    [Fact]
     public void ApproximateGivesOutputsOfApproximator()
     {
       INeuralApproximator appr = TrainWithSettings(100);

@@ -187,9 +187,8 @@ namespace LORROTEC.Gr3d
       compare.CreateAndShow();
 
 
-      // Mesh2Cutter and trainingMesh are read with the same index, but this mesh has
-      // numXTrainPoints x numYTrainPoint points while trainingMesh has 30 x 30, so the index must
-      // stay below the smaller count.
+      // Mesh of the training points (numXTrainPoints x numYTrainPoint); the error lines below are
+      // drawn at points of trainingMesh (30 x 30).
       StructuredMesh2d3d Mesh2Cutter = new StructuredMesh2d3d();
       Mesh2Cutter = computedCutter.Mesh;
 
@@ -211,12 +210,12 @@ namespace LORROTEC.Gr3d
         vecFromMesh1 = trainingMesh.GetValue(counter3);
 
         vec3 vecFromMesh2 = new vec3();
-        vecFromMesh2 = Mesh2Cutter.GetValue(counter3);
+        vecFromMesh2.Z = networkFunction.Value(new Vector2d(vecFromMesh1.X, vecFromMesh1.Y));
 
 
         computedCutter.AddPoint(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh1.Z);
-        // Both points share the x and y of the fine mesh; the second takes its height from the
-        // training mesh at the same index, and the line drawn next joins the two.
+        // Both points share the x and y of the fine mesh; the second takes the network's height
+        // there, and the line drawn next joins the two, so its length is the network's error.
         computedCutter.AddPoint(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh2.Z);
 
         computedCutter.AddLine(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh1.Z, vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh2.Z);

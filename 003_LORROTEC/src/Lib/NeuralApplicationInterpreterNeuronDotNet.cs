@@ -23,11 +23,11 @@ namespace LORROTEC.Lib
       }
 
     /// <summary>
-    /// All command installation is left to the base interpreter.
+    /// Installs the NeuronDotNet commands.
     /// </summary>
     public NeuralApplicationInterpreterNeuronDotNet(bool caseSensitive) : base(caseSensitive)
       {
-      // empty
+      NeuralAllpicationCommandsNeuronDotNet.InstallCommands(this);
       }
 
 

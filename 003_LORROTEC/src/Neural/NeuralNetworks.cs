@@ -218,7 +218,8 @@ namespace LORROTEC.Neural
     public static INeuralApproximator Example3D(int inputLength, int outputLength, ref SampledDataSet trainingData, int nnType)
       {
 
-      int trainingLength = trainingData.Length;
+      // Without training data there is no length, and GenerateSguareSet below refuses to generate a set.
+      int trainingLength = (trainingData == null) ? 0 : trainingData.Length;
       // The factor 0.0 makes this zero, so CreateRandom draws no verification indices and all
       // points are used for training.
       int NrOfErrorElements = (int)System.Math.Round(trainingLength * 0.0);
