@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using LORROTEC.Num;
 using LORROTEC.Script;
 using Xunit;
@@ -85,6 +87,18 @@ namespace LORROTEC.Tests
       Assert.Equal(new double[] { 5, 6, -1 }, output.ToArray());
       fm.CalculateVectorResponse(V(0.5, 10000), ref output);
       Assert.Equal(new double[] { 10000.5, 5000, -9999.5 }, output.ToArray());
+      // The simulator's numbers have a decimal point also where the culture writes a decimal comma.
+      CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+      Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+      try
+      {
+        fm.CalculateVectorResponse(V(1.5, 0.25), ref output);
+      }
+      finally
+      {
+        Thread.CurrentThread.CurrentCulture = culture;
+      }
+      Assert.Equal(new double[] { 1.75, 0.375, 1.25 }, output.ToArray());
     }
 
     private class SimulatorScript : ScriptShellNeuralWithSimulatorManagers

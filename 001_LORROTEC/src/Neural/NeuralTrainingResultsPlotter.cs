@@ -270,6 +270,7 @@ namespace LORROTEC.Neural {
 			// ShowDialog blocks until the window is closed. That is why the static procedures
 			// present their charts one at a time, in loop order.
 			graphWindow.ShowDialog();			
+			graphWindow.Dispose();
 		} // PlotConvergence - main
 
 		protected virtual void PlotConvergenceMax(int whichOutput)
@@ -342,6 +343,7 @@ namespace LORROTEC.Neural {
 
 			plotter.Update();
 			graphWindow.ShowDialog();			
+			graphWindow.Dispose();
 		} // PlotConvergenceMax - main
 
 		protected virtual void PlotConvergenceRms(int whichOutput)
@@ -408,6 +410,7 @@ namespace LORROTEC.Neural {
 
 			plotter.Update();
 			graphWindow.ShowDialog();			
+			graphWindow.Dispose();
 		} // PlotConvergenceRms - main
 		#endregion // training curves
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using LORROTEC.Lib;
 using LORROTEC.Num;
@@ -391,7 +392,7 @@ namespace LORROTEC.Num
                     // Writing input parameters, one per line:
                     for (int i = 0; i < NumInputParameters; i++)
                     {
-                        txtwr.WriteLine(inputParameters[i].ToString());
+                        txtwr.WriteLine(inputParameters[i].ToString(CultureInfo.InvariantCulture));
                     }
 
 
@@ -449,7 +450,7 @@ namespace LORROTEC.Num
                 for (int i = 0; i < NumOutputValues; i++)
                 {
                     // We read the first element of each line only:
-                    outputValues[i] = double.Parse(outputParametersAsLines[i][0]);
+                    outputValues[i] = double.Parse(outputParametersAsLines[i][0], CultureInfo.InvariantCulture);
                 }
                 
             }
