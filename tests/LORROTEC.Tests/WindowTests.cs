@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using LORROTEC.Gr3d;
 using LORROTEC.Neural;
 using LORROTEC.Neural.Forms;
 using LORROTEC.Neural.Forms.Old;
@@ -296,6 +297,45 @@ namespace LORROTEC.Tests
     }
 
     [Fact]
+    public void Control2DStopAfterASettingChangedDuringTrainingEndsItAndShowsResults()
+    {
+      With2D(control =>
+      {
+        Get<NumericUpDown>(control, "numRMS2D").Value = 0;   // training ends only at Stop
+        Click(control, "btnGenerateOptData2D");
+        AppTests.Capture(() =>
+        {
+          Click(control, "btStart2D");
+          Pump(() => control.NeuralApproximator.EpochCount > 0);
+          Get<NumericUpDown>(control, "numLearningRate2D").Value = 0.2m;
+          Click(control, "btStop2D");
+          Pump(() => !control.backgroundWorker2D.IsBusy && Get<Button>(control, "btStart2D").Visible, 20000);
+        });
+        Assert.InRange(control.NeuralApproximator.EpochCount, 1, 999999);
+        Assert.NotEqual("", Get<TextBox>(control, "tbMaxTrainError2D").Text);
+      }, 1000000);
+    }
+
+    [Fact]
+    public void Control2DSetsProgressOnTheWindowThread()
+    {
+      Control.CheckForIllegalCrossThreadCalls = true;
+      try
+      {
+        With2D(control =>
+        {
+          AppTests.Capture(() => Train2D(control));
+          Assert.Equal(200, control.NeuralApproximator.EpochCount);
+          Assert.Equal(100, Get<ProgressBar>(control, "progressBar1").Value);
+        });
+      }
+      finally
+      {
+        Control.CheckForIllegalCrossThreadCalls = false;
+      }
+    }
+
+    [Fact]
     public void Control2DShowResultsPlotsApproximation()
     {
       With2D(control =>
@@ -304,6 +344,9 @@ namespace LORROTEC.Tests
         string printed = AppTests.Capture(() => Click(control, "btnShowApprox"));
         Assert.Equal(3, Regex.Matches(printed, "VtkSurfacePlot: ").Count);
         Assert.Contains("VtkSurfacePlot: 25 points", printed);
+        // The error legend spans the range of the surface's colour scale.
+        VtkDecorationHandler legend = Get<VtkPlotter>(control, "plotter2D").DecorationHandler;
+        Assert.Equal(new[] { 0.0, 1.0 }, new[] { legend.LookUpTableMinRange, legend.LookUpTableMaxRange });
       });
     }
 

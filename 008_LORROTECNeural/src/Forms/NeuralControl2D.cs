@@ -145,7 +145,10 @@ namespace LORROTEC.Neural.Forms {
     private void InitializeApproximator2D() {
       // Both assignments go through the setter. By the time the next lines read the getter, the
       // field is non-null, so the lazy getter never calls back into this method. The event
-      // handlers are attached to the new instance.
+      // handlers are attached to the new instance. While the worker trains, the approximator it
+      // trains is kept, so that Stop and the results reach it; btStart2D_Click built it for the run.
+      if (backgroundWorker2D.IsBusy)
+        return;
       this.NeuralApproximator = null;
       this.NeuralApproximator = new NeuralApproximatorAforge();
       this.NeuralApproximator.OutputLevel = this.OutputLevel;
@@ -206,8 +209,10 @@ namespace LORROTEC.Neural.Forms {
       if (this.rmsVerErrorEnabled2D)
         errorGraphValues = NeuralApproximator.ConvergenceErrorsVerificationRmsList;
 
-      xMin = this.epochInBundle2D;
-      xMax = errorGraphValues.Count * this.epochInBundle2D;
+      // The bundle size is that of the run that filled the list, not the panel's current setting.
+      int epochInBundle = ((NeuralApproximatorBase)NeuralApproximator).EpochsInBundle;
+      xMin = epochInBundle;
+      xMax = errorGraphValues.Count * epochInBundle;
       errorOfLast = (errorGraphValues[errorGraphValues.Count - 1])[0];
       errorOfFirst = (errorGraphValues[0])[0];
 
@@ -220,7 +225,7 @@ namespace LORROTEC.Neural.Forms {
         double errorValue = (errorGraphValues[i])[0];
         // Entry i is recorded when bundle i+1 ends, so the first point sits at one bundle of
         // epochs, not at zero.
-        double epoch = (i + 1) * this.epochInBundle2D;
+        double epoch = (i + 1) * epochInBundle;
         errorConvergenceFunction2D.AddPoint(epoch, errorValue);
         // errorOfFirst ends as the largest value and errorOfLast as the smallest, so the Y axis
         // spans the whole curve. For entries 0.5, 0.2 and 0.05 with 500 epochs per bundle, X runs
@@ -451,9 +456,9 @@ namespace LORROTEC.Neural.Forms {
       this.plotApproximation2D.LineColorOpacity = opacityApproxGraph2D;
       this.plotApproximation2D.Create();
 
-      //add the scalar bar
+      //add the scalar bar, over the same 0 to 1 range as the surface colour scale
       ColorScale associate = this.plotApproximation2D.SurfaceColorScale;
-      SclarBar2D(0.0, 0.0, associate);
+      SclarBar2D(0.0, 1.0, associate);
     }
 
     public void RemoveApproximationActors() {
@@ -538,8 +543,8 @@ namespace LORROTEC.Neural.Forms {
 
     // Reset neural network
     public void ResetAll2D() {
-      // Full reset: data, network, plots and plotter are all rebuilt. Train and both Show buttons
-      // stay disabled until data is generated again.
+      // Full reset: data, network, plots and plotter are all rebuilt (the network only when no
+      // training runs). Train and both Show buttons stay disabled until data is generated again.
       progressBar1.Value = 0;
       this.ClearErrorGraph2D();
       this.RemoveDefaultActors();
@@ -643,8 +648,6 @@ namespace LORROTEC.Neural.Forms {
       this.ApproximationGraph();
       if (contureApproximationonGraph)
         this.ApproximationContourGraph();
-      if (contureDefaultonGraph)
-        this.DefaultContourGraph();
     }
 
     // Stop training of ANN
@@ -780,6 +783,8 @@ namespace LORROTEC.Neural.Forms {
       } else if (!this.cbSelfMade2D.Checked) {
         this.cbEquation2D.Visible = true;
         this.tbSelfMadeEquation2D.Visible = false;
+        // The formula used is again the one shown in the list.
+        this.equation2D = Convert.ToString(this.cbEquation2D.Text);
       }
     }
 
@@ -978,7 +983,8 @@ namespace LORROTEC.Neural.Forms {
           Console.WriteLine(Environment.NewLine + "EVENT after bundle completed: " + Environment.NewLine + "  portion completed: "
             + epochPortion + ", progress bar value: " + progress + Environment.NewLine);
         }
-        progressBar1.Value = progress;
+        // The event comes on the worker thread, so the bar is set on the window's thread.
+        this.BeginInvoke((MethodInvoker)delegate { progressBar1.Value = progress; });
       } else
         Console.WriteLine(Environment.NewLine + "ERROR (bundle completed event): sender object is not a neural approximator."
           + Environment.NewLine);
@@ -995,8 +1001,8 @@ namespace LORROTEC.Neural.Forms {
           Console.WriteLine(Environment.NewLine + "EVENT after training completed: " + Environment.NewLine + "  number of epochs: "
             + neural.EpochCount + ", max.: " + neural.MaxEpochs + Environment.NewLine);
         }
-        // The bar is set to full no matter how many epochs actually ran.
-        progressBar1.Value = 100;
+        // The bar is set to full no matter how many epochs actually ran, on the window's thread.
+        this.BeginInvoke((MethodInvoker)delegate { progressBar1.Value = 100; });
       } else
         Console.WriteLine(Environment.NewLine + "ERROR (training completed event): sender object is not a neural approximator."
           + Environment.NewLine);
@@ -1021,8 +1027,9 @@ namespace LORROTEC.Neural.Forms {
     /// <param name="verificationData">Verification data</param>
     /// <returns>The trained neural approximator object</returns>
     protected INeuralApproximator TrainNetwork(SampledDataSet trainingData, SampledDataSet verificationData) {
-      // Every run builds a new approximator, so nothing carries over from earlier training. The
-      // panel's event handlers are attached to this instance.
+      // Every run trains a new approximator, so nothing carries over from earlier training. When
+      // the worker runs this, the new one is the one btStart2D_Click built and this call keeps it.
+      // The panel's event handlers are attached to this instance.
       this.InitializeApproximator2D();
       NeuralApproximatorBase neural = this.NeuralApproximator as NeuralApproximatorBase;
       neural.OutputLevel = OutputLevel;
@@ -1305,6 +1312,10 @@ namespace LORROTEC.Neural.Forms {
       } else if (e.Error != null) {
         this.btStart2D.Visible = true;
         this.btStop2D.Visible = false;
+        // A failed training has no results to show; its message goes to the error line.
+        tbEquationError2D.Text = "ERROR: " + e.Error.Message;
+        this.btnShowDefault.Enabled = true;
+        return;
       } else {
         this.btStart2D.Visible = true;
         this.btStop2D.Visible = false;
