@@ -544,6 +544,58 @@ namespace LORROTEC.Tests
     }
 
     [Fact]
+    public void DemoParametricTestOfOnePointSpansTheLimitsAndOfNoInputSaysSo()
+    {
+      WithDemo(demo =>
+      {
+        Get<TabControl>(demo, "tabControl").SelectedTab = Get<TabPage>(demo, "tpParmTestRand");
+        GraphPane pane = Get<ZedGraphControl>(demo, "ParmTestFGraphRand").GraphPane;
+        Get<NumericUpDown>(demo, "numNumPointsParmTestRand").Value = 1;
+        Click(demo, "btnParmTestStartRand");
+        Assert.Equal(0.0, pane.XAxis.Scale.Min, 10);
+        Assert.Equal(1.0, pane.XAxis.Scale.Max, 10);
+
+        Click(demo, "btnParmTestClearAllRand");
+        Click(demo, "btnParmTestStartRand");
+        Assert.Equal("Parametric test not run: no input parameter is checked!", Get<TextBox>(demo, "tbInfoLine").Text);
+        Assert.Equal(4, Get<List<GraphPane>>(demo, "parmTestGraphPane").Count);
+      });
+    }
+
+    [Fact]
+    public void DemoFlagsCellsThatAreNotNumbers()
+    {
+      WithDemo(demo =>
+      {
+        TextBox info = Get<TextBox>(demo, "tbInfoLine");
+        DataGridViewCell cell = Rows(demo, "dGridInputParam")[0].Cells[2];
+        foreach (object bad in new object[] { "abc", null })
+        {
+          cell.Value = bad;
+          Assert.Equal(Color.Red, cell.Style.BackColor);
+          Assert.Equal("Value for parameter (x) is not a number!", info.Text);
+          Click(demo, "btnPredict");
+          Assert.Equal("ANN prediction not done: an input value is not a number!", info.Text);
+        }
+        cell.Value = 0.5.ToString();
+        Assert.Equal(Color.White, cell.Style.BackColor);
+
+        Get<TabControl>(demo, "tabControl").SelectedTab = Get<TabPage>(demo, "tpParmTestRand");
+        DataGridViewCell limit = Rows(demo, "dGridParmTestInputParamRand")[1].Cells[3];
+        foreach (object bad in new object[] { "abc", null })
+        {
+          limit.Value = bad;
+          Assert.Equal(Color.Red, limit.Style.BackColor);
+          Assert.Equal("Limits for parameter (y) are not numbers!", info.Text);
+          Click(demo, "btnParmTestStartRand");
+          Assert.Equal("Parametric test not run: a limit is not a number!", info.Text);
+        }
+        limit.Value = 1.5.ToString();
+        Assert.Equal(Color.White, limit.Style.BackColor);
+      });
+    }
+
+    [Fact]
     public void DemoHelpAboutAndF1ShowTheAboutWindow()
     {
       WithDemo(demo =>

@@ -508,9 +508,15 @@ public class NeuralParametricDemoOldCopy : Form
             // for the last out-of-range row found.
             for (int i = 0; i < approximator.InputLength; i++)
             {
-                // Row i must correspond to network input i, and the value cell must hold text that
-                // double.Parse accepts.
-                double tmp = double.Parse(dGridInputParam.Rows[i].Cells[2].Value.ToString());
+                // Row i must correspond to network input i. A cleared cell or text that is not a
+                // number is flagged red like a value out of range.
+                double tmp;
+                if (!double.TryParse(Convert.ToString(dGridInputParam.Rows[i].Cells[2].Value), out tmp))
+                {
+                    dGridInputParam.Rows[i].Cells[2].Style.BackColor = Color.Red;
+                    tbInfoLine.Text = "Value for parameter (" + NeuralDataDefinition.GetInputElement(i).Name + ") is not a number!";
+                    continue;
+                }
                 double minValue = NeuralDataDefinition.GetInputElement(i).MinimalValue;
                 double maxValue = NeuralDataDefinition.GetInputElement(i).MaximalValue;
 
@@ -539,7 +545,16 @@ public class NeuralParametricDemoOldCopy : Form
         IVector Param = new Vector(approximator.TrainingData.InputLength);
         IVector Result = new Vector(approximator.TrainingData.OutputLength);
 
-        ReadParametersFromGridPrediction(ref Param);
+        try
+        {
+            ReadParametersFromGridPrediction(ref Param);
+        }
+        catch (FormatException)
+        {
+            // An input cell flagged as not a number gives no prediction.
+            tbInfoLine.Text = "ANN prediction not done: an input value is not a number!";
+            return;
+        }
         approximator.CalculateOutput(Param, ref Result);
         WriteValesToGrid(Result);
 
@@ -577,7 +592,7 @@ public class NeuralParametricDemoOldCopy : Form
         Parameters = new Vector(numInput);
         for (int i = 0; i < numInput; i++)
         {
-            string output = dGridInputParam.Rows[i].Cells[2].Value.ToString();
+            string output = Convert.ToString(dGridInputParam.Rows[i].Cells[2].Value);
             Parameters[i] = double.Parse(output);
         }
     }
@@ -612,8 +627,8 @@ public class NeuralParametricDemoOldCopy : Form
                 // maximum.
                 Parameter = new Vector(3);
                 Parameter[0] = (double)i;
-                Parameter[1] = double.Parse(dGridParmTestInputParamRand.Rows[i].Cells[2].Value.ToString());
-                Parameter[2] = double.Parse(dGridParmTestInputParamRand.Rows[i].Cells[3].Value.ToString());
+                Parameter[1] = double.Parse(Convert.ToString(dGridParmTestInputParamRand.Rows[i].Cells[2].Value));
+                Parameter[2] = double.Parse(Convert.ToString(dGridParmTestInputParamRand.Rows[i].Cells[3].Value));
                 Parameters.Add(Parameter);
             }
         }
@@ -707,7 +722,27 @@ public class NeuralParametricDemoOldCopy : Form
         tbInfoLine.Text = "Parametric test " + cBoxParmTestTypeRand.Text + " running!";
 
         List<IVector> ParmTestParameterLimits = null;
-        ReadParametersFromGridParmTest(ref ParmTestParameterLimits);
+        try
+        {
+            ReadParametersFromGridParmTest(ref ParmTestParameterLimits);
+        }
+        catch (FormatException)
+        {
+            tbInfoLine.Text = "Parametric test not run: a limit is not a number!";
+            return;
+        }
+        // Without a checked input no pane is built, and without verification points no sweep has a
+        // point to start from; the panes of an earlier run stay.
+        if (ParmTestParameterLimits.Count == 0)
+        {
+            tbInfoLine.Text = "Parametric test not run: no input parameter is checked!";
+            return;
+        }
+        if (verificationData.Length == 0)
+        {
+            tbInfoLine.Text = "Parametric test not run: the network has no verification points!";
+            return;
+        }
 
         List<IVector> parmTestSelectedPoints = null;
         ParmTestPreparePoints(ref parmTestSelectedPoints);
@@ -836,9 +871,10 @@ public class NeuralParametricDemoOldCopy : Form
 
                 myCurve.AddPoint(tmpPoint, tmpValue);
 
-                if (k == 0)
+                // The first sample of the first curve starts all four ranges.
+                if (k == 0 && i == 0)
                 {
-                    rangeX[0] = tmpPoint; rangeX[2] = tmpValue;
+                    rangeX[0] = tmpPoint; rangeX[1] = tmpPoint; rangeX[2] = tmpValue; rangeX[3] = tmpValue;
                 }
 
                 if (tmpPoint < rangeX[0]) rangeX[0] = tmpPoint;
@@ -946,10 +982,17 @@ public class NeuralParametricDemoOldCopy : Form
         {
             for (int i = 0; i < approximator.InputLength; i++)
             {
-                // Every row is re-parsed on each change, so every Min and Max cell must hold text
-                // that double.Parse accepts in the current culture.
-                double tmpMin = double.Parse(dGridParmTestInputParamRand.Rows[i].Cells[2].Value.ToString());
-                double tmpMax = double.Parse(dGridParmTestInputParamRand.Rows[i].Cells[3].Value.ToString());
+                // Every row is re-parsed on each change. A Min or Max cell that is cleared or holds
+                // text that is not a number in the current culture is flagged red and not clamped.
+                double tmpMin, tmpMax;
+                if (!double.TryParse(Convert.ToString(dGridParmTestInputParamRand.Rows[i].Cells[2].Value), out tmpMin))
+                    tmpMin = double.NaN;
+                if (!double.TryParse(Convert.ToString(dGridParmTestInputParamRand.Rows[i].Cells[3].Value), out tmpMax))
+                    tmpMax = double.NaN;
+                dGridParmTestInputParamRand.Rows[i].Cells[2].Style.BackColor = double.IsNaN(tmpMin) ? Color.Red : Color.White;
+                dGridParmTestInputParamRand.Rows[i].Cells[3].Style.BackColor = double.IsNaN(tmpMax) ? Color.Red : Color.White;
+                if (double.IsNaN(tmpMin) || double.IsNaN(tmpMax))
+                    tbInfoLine.Text = "Limits for parameter (" + NeuralDataDefinition.GetInputElement(i).Name + ") are not numbers!";
                 double minValue = NeuralDataDefinition.GetInputElement(i).MinimalValue;
                 double maxValue = NeuralDataDefinition.GetInputElement(i).MaximalValue;
 
