@@ -197,17 +197,17 @@ namespace LORROTEC.Neural.Forms.Old
 			if (randomPoints) // Randomly generate a desired number of points on source function (Monte Carlo)
 			{
 				Random random = new Random();
-				// This loop draws distinct indices. It only ends if samples is no larger than the
-				// number of indices it can still draw from dataLength.
+				// This loop draws distinct indices among the cc already chosen. If samples exceeds
+				// dataLength, it ends once every index is taken and the rest stay at index 0.
 				do
 				{
 					int dz = random.Next( 0, dataLength );
-					if ( !temp.Contains(dz) )
+					if ( !temp.Take(cc).Contains(dz) )
 						{
 							temp[cc] = dz;
 						    cc++;
 						}
-				} while (cc < samples);
+				} while (cc < samples && cc < dataLength);
 			}
 			else // Generate a given number of points by equally splitting the source-function (Uniform grid)
 			{
@@ -483,8 +483,8 @@ namespace LORROTEC.Neural.Forms.Old
 		/// </summary>
 		private void GraphDimensions(SampledDataSet data)
 		{
-			// The extents start at ±100. If the data is empty, the axes are set from these
-			// starting values.
+			// The extents start at ±100 and the first point replaces them. If the data is empty,
+			// the axes are set from these starting values.
 			double maxHorizontalAxis = -100.0;
 			double minHorizontalAxis =  100.0;
 			double maxVerticalAxis = -100.0;
@@ -497,16 +497,16 @@ namespace LORROTEC.Neural.Forms.Old
 			for (int i=0; i<data.Length; i++)
 			{
 				OutputValues = data.GetOutputValues(i);
-                if (OutputValues[0] > maxVerticalAxis)
+                if (i == 0 || OutputValues[0] > maxVerticalAxis)
                     maxVerticalAxis = OutputValues[0];
-                    if (OutputValues[0] < minVerticalAxis)
+                    if (i == 0 || OutputValues[0] < minVerticalAxis)
                         minVerticalAxis = OutputValues[0];
 
 				InputParameters = data.GetInputParameters(i);
-                if (InputParameters[0] > maxHorizontalAxis)
+                if (i == 0 || InputParameters[0] > maxHorizontalAxis)
                     maxHorizontalAxis = InputParameters[0];
 
-				if (InputParameters[0] < minHorizontalAxis)
+				if (i == 0 || InputParameters[0] < minHorizontalAxis)
                     minHorizontalAxis = InputParameters[0];
 			}
 
@@ -918,6 +918,8 @@ namespace LORROTEC.Neural.Forms.Old
                 cbEquation.Visible = true;
                 tbSelfMadeEquation.Visible = false;
                 bthelp.Visible = false;
+                // The formula used is again the one shown in the list.
+                equation = Convert.ToString(cbEquation.Text);
             }
         }
 
