@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using LORROTEC.Gr3d;
 using LORROTEC.Neural;
 using LORROTEC.Neural.Forms;
 using LORROTEC.Neural.Forms.Old;
@@ -296,6 +297,45 @@ namespace LORROTEC.Tests
     }
 
     [Fact]
+    public void Control2DStopAfterASettingChangedDuringTrainingEndsItAndShowsResults()
+    {
+      With2D(control =>
+      {
+        Get<NumericUpDown>(control, "numRMS2D").Value = 0;   // training ends only at Stop
+        Click(control, "btnGenerateOptData2D");
+        AppTests.Capture(() =>
+        {
+          Click(control, "btStart2D");
+          Pump(() => control.NeuralApproximator.EpochCount > 0);
+          Get<NumericUpDown>(control, "numLearningRate2D").Value = 0.2m;
+          Click(control, "btStop2D");
+          Pump(() => !control.backgroundWorker2D.IsBusy && Get<Button>(control, "btStart2D").Visible, 20000);
+        });
+        Assert.InRange(control.NeuralApproximator.EpochCount, 1, 999999);
+        Assert.NotEqual("", Get<TextBox>(control, "tbMaxTrainError2D").Text);
+      }, 1000000);
+    }
+
+    [Fact]
+    public void Control2DSetsProgressOnTheWindowThread()
+    {
+      Control.CheckForIllegalCrossThreadCalls = true;
+      try
+      {
+        With2D(control =>
+        {
+          AppTests.Capture(() => Train2D(control));
+          Assert.Equal(200, control.NeuralApproximator.EpochCount);
+          Assert.Equal(100, Get<ProgressBar>(control, "progressBar1").Value);
+        });
+      }
+      finally
+      {
+        Control.CheckForIllegalCrossThreadCalls = false;
+      }
+    }
+
+    [Fact]
     public void Control2DShowResultsPlotsApproximation()
     {
       With2D(control =>
@@ -304,6 +344,9 @@ namespace LORROTEC.Tests
         string printed = AppTests.Capture(() => Click(control, "btnShowApprox"));
         Assert.Equal(3, Regex.Matches(printed, "VtkSurfacePlot: ").Count);
         Assert.Contains("VtkSurfacePlot: 25 points", printed);
+        // The error legend spans the range of the surface's colour scale.
+        VtkDecorationHandler legend = Get<VtkPlotter>(control, "plotter2D").DecorationHandler;
+        Assert.Equal(new[] { 0.0, 1.0 }, new[] { legend.LookUpTableMinRange, legend.LookUpTableMaxRange });
       });
     }
 
@@ -497,6 +540,58 @@ namespace LORROTEC.Tests
         Click(demo, "btnParmTestResetToDefaultRand");
         Assert.Empty(pane.CurveList);
         Assert.False(Get<Button>(demo, "btnParmTestFwdRand").Enabled);
+      });
+    }
+
+    [Fact]
+    public void DemoParametricTestOfOnePointSpansTheLimitsAndOfNoInputSaysSo()
+    {
+      WithDemo(demo =>
+      {
+        Get<TabControl>(demo, "tabControl").SelectedTab = Get<TabPage>(demo, "tpParmTestRand");
+        GraphPane pane = Get<ZedGraphControl>(demo, "ParmTestFGraphRand").GraphPane;
+        Get<NumericUpDown>(demo, "numNumPointsParmTestRand").Value = 1;
+        Click(demo, "btnParmTestStartRand");
+        Assert.Equal(0.0, pane.XAxis.Scale.Min, 10);
+        Assert.Equal(1.0, pane.XAxis.Scale.Max, 10);
+
+        Click(demo, "btnParmTestClearAllRand");
+        Click(demo, "btnParmTestStartRand");
+        Assert.Equal("Parametric test not run: no input parameter is checked!", Get<TextBox>(demo, "tbInfoLine").Text);
+        Assert.Equal(4, Get<List<GraphPane>>(demo, "parmTestGraphPane").Count);
+      });
+    }
+
+    [Fact]
+    public void DemoFlagsCellsThatAreNotNumbers()
+    {
+      WithDemo(demo =>
+      {
+        TextBox info = Get<TextBox>(demo, "tbInfoLine");
+        DataGridViewCell cell = Rows(demo, "dGridInputParam")[0].Cells[2];
+        foreach (object bad in new object[] { "abc", null })
+        {
+          cell.Value = bad;
+          Assert.Equal(Color.Red, cell.Style.BackColor);
+          Assert.Equal("Value for parameter (x) is not a number!", info.Text);
+          Click(demo, "btnPredict");
+          Assert.Equal("ANN prediction not done: an input value is not a number!", info.Text);
+        }
+        cell.Value = 0.5.ToString();
+        Assert.Equal(Color.White, cell.Style.BackColor);
+
+        Get<TabControl>(demo, "tabControl").SelectedTab = Get<TabPage>(demo, "tpParmTestRand");
+        DataGridViewCell limit = Rows(demo, "dGridParmTestInputParamRand")[1].Cells[3];
+        foreach (object bad in new object[] { "abc", null })
+        {
+          limit.Value = bad;
+          Assert.Equal(Color.Red, limit.Style.BackColor);
+          Assert.Equal("Limits for parameter (y) are not numbers!", info.Text);
+          Click(demo, "btnParmTestStartRand");
+          Assert.Equal("Parametric test not run: a limit is not a number!", info.Text);
+        }
+        limit.Value = 1.5.ToString();
+        Assert.Equal(Color.White, limit.Style.BackColor);
       });
     }
 
