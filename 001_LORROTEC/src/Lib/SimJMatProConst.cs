@@ -19,7 +19,7 @@ namespace LORROTEC.Lib
         /// Directories searched for the default executable.
         /// </summary>
         public static string[] DefaultExecutableContainingDirectories = new string[] {
-            @"C:/", @"C:/Program Files", @"Program Files (x86)"};
+            @"C:/", @"C:/Program Files", @"C:/Program Files (x86)"};
 
         // to detect running processes
         public const string ProcessNameSubstringJava = "javaw";
