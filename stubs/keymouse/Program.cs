@@ -124,7 +124,7 @@ namespace KeyMouse
           continue;
         string[] tokens = line.Substring("[Compo Wt]".Length).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i + 1 < tokens.Length; i += 2)
-          wt[tokens[i]] = double.Parse(tokens[i + 1]);
+          wt[tokens[i]] = double.Parse(tokens[i + 1], CultureInfo.InvariantCulture);
       }
       return wt;
     }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using LORROTEC.Lib;
 using LORROTEC.Num;
 using Xunit;
@@ -145,11 +147,24 @@ namespace LORROTEC.Tests
       manager.PrepareJMatInput(V(1.5, 0.3, 0.1, 0), compos);
       string[] lines = File.ReadAllLines(compos);
       Assert.Equal("[MATERIAL]General Steel[BEGIN]", lines[0]);
-      Assert.Equal("[Compo Wt] Fe " + (100 * (1 - 0.019)) + " Al 0 Cr 0 Cu 0 Co 0 Mn 1.5 Mo 0 Nb 0 Ni 0 O 0 Si 0.3 Ta 0 Ti 0 V 0 W 0 B 0 C 0.1 N 0 P 0 S 0",
+      Assert.Equal("[Compo Wt] Fe " + (100 * (1 - 0.019)).ToString(CultureInfo.InvariantCulture) + " Al 0 Cr 0 Cu 0 Co 0 Mn 1.5 Mo 0 Nb 0 Ni 0 O 0 Si 0.3 Ta 0 Ti 0 V 0 W 0 B 0 C 0.1 N 0 P 0 S 0",
         lines[3]);
-      double[] atomic = lines[2].Split(' ').Skip(2).Where((token, i) => i % 2 == 1).Select(double.Parse).ToArray();
+      double[] atomic = lines[2].Split(' ').Skip(2).Where((token, i) => i % 2 == 1).Select(t => double.Parse(t, CultureInfo.InvariantCulture)).ToArray();
       Assert.Equal(100, atomic.Sum(), 6);
       Assert.Equal(100 * 0.1 / 12.01 / (98.1 / 55.84 + 1.5 / 54.94 + 0.3 / 28.09 + 0.1 / 12.01), atomic[16], 6);  // C
+
+      // JMatPro reads '.' decimals, also where the culture writes ','
+      CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+      try
+      {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        manager.PrepareJMatInput(V(1.5, 0.3, 0.1, 0), compos);
+      }
+      finally
+      {
+        Thread.CurrentThread.CurrentCulture = culture;
+      }
+      Assert.Equal(lines, File.ReadAllLines(compos));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using LORROTEC.Lib;
 using System.Threading;
@@ -33,8 +34,8 @@ namespace LORROTEC.Num
 					{
 						JMatProElemetData element = compo[i];
 						// Fractions are scaled to percent, e.g. a mole fraction of 0.0125 is
-						// written as 1.25.
-						w.Write(" {0} {1}", element.Symbol, element.MoleFraction * 100);
+						// written as 1.25, with a '.' decimal point in any culture.
+						w.Write(" {0} {1}", element.Symbol, (element.MoleFraction * 100).ToString(CultureInfo.InvariantCulture));
 					}
 					w.WriteLine();
 
@@ -42,7 +43,7 @@ namespace LORROTEC.Num
 					for (int i = 0; i < compo.Count; ++i)
 					{
 						JMatProElemetData element = compo[i];
-						w.Write(" {0} {1}", element.Symbol, element.MassFraction * 100);
+						w.Write(" {0} {1}", element.Symbol, (element.MassFraction * 100).ToString(CultureInfo.InvariantCulture));
 					}
 					w.WriteLine();
 
