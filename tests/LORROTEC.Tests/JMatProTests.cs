@@ -168,6 +168,17 @@ namespace LORROTEC.Tests
     }
 
     [Fact]
+    public void CastingSimulatorManagerIsMadeInTheRootGiven()
+    {
+      string root = Path.Combine(_wd, "casting");
+      Directory.CreateDirectory(Path.Combine(root, "EXE", "SS"));
+      File.WriteAllText(Path.Combine(root, "EXE", "SS", "Drive.Txt"), "");
+      SimJMatProFileManagerBase manager = Manager();
+      manager.InitSimCastingAltalix(root, "SS", "DUMMY_01");
+      Assert.Equal(root + Path.DirectorySeparatorChar, manager.SimCastingAltalixFM.RootDirectory);
+    }
+
+    [Fact]
     public void TwoCompositionsAreCalculatedThroughTheStandIn()
     {
       SimJMatProFileManagerBase manager = Manager();

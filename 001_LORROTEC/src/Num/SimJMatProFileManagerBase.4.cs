@@ -423,7 +423,9 @@ namespace LORROTEC.Num
 		protected virtual SimCastingAltalixFileManager GetSimCastingAltalix(int whichSimulator)
 		{
 			SimCastingAltalixFileManager simMain_FM = null;
-			string simCasteringAltalixRootDir = GetSimulatorCastingAltalixDirectoryPath(whichSimulator);
+			// The root given to InitSimCastingAltalix (or already found) serves the current simulator.
+			string simCasteringAltalixRootDir = whichSimulator == WhichSimulator && !String.IsNullOrEmpty(_simCastingAltalixRootDirectoryPath)
+				? _simCastingAltalixRootDirectoryPath : GetSimulatorCastingAltalixDirectoryPath(whichSimulator);
 			if (String.IsNullOrEmpty(simCasteringAltalixRootDir))
 				throw new InvalidDataException("Can not create casting simulator "
 					+ "file manager No. " + whichSimulator
@@ -445,7 +447,7 @@ namespace LORROTEC.Num
 						InvalidDataException("Can not create casting simulator "
 						+ "file manager: simulator root directory could not be created. "
 						+ Environment.NewLine
-						+ "  Directory path: " + this.SimCastingAltalixRootDirectoryPath
+						+ "  Directory path: " + simCasteringAltalixRootDir
 						+ ".");
 				}
 			}
@@ -519,9 +521,9 @@ namespace LORROTEC.Num
 		}
 
 		/// <summary>
-		/// Defaults to the "Sim_main" subdirectory of the simulator base directory. If that
-		/// directory does not exist, a warning is printed and null is returned, and the lookup is
-		/// tried again on the next read.
+		/// Defaults to the SimulatorCastingAltalixDirectoryname ("Sim_main") subdirectory of the
+		/// simulator base directory. If that directory does not exist, a warning is printed and
+		/// null is returned, and the lookup is tried again on the next read.
 		/// </summary>
 		public virtual string SimCastingAltalixRootDirectoryPath
 		{
@@ -534,7 +536,7 @@ namespace LORROTEC.Num
 						if (!String.IsNullOrEmpty(SimulatorBaseDirectoryPath))
 						{
 							_simCastingAltalixRootDirectoryPath
-								= Path.Combine(SimulatorBaseDirectoryPath, "Sim_main");
+								= Path.Combine(SimulatorBaseDirectoryPath, SimulatorCastingAltalixDirectoryname);
 
 							if (!Directory.Exists(_simCastingAltalixRootDirectoryPath))
 							{
