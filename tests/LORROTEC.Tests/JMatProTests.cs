@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using LORROTEC.Lib;
 using LORROTEC.Num;
 using Xunit;
@@ -176,6 +177,28 @@ namespace LORROTEC.Tests
       SimJMatProFileManagerBase manager = Manager();
       manager.InitSimCastingAltalix(root, "SS", "DUMMY_01");
       Assert.Equal(root + Path.DirectorySeparatorChar, manager.SimCastingAltalixFM.RootDirectory);
+    }
+
+    [Fact]
+    public void WaitsForCalculationAndSavedResultsEndOnlyOnceTheFileStopsGrowing()
+    {
+      SimJMatProFileManagerBase manager = Manager();
+      manager.JMatBeforeSaveSleepTimeSeconds = 0.3;
+      manager.JMatBeforeResultsSavedSleepTimeSeconds = 0.3;
+      string[] files = { manager.JMatCompletionDetectionFilePath, manager.JMatResultsFilePath };
+      Directory.CreateDirectory(Path.GetDirectoryName(files[0]));
+      Task<bool> calculation = Task.Run(() => manager.JMatWaitCalculation());
+      Task<bool> saved = Task.Run(() => manager.JMatWaitResultsSaved());
+      Thread.Sleep(500);  // longer than the settle times, before the files appear
+      for (int i = 0; i < 20; ++i)
+      {
+        foreach (string file in files)
+          File.AppendAllText(file, new string('x', 3000));
+        Thread.Sleep(50);
+      }
+      Assert.False(calculation.IsCompleted || saved.IsCompleted);
+      Assert.True(calculation.Result);
+      Assert.True(saved.Result);
     }
 
     [Fact]

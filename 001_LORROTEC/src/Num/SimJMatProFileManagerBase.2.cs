@@ -828,6 +828,8 @@ namespace LORROTEC.Num
                             Console.WriteLine("\r\nNew file size: " + swplength +
                                 " B, change time: " + calcChangeElapsed + " s.");
                             oldCalcFileSize = swplength;
+                            // The size changed on this poll, so the file has not settled yet.
+                            calcChangeElapsed = 0;
                         }
 
                         if (swplength > JMatCompletionDetectionSize
@@ -959,6 +961,8 @@ namespace LORROTEC.Num
                             Console.WriteLine("\r\nNew file size: " + fileLength +
                                 " B, change time: " + resultsChangeElapsed + " s.");
                             oldXmlFileSize = fileLength;
+                            // The size changed on this poll, so the file has not settled yet.
+                            resultsChangeElapsed = 0;
                         }
                         if (fileLength > JMatResultsSavedDetectionSize
                             && resultsChangeElapsed > JMatBeforeResultsSavedSleepTimeSeconds)
