@@ -79,6 +79,17 @@ namespace LORROTEC.Tests
       return manager;
     }
 
+    /// <summary>A manager with a file locking mutex of its own and, if given, its own composition elements.</summary>
+    private class OwnManager : SimJMatProFileManager4_0
+    {
+      public OwnManager(string wd, params string[] symbols) : base(wd)
+      {
+        LockFileMutexName = @"Global\LORROTEC.Tests.JMatPro." + Guid.NewGuid().ToString("N");
+        if (symbols.Length > 0)
+          CompositionElementSymbols = symbols;
+      }
+    }
+
     private static IVector V(params double[] values)
     {
       IVector v = new Vector(values.Length);
@@ -199,6 +210,15 @@ namespace LORROTEC.Tests
       Assert.False(calculation.IsCompleted || saved.IsCompleted);
       Assert.True(calculation.Result);
       Assert.True(saved.Result);
+    }
+
+    [Fact]
+    public void ElementDataIsThereWhenCompositionElementsWereSetFirst()
+    {
+      SimJMatProFileManagerBase manager = new OwnManager(_wd, "Fe", "C");
+      _managers.Add(manager);
+      Assert.Equal(12.01, manager.GetElementAtomicMass("C"));
+      Assert.Equal(2, manager.GetNumCompositionElements());
     }
 
     [Fact]

@@ -124,8 +124,8 @@ namespace LORROTEC.Num
 
 
 		/// <summary>
-		/// Fills both the element table and the symbol list together; either one being null
-		/// rebuilds both.
+		/// Fills whichever of the element table and the symbol list is null; one that is already
+		/// set is kept.
 		/// </summary>
 		protected void InitElements()
 		{
@@ -133,10 +133,10 @@ namespace LORROTEC.Num
 			{
 				if (_elementData == null || _compositionElementSymbols == null)
 				{
-					_elementData = new List<JMatProElemetData>();
+					List<JMatProElemetData> elementData = new List<JMatProElemetData>();
 
 					// Atomic masses are in grams per mole.
-					AddElements<JMatProElemetData>(_elementData,
+					AddElements<JMatProElemetData>(elementData,
 						new JMatProElemetData("Fe", 55.84, "iron"),
 						new JMatProElemetData("Al", 26.98, "aluminium"),
 						new JMatProElemetData("Cr", 52.0, "chromium"),
@@ -157,12 +157,16 @@ namespace LORROTEC.Num
 						new JMatProElemetData("N", 14.01, "nitrogen"),
 						new JMatProElemetData("P", 30.97, "phosphorus"),
 						new JMatProElemetData("S", 32.07, "sulfur"));
+					// The table is set only when filled, because Elements reads it without the lock.
+					if (_elementData == null)
+						_elementData = elementData;
 
 					// Keep this order the same as the table above, since callers look up elements
 					// by index into this list.
-					_compositionElementSymbols = new string[]{
-						"Fe","Al","Cr","Cu","Co","Mn","Mo","Nb","Ni","O","Si","Ta",
-						"Ti","V","W","B","C","N","P","S"};
+					if (_compositionElementSymbols == null)
+						_compositionElementSymbols = new string[]{
+							"Fe","Al","Cr","Cu","Co","Mn","Mo","Nb","Ni","O","Si","Ta",
+							"Ti","V","W","B","C","N","P","S"};
 
 					_elementsInitialized = true;
 				}

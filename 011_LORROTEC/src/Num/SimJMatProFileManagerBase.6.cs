@@ -261,10 +261,8 @@ namespace LORROTEC.Num
         if(_elementData == null)  // If elements haven't been initialized
           lock(Lock) {  // Ensure thread safety
             if(_elementData == null) {
-              _elementData = new System.Collections.Generic.List<JMatProElemetData>();
-              // InitElements replaces _elementData with its own new list, so the list created just
-              // above is discarded; InitElements also fills the composition symbols when either
-              // field is null.
+              // InitElements sets _elementData only to a filled list, so no reader outside the
+              // lock sees it empty; it also fills the composition symbols if they are null.
               InitElements();
             }
           }//lock
