@@ -256,6 +256,42 @@ namespace LORROTEC.Tests
     }
 
     [Fact]
+    public void FileLockingMutexLeftByAnEndedThreadIsTakenOverAndReleased()
+    {
+      SimJMatProFileManagerBase manager = new OwnManager(_wd);
+      _managers.Add(manager);
+      manager.PrepareDataDefinitionsFromSuperset();
+      string name = manager.LockFileMutexName;
+      Action abandon = () =>
+      {
+        Thread owner = new Thread(() => new Mutex(false, name).WaitOne());
+        owner.Start();
+        owner.Join();
+      };
+      Func<bool> free = () =>
+      {
+        bool taken = false;
+        Thread other = new Thread(() =>
+        {
+          Mutex mutex = new Mutex(false, name);
+          if (taken = mutex.WaitOne(1000))
+            mutex.ReleaseMutex();
+        });
+        other.Start();
+        other.Join();
+        return taken;
+      };
+      abandon();
+      manager.CalculateMaterialProperties(V(1.5, 0.3, 0.1, 0));
+      Assert.True(manager.IsMaterialCalculationFinished());
+      Assert.True(free());
+      abandon();
+      manager.ClearMaterialCalculationFinished();
+      Assert.True(free());
+      Assert.False(manager.IsMaterialCalculationFinished());
+    }
+
+    [Fact]
     public void InstallationWithoutInitsEndsInFailedCalculation()
     {
       Directory.Delete(Path.Combine(_installation, "inits"));

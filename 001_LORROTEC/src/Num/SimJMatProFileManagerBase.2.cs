@@ -685,7 +685,7 @@ namespace LORROTEC.Num
             bool lockTaken = false;
             try
             {
-                lockTaken = LockFileMutex.WaitOne();
+                lockTaken = LockFileMutexWait();
                 string path = MsgMaterialResultsWrongPath;
                 using (TextWriter w = new StreamWriter(path))
                 {
@@ -696,15 +696,6 @@ namespace LORROTEC.Num
                 // re-entrant for its owning thread, so each WaitOne here is matched by its own
                 // ReleaseMutex.
                 ClearMaterialCalculationFinished();
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
             }
             finally
             {

@@ -91,6 +91,23 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 		return Util.MutexCheckAbandoned(LockFileMutex);
 	}
 
+	/// <summary>
+	/// Waits for the file locking mutex and returns true when this thread owns it. A mutex whose
+	/// previous owner ended without releasing it makes WaitOne throw AbandonedMutexException, but
+	/// it is owned by this thread all the same, so true is returned then too.
+	/// </summary>
+	protected bool LockFileMutexWait()
+	{
+		try
+		{
+			return LockFileMutex.WaitOne(-1);
+		}
+		catch (AbandonedMutexException)
+		{
+			return true;
+		}
+	}
+
 #endregion // Locking
 
 #region Error Handling

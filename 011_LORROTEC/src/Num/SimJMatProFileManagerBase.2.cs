@@ -419,29 +419,21 @@ namespace LORROTEC.Num
         public virtual bool CreateMaterialDataDirectory()
         {
             // The result is true only when this call created the directory. It is false if the
-            // directory already existed or the abandoned-mutex path was taken.
+            // directory already existed.
             bool result = false;
             bool lockAcquired = false;
 
             try
             {
-                // WaitOne(-1) waits without a timeout. The mutex serializes the existence check
+                // The wait has no timeout. The mutex serializes the existence check
                 // and the creation, so two holders of the same mutex cannot both report that they
                 // created the directory.
-                lockAcquired = LockFileMutex.WaitOne(-1);
+                lockAcquired = LockFileMutexWait();
 
                 if (!Directory.Exists(MaterialDataDirectoryPath))
                 {
                     Directory.CreateDirectory(MaterialDataDirectoryPath);
                     result = true;
-                }
-            }
-            catch (System.Threading.AbandonedMutexException ex)
-            {
-                if (ex.Mutex != null)
-                {
-                    ex.Mutex.ReleaseMutex();
-                    lockAcquired = false;
                 }
             }
             finally

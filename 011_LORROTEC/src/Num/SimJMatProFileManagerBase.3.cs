@@ -65,10 +65,10 @@ namespace LORROTEC.Num
             bool locked = false;
             try
             {
-                // A timeout of -1 waits indefinitely. The cross-process mutex is held across the
+                // The wait has no timeout. The cross-process mutex is held across the
                 // existence check, the busy check and the move, so no other holder of the mutex
                 // can set the busy flag between the check and the move.
-                locked = LockFileMutex.WaitOne(-1);
+                locked = LockFileMutexWait();
                 // The storage directory is created first because Directory.Move needs the parent
                 // of the target to exist.
                 if (!Directory.Exists(storageDirectoryPath))
@@ -118,16 +118,6 @@ namespace LORROTEC.Num
                         Directory.Move(materialDirectoryPath, storageSubDir);
                         fileMoved = true;
                     }
-                }
-            }
-            catch (AbandonedMutexException aue)
-            {
-                // When the mutex is received in an abandoned state, it is released here and the
-                // method returns false without checking or moving anything.
-                if (aue.Mutex != null)
-                {
-                    aue.Mutex.ReleaseMutex();
-                    locked = false;
                 }
             }
             finally
@@ -480,7 +470,7 @@ namespace LORROTEC.Num
             bool lLocked = false;
             try
             {
-                lLocked = LockFileMutex.WaitOne(-1);
+                lLocked = LockFileMutexWait();
                 // The directory check runs inside the try block. Its exception therefore leaves
                 // through the finally block, which releases the mutex.
                 if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
@@ -491,14 +481,6 @@ namespace LORROTEC.Num
                     isBusy = true;
                 else
                     isBusy = false;
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
-                }
             }
             finally
             {
@@ -515,21 +497,13 @@ namespace LORROTEC.Num
             bool lLocked = false;
             try
             {
-                lLocked = LockFileMutex.WaitOne(-1);
+                lLocked = LockFileMutexWait();
                 // Any failure while deleting the marker is swallowed, so clearing is best effort
                 // and never throws. File.Delete also does nothing when the file is absent.
                 try
                 { File.Delete(MsgMaterialCalculationBusyPath); }
                 catch
                 { }
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
-                }
             }
             finally
             {
@@ -551,7 +525,7 @@ namespace LORROTEC.Num
                 bool lLocked = true;
                 try
                 {
-                    lLocked = LockFileMutex.WaitOne(-1);
+                    lLocked = LockFileMutexWait();
                     string filename = MsgMaterialCalculationBusyPath;
                     // The existence test and the creation happen under the same mutex hold, so two
                     // callers that both use the mutex cannot both create the marker.
@@ -591,21 +565,13 @@ namespace LORROTEC.Num
             bool lLocked = false;
             try
             {
-                lLocked = LockFileMutex.WaitOne(-1);
+                lLocked = LockFileMutexWait();
                 if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
                     throw new InvalidOperationException("Material data directory is not defined.");
                 if (File.Exists(MsgMaterialCalculationFinishedPath))
                     isFinished = true;
                 else
                     isFinished = false;
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
-                }
             }
             finally
             {
@@ -622,24 +588,15 @@ namespace LORROTEC.Num
             bool lLocked = false;
             try
             {
-                // Here the mutex wait is inside the catch-all as well, so an
-                // AbandonedMutexException is swallowed by that inner catch and does not reach the
-                // outer handler.
+                // Here the mutex wait is inside the catch-all as well; a failure to delete the
+                // marker is swallowed.
                 try
                 {
-                    lLocked = LockFileMutex.WaitOne(-1);
+                    lLocked = LockFileMutexWait();
                     File.Delete(MsgMaterialCalculationFinishedPath);
                 }
                 catch
                 { }
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
-                }
             }
             finally
             {
@@ -655,21 +612,13 @@ namespace LORROTEC.Num
             bool lLocked = false;
             try
             {
-                lLocked = LockFileMutex.WaitOne(-1);
+                lLocked = LockFileMutexWait();
                 string filename = MsgMaterialCalculationFinishedPath;
                 // The StreamWriter constructor creates or overwrites the file. Setting the marker
                 // when it already exists just replaces its contents with the new timestamp.
                 using (TextWriter w = new StreamWriter(filename))
                 {
                     w.WriteLine(DateTime.Now.ToString() + Environment.NewLine + "Material calculation finished.");
-                }
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
                 }
             }
             finally
@@ -690,21 +639,13 @@ namespace LORROTEC.Num
             bool lLocked = false;
             try
             {
-                lLocked = LockFileMutex.WaitOne(-1);
+                lLocked = LockFileMutexWait();
                 if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
                     throw new InvalidOperationException("Material data directory is not defined.");
                 if (File.Exists(MsgMaterialCalculationTimedoutPath))
                     Timedoutd = true;
                 else
                     Timedoutd = false;
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
-                }
             }
             finally
             {
@@ -723,19 +664,11 @@ namespace LORROTEC.Num
             {
                 try
                 {
-                    lLocked = LockFileMutex.WaitOne(-1);
+                    lLocked = LockFileMutexWait();
                     File.Delete(MsgMaterialCalculationTimedoutPath);
                 }
                 catch
                 { }
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
-                }
             }
             finally
             {
@@ -751,21 +684,13 @@ namespace LORROTEC.Num
             bool lLocked = false;
             try
             {
-                lLocked = LockFileMutex.WaitOne(-1);
+                lLocked = LockFileMutexWait();
                 string filename = MsgMaterialCalculationTimedoutPath;
                 using (TextWriter w = new StreamWriter(filename))
                 {
                     // The timeout is written as given. For example, 120 produces the text "120 s
                     // timeout occurred." below the timestamp line.
                     w.WriteLine(DateTime.Now.ToString() + Environment.NewLine + timeOutSeconds + " s timeout occurred.");
-                }
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
                 }
             }
             finally
@@ -786,21 +711,13 @@ namespace LORROTEC.Num
             bool lLocked = false;
             try
             {
-                lLocked = LockFileMutex.WaitOne(-1);
+                lLocked = LockFileMutexWait();
                 if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
                     throw new InvalidOperationException("Material data directory is not defined.");
                 if (File.Exists(MsgMaterialResultsWrongPath))
                     resultsWrongd = true;
                 else
                     resultsWrongd = false;
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
-                }
             }
             finally
             {
@@ -819,19 +736,11 @@ namespace LORROTEC.Num
             {
                 try
                 {
-                    lLocked = LockFileMutex.WaitOne(-1);
+                    lLocked = LockFileMutexWait();
                     File.Delete(MsgMaterialResultsWrongPath);
                 }
                 catch
                 { }
-            }
-            catch (AbandonedMutexException e)
-            {
-                if (e.Mutex != null)
-                {
-                    e.Mutex.ReleaseMutex();
-                    lLocked = false;
-                }
             }
             finally
             {

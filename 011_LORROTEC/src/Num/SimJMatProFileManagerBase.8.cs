@@ -14,23 +14,15 @@ namespace LORROTEC.Num
 
     #region Flags of a material directory
 
-    /// <summary>Runs action while the file locking mutex is held; an abandoned mutex is released and action is
-    /// not run.</summary>
+    /// <summary>Runs action while the file locking mutex is held, also one that its previous owner left
+    /// without releasing it.</summary>
     private void WithFileLock(Action action)
     {
       bool locked = false;
       try
       {
-        locked = LockFileMutex.WaitOne(-1);
+        locked = LockFileMutexWait();
         action();
-      }
-      catch (AbandonedMutexException e)
-      {
-        if (e.Mutex != null)
-        {
-          e.Mutex.ReleaseMutex();
-          locked = false;
-        }
       }
       finally
       {
