@@ -172,12 +172,13 @@ namespace LORROTEC.Num
 			Console.WriteLine("The following " + numberOfFails + " material directories will be recalculated:");
 			LogFileWriter.WriteLine("The following " + numberOfFails + " material directories will be recalculated:");
 
-			// This loop runs over failedMatDirs without the null check used for the count above.
-			foreach (DirectoryInfo dirInfo in failedMatDirs)
-			{
-				Console.WriteLine("  " + dirInfo.Name);
-				LogFileWriter.WriteLine("  " + dirInfo.Name);
-			}
+			// The same null check as for the count above: a null list lists nothing.
+			if (failedMatDirs != null)
+				foreach (DirectoryInfo dirInfo in failedMatDirs)
+				{
+					Console.WriteLine("  " + dirInfo.Name);
+					LogFileWriter.WriteLine("  " + dirInfo.Name);
+				}
 
 			Console.WriteLine();
 			LogFileWriter.WriteLine();
