@@ -219,10 +219,15 @@ namespace LORROTEC.Num
                 lock (Lock)
                 {
                     // Resetting the root cascades. Clearing MaterialDataDirectoryPath clears every
-                    // per-material file path, and the log path is cleared too. The storage
-                    // directory paths keep their cached values.
+                    // per-material file path, and the log and storage directory paths are
+                    // cleared too.
                     MaterialDataDirectoryPath = null;
                     LogFilePath = null;
+                    StorageMaterialCalculatedDirectoryPath = null;
+                    StorageBusyFlagSetDirectoryPath = null;
+                    StorageTimedoutDirectoryPath = null;
+                    StorageMaterialCalculationFailedDirectoryPath = null;
+                    StorageMaterialMaterialDataCorruptedDirectoryPath = null;
                     _rootDataDirectoryPath = value;
                 }
             }
@@ -825,8 +830,8 @@ namespace LORROTEC.Num
             {
                 lock (Lock)
                 {
-                    // The root is validated only when the path is not cached. Because root changes
-                    // do not clear this cache, a cached storage path survives a change of root.
+                    // The root is validated only when the path is not cached. A change of root
+                    // clears this cache.
                     if (_storageMaterialCalculatedDirectoryPath == null)
                     {
                         if (string.IsNullOrEmpty(RootDataDirectoryPath))

@@ -18,7 +18,7 @@ namespace LORROTEC.Num
         /// When setting, use null to clear the value. All other values are ignored.<br>
         /// When the get method returns the computed path, the value computed in 
         /// the set method is properly updated, and should be subsequently stable 
-        /// (even if the user changes the root directory).
+        /// (until the user changes the root directory).
         /// </summary>
         public virtual string StorageMaterialMaterialDataCorruptedDirectoryPath
         {
@@ -32,9 +32,8 @@ namespace LORROTEC.Num
                         // cached, a missing root no longer throws.
                         if (string.IsNullOrEmpty(RootDataDirectoryPath))
                             throw new InvalidOperationException("Root data directory path is not defined (null or empty string).");
-                        // The path is computed once from the root and then cached. Later changes
-                        // to RootDataDirectoryPath have no effect until the cache is cleared by
-                        // setting this property to null.
+                        // The path is computed once from the root and then cached. Setting
+                        // RootDataDirectoryPath, or setting this property to null, clears the cache.
                         _storageMaterialMaterialDataCorruptedDirectoryPath = Path.Combine(RootDataDirectoryPath, StorageMaterialMaterialDataCorruptedDirectoryname);
                     }
                     return _storageMaterialMaterialDataCorruptedDirectoryPath;
