@@ -397,22 +397,21 @@ namespace LORROTEC.Num
             {
                 lock (Lock)
                 {
+                    // The existence check uses the value as passed and comes before the value is
+                    // stored, so a rejected directory is not kept.
+                    if (!String.IsNullOrEmpty(value) && _checkWorkingDirectoryExistence && !Directory.Exists(value))
+                    {
+                        throw new ArgumentException(
+                            "Working directory does not exist." + Environment.NewLine
+                            + "  directory: " + value + Environment.NewLine
+                            + "  full path: " + Path.GetFullPath(value));
+                    }
                     // The raw value is stored first and then standardized in place, so a null or
                     // empty value is stored unchanged without standardization.
                     _workingDirectory = value;
                     if (!String.IsNullOrEmpty(value))
                     {
                         UtilSystem.StandardizeDirectoryPath(ref _workingDirectory);
-                        // The existence check uses the value as passed, not the standardized
-                        // field. Because the field is assigned before the throw, the rejected
-                        // directory stays stored when the check fails.
-                        if (_checkWorkingDirectoryExistence && !Directory.Exists(value))
-                        {
-                            throw new ArgumentException(
-                                "Working directory does not exist." + Environment.NewLine
-                                + "  directory: " + value + Environment.NewLine
-                                + "  full path: " + Path.GetFullPath(value));
-                        }
                     }
                 }
             }
