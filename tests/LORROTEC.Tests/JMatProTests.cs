@@ -180,6 +180,18 @@ namespace LORROTEC.Tests
     }
 
     [Fact]
+    public void JMatProFilePathsFollowANewInstallationPath()
+    {
+      SimJMatProFileManagerBase manager = Manager();
+      Assert.StartsWith(_installation, manager.JMatCompositionFilePath);
+      string other = Path.Combine(_wd, "other") + Path.DirectorySeparatorChar;
+      manager.JMatInstallationPath = other;
+      Assert.Equal(other + "inits/compos.ini", manager.JMatCompositionFilePath);
+      Assert.Equal(other + "export/data/0000.dat", manager.JMatResultsFilePath);
+      Assert.Equal(other + "temp/coldfire.out", manager.JMatCompletionDetectionFilePath);
+    }
+
+    [Fact]
     public void CastingSimulatorManagerIsMadeInTheRootGiven()
     {
       string root = Path.Combine(_wd, "casting");

@@ -79,10 +79,12 @@ namespace LORROTEC.Num
                         }
                     }
                     _jmatInstallationPath = value;
-                    // The cached executable path is cleared so it is rebuilt from the new
-                    // directory. The composition, results and completion paths are not cleared
-                    // here.
+                    // The cached executable, composition, results and completion paths are
+                    // cleared so they are rebuilt from the new directory.
                     JMatExecutableFilePath = null;
+                    JMatCompositionFilePath = null;
+                    JMatResultsFilePath = null;
+                    JMatCompletionDetectionFilePath = null;
                 }
             }
         }
