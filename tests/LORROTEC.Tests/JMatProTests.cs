@@ -180,15 +180,19 @@ namespace LORROTEC.Tests
     }
 
     [Fact]
-    public void JMatProFilePathsFollowANewInstallationPath()
+    public void CachedPathsFollowANewInstallationAndRecordDirectory()
     {
       SimJMatProFileManagerBase manager = Manager();
       Assert.StartsWith(_installation, manager.JMatCompositionFilePath);
+      Assert.StartsWith(_installation, manager.UserInteractionRecordPathStartJMat);
       string other = Path.Combine(_wd, "other") + Path.DirectorySeparatorChar;
       manager.JMatInstallationPath = other;
       Assert.Equal(other + "inits/compos.ini", manager.JMatCompositionFilePath);
       Assert.Equal(other + "export/data/0000.dat", manager.JMatResultsFilePath);
       Assert.Equal(other + "temp/coldfire.out", manager.JMatCompletionDetectionFilePath);
+      manager.UserInteractionRecordDir = other;
+      Assert.Equal(other + "jmatstart.pam", manager.UserInteractionRecordPathStartJMat);
+      Assert.Equal(other + "jmatclose.pam", manager.UserInteractionRecordPathCloseJMat);
     }
 
     [Fact]

@@ -790,6 +790,11 @@ namespace LORROTEC.Num
 					// rebuilt from the new value on next use.
 					UserInteractionRecordPathStartCalculation = null;
 					UserInteractionRecordPathSaveResults = null;
+					UserInteractionRecordPathStartJMat = null;
+					UserInteractionRecordPathCloseJMat = null;
+					UserInteractionRecordPathRepairJMat = null;
+					UserInteractionRecordPathChangeTemperatureUnit = null;
+					UserInteractionRecordPathChangeFractionUnit = null;
                     _userInteractionRecordDir = value;
                 }
             }
@@ -811,10 +816,15 @@ namespace LORROTEC.Num
             {
                 lock (Lock)
                 {
-					// Changing the extension invalidates both record paths built from it, so they
+					// Changing the extension invalidates the record paths built from it, so they
 					// are cleared and recomputed later.
 					UserInteractionRecordPathStartCalculation = null;
 					UserInteractionRecordPathSaveResults = null;
+					UserInteractionRecordPathStartJMat = null;
+					UserInteractionRecordPathCloseJMat = null;
+					UserInteractionRecordPathRepairJMat = null;
+					UserInteractionRecordPathChangeTemperatureUnit = null;
+					UserInteractionRecordPathChangeFractionUnit = null;
                     _userInteractionRecordExtension = value;
                 }
             }
