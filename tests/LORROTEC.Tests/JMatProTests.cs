@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using LORROTEC.Lib;
 using LORROTEC.Num;
 using Xunit;
@@ -76,6 +79,17 @@ namespace LORROTEC.Tests
       return manager;
     }
 
+    /// <summary>A manager with a file locking mutex of its own and, if given, its own composition elements.</summary>
+    private class OwnManager : SimJMatProFileManager4_0
+    {
+      public OwnManager(string wd, params string[] symbols) : base(wd)
+      {
+        LockFileMutexName = @"Global\LORROTEC.Tests.JMatPro." + Guid.NewGuid().ToString("N");
+        if (symbols.Length > 0)
+          CompositionElementSymbols = symbols;
+      }
+    }
+
     private static IVector V(params double[] values)
     {
       IVector v = new Vector(values.Length);
@@ -145,11 +159,82 @@ namespace LORROTEC.Tests
       manager.PrepareJMatInput(V(1.5, 0.3, 0.1, 0), compos);
       string[] lines = File.ReadAllLines(compos);
       Assert.Equal("[MATERIAL]General Steel[BEGIN]", lines[0]);
-      Assert.Equal("[Compo Wt] Fe " + (100 * (1 - 0.019)) + " Al 0 Cr 0 Cu 0 Co 0 Mn 1.5 Mo 0 Nb 0 Ni 0 O 0 Si 0.3 Ta 0 Ti 0 V 0 W 0 B 0 C 0.1 N 0 P 0 S 0",
+      Assert.Equal("[Compo Wt] Fe " + (100 * (1 - 0.019)).ToString(CultureInfo.InvariantCulture) + " Al 0 Cr 0 Cu 0 Co 0 Mn 1.5 Mo 0 Nb 0 Ni 0 O 0 Si 0.3 Ta 0 Ti 0 V 0 W 0 B 0 C 0.1 N 0 P 0 S 0",
         lines[3]);
-      double[] atomic = lines[2].Split(' ').Skip(2).Where((token, i) => i % 2 == 1).Select(double.Parse).ToArray();
+      double[] atomic = lines[2].Split(' ').Skip(2).Where((token, i) => i % 2 == 1).Select(t => double.Parse(t, CultureInfo.InvariantCulture)).ToArray();
       Assert.Equal(100, atomic.Sum(), 6);
       Assert.Equal(100 * 0.1 / 12.01 / (98.1 / 55.84 + 1.5 / 54.94 + 0.3 / 28.09 + 0.1 / 12.01), atomic[16], 6);  // C
+
+      // JMatPro reads '.' decimals, also where the culture writes ','
+      CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+      try
+      {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        manager.PrepareJMatInput(V(1.5, 0.3, 0.1, 0), compos);
+      }
+      finally
+      {
+        Thread.CurrentThread.CurrentCulture = culture;
+      }
+      Assert.Equal(lines, File.ReadAllLines(compos));
+    }
+
+    [Fact]
+    public void CachedPathsFollowANewInstallationAndRecordDirectory()
+    {
+      SimJMatProFileManagerBase manager = Manager();
+      Assert.StartsWith(_installation, manager.JMatCompositionFilePath);
+      Assert.StartsWith(_installation, manager.UserInteractionRecordPathStartJMat);
+      string other = Path.Combine(_wd, "other") + Path.DirectorySeparatorChar;
+      manager.JMatInstallationPath = other;
+      Assert.Equal(other + "inits/compos.ini", manager.JMatCompositionFilePath);
+      Assert.Equal(other + "export/data/0000.dat", manager.JMatResultsFilePath);
+      Assert.Equal(other + "temp/coldfire.out", manager.JMatCompletionDetectionFilePath);
+      manager.UserInteractionRecordDir = other;
+      Assert.Equal(other + "jmatstart.pam", manager.UserInteractionRecordPathStartJMat);
+      Assert.Equal(other + "jmatclose.pam", manager.UserInteractionRecordPathCloseJMat);
+    }
+
+    [Fact]
+    public void CastingSimulatorManagerIsMadeInTheRootGiven()
+    {
+      string root = Path.Combine(_wd, "casting");
+      Directory.CreateDirectory(Path.Combine(root, "EXE", "SS"));
+      File.WriteAllText(Path.Combine(root, "EXE", "SS", "Drive.Txt"), "");
+      SimJMatProFileManagerBase manager = Manager();
+      manager.InitSimCastingAltalix(root, "SS", "DUMMY_01");
+      Assert.Equal(root + Path.DirectorySeparatorChar, manager.SimCastingAltalixFM.RootDirectory);
+    }
+
+    [Fact]
+    public void WaitsForCalculationAndSavedResultsEndOnlyOnceTheFileStopsGrowing()
+    {
+      SimJMatProFileManagerBase manager = Manager();
+      manager.JMatBeforeSaveSleepTimeSeconds = 0.3;
+      manager.JMatBeforeResultsSavedSleepTimeSeconds = 0.3;
+      string[] files = { manager.JMatCompletionDetectionFilePath, manager.JMatResultsFilePath };
+      Directory.CreateDirectory(Path.GetDirectoryName(files[0]));
+      Task<bool> calculation = Task.Run(() => manager.JMatWaitCalculation());
+      Task<bool> saved = Task.Run(() => manager.JMatWaitResultsSaved());
+      Thread.Sleep(500);  // longer than the settle times, before the files appear
+      for (int i = 0; i < 20; ++i)
+      {
+        foreach (string file in files)
+          File.AppendAllText(file, new string('x', 3000));
+        Thread.Sleep(50);
+      }
+      Assert.False(calculation.IsCompleted || saved.IsCompleted);
+      Assert.True(calculation.Result);
+      Assert.True(saved.Result);
+    }
+
+    [Fact]
+    public void ElementDataIsThereWhenCompositionElementsWereSetFirst()
+    {
+      SimJMatProFileManagerBase manager = new OwnManager(_wd, "Fe", "C");
+      _managers.Add(manager);
+      Assert.Equal(12.01, manager.GetElementAtomicMass("C"));
+      Assert.Equal(2, manager.GetNumCompositionElements());
     }
 
     [Fact]
@@ -184,6 +269,42 @@ namespace LORROTEC.Tests
       Assert.Equal(0, manager.NumMaterialCalculationsUnsuccessful);
       manager.MaterialCalculationStatisticsReset(1);
       Assert.Equal(0, manager.NumconsecutiveMaterialCalculationsSuccessful);
+    }
+
+    [Fact]
+    public void FileLockingMutexLeftByAnEndedThreadIsTakenOverAndReleased()
+    {
+      SimJMatProFileManagerBase manager = new OwnManager(_wd);
+      _managers.Add(manager);
+      manager.PrepareDataDefinitionsFromSuperset();
+      string name = manager.LockFileMutexName;
+      Action abandon = () =>
+      {
+        Thread owner = new Thread(() => new Mutex(false, name).WaitOne());
+        owner.Start();
+        owner.Join();
+      };
+      Func<bool> free = () =>
+      {
+        bool taken = false;
+        Thread other = new Thread(() =>
+        {
+          Mutex mutex = new Mutex(false, name);
+          if (taken = mutex.WaitOne(1000))
+            mutex.ReleaseMutex();
+        });
+        other.Start();
+        other.Join();
+        return taken;
+      };
+      abandon();
+      manager.CalculateMaterialProperties(V(1.5, 0.3, 0.1, 0));
+      Assert.True(manager.IsMaterialCalculationFinished());
+      Assert.True(free());
+      abandon();
+      manager.ClearMaterialCalculationFinished();
+      Assert.True(free());
+      Assert.False(manager.IsMaterialCalculationFinished());
     }
 
     [Fact]

@@ -685,7 +685,7 @@ namespace LORROTEC.Num
             bool lockTaken = false;
             try
             {
-                lockTaken = LockFileMutex.WaitOne();
+                lockTaken = LockFileMutexWait();
                 string path = MsgMaterialResultsWrongPath;
                 using (TextWriter w = new StreamWriter(path))
                 {
@@ -696,15 +696,6 @@ namespace LORROTEC.Num
                 // re-entrant for its owning thread, so each WaitOne here is matched by its own
                 // ReleaseMutex.
                 ClearMaterialCalculationFinished();
-            }
-            catch (AbandonedMutexException ame)
-            {
-                // The current thread has inherited ownership of the Mutex but not the resource.
-                if (ame.Mutex != null)
-                {
-                    ame.Mutex.ReleaseMutex();
-                    lockTaken = false;
-                }
             }
             finally
             {
@@ -828,6 +819,8 @@ namespace LORROTEC.Num
                             Console.WriteLine("\r\nNew file size: " + swplength +
                                 " B, change time: " + calcChangeElapsed + " s.");
                             oldCalcFileSize = swplength;
+                            // The size changed on this poll, so the file has not settled yet.
+                            calcChangeElapsed = 0;
                         }
 
                         if (swplength > JMatCompletionDetectionSize
@@ -959,6 +952,8 @@ namespace LORROTEC.Num
                             Console.WriteLine("\r\nNew file size: " + fileLength +
                                 " B, change time: " + resultsChangeElapsed + " s.");
                             oldXmlFileSize = fileLength;
+                            // The size changed on this poll, so the file has not settled yet.
+                            resultsChangeElapsed = 0;
                         }
                         if (fileLength > JMatResultsSavedDetectionSize
                             && resultsChangeElapsed > JMatBeforeResultsSavedSleepTimeSeconds)

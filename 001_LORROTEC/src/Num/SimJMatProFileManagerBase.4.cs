@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using LORROTEC.Lib;
 using System.Threading;
@@ -33,8 +34,8 @@ namespace LORROTEC.Num
 					{
 						JMatProElemetData element = compo[i];
 						// Fractions are scaled to percent, e.g. a mole fraction of 0.0125 is
-						// written as 1.25.
-						w.Write(" {0} {1}", element.Symbol, element.MoleFraction * 100);
+						// written as 1.25, with a '.' decimal point in any culture.
+						w.Write(" {0} {1}", element.Symbol, (element.MoleFraction * 100).ToString(CultureInfo.InvariantCulture));
 					}
 					w.WriteLine();
 
@@ -42,7 +43,7 @@ namespace LORROTEC.Num
 					for (int i = 0; i < compo.Count; ++i)
 					{
 						JMatProElemetData element = compo[i];
-						w.Write(" {0} {1}", element.Symbol, element.MassFraction * 100);
+						w.Write(" {0} {1}", element.Symbol, (element.MassFraction * 100).ToString(CultureInfo.InvariantCulture));
 					}
 					w.WriteLine();
 
@@ -123,8 +124,8 @@ namespace LORROTEC.Num
 
 
 		/// <summary>
-		/// Fills both the element table and the symbol list together; either one being null
-		/// rebuilds both.
+		/// Fills whichever of the element table and the symbol list is null; one that is already
+		/// set is kept.
 		/// </summary>
 		protected void InitElements()
 		{
@@ -132,10 +133,10 @@ namespace LORROTEC.Num
 			{
 				if (_elementData == null || _compositionElementSymbols == null)
 				{
-					_elementData = new List<JMatProElemetData>();
+					List<JMatProElemetData> elementData = new List<JMatProElemetData>();
 
 					// Atomic masses are in grams per mole.
-					AddElements<JMatProElemetData>(_elementData,
+					AddElements<JMatProElemetData>(elementData,
 						new JMatProElemetData("Fe", 55.84, "iron"),
 						new JMatProElemetData("Al", 26.98, "aluminium"),
 						new JMatProElemetData("Cr", 52.0, "chromium"),
@@ -156,12 +157,16 @@ namespace LORROTEC.Num
 						new JMatProElemetData("N", 14.01, "nitrogen"),
 						new JMatProElemetData("P", 30.97, "phosphorus"),
 						new JMatProElemetData("S", 32.07, "sulfur"));
+					// The table is set only when filled, because Elements reads it without the lock.
+					if (_elementData == null)
+						_elementData = elementData;
 
 					// Keep this order the same as the table above, since callers look up elements
 					// by index into this list.
-					_compositionElementSymbols = new string[]{
-						"Fe","Al","Cr","Cu","Co","Mn","Mo","Nb","Ni","O","Si","Ta",
-						"Ti","V","W","B","C","N","P","S"};
+					if (_compositionElementSymbols == null)
+						_compositionElementSymbols = new string[]{
+							"Fe","Al","Cr","Cu","Co","Mn","Mo","Nb","Ni","O","Si","Ta",
+							"Ti","V","W","B","C","N","P","S"};
 
 					_elementsInitialized = true;
 				}
@@ -422,7 +427,9 @@ namespace LORROTEC.Num
 		protected virtual SimCastingAltalixFileManager GetSimCastingAltalix(int whichSimulator)
 		{
 			SimCastingAltalixFileManager simMain_FM = null;
-			string simCasteringAltalixRootDir = GetSimulatorCastingAltalixDirectoryPath(whichSimulator);
+			// The root given to InitSimCastingAltalix (or already found) serves the current simulator.
+			string simCasteringAltalixRootDir = whichSimulator == WhichSimulator && !String.IsNullOrEmpty(_simCastingAltalixRootDirectoryPath)
+				? _simCastingAltalixRootDirectoryPath : GetSimulatorCastingAltalixDirectoryPath(whichSimulator);
 			if (String.IsNullOrEmpty(simCasteringAltalixRootDir))
 				throw new InvalidDataException("Can not create casting simulator "
 					+ "file manager No. " + whichSimulator
@@ -444,7 +451,7 @@ namespace LORROTEC.Num
 						InvalidDataException("Can not create casting simulator "
 						+ "file manager: simulator root directory could not be created. "
 						+ Environment.NewLine
-						+ "  Directory path: " + this.SimCastingAltalixRootDirectoryPath
+						+ "  Directory path: " + simCasteringAltalixRootDir
 						+ ".");
 				}
 			}
@@ -518,9 +525,9 @@ namespace LORROTEC.Num
 		}
 
 		/// <summary>
-		/// Defaults to the "Sim_main" subdirectory of the simulator base directory. If that
-		/// directory does not exist, a warning is printed and null is returned, and the lookup is
-		/// tried again on the next read.
+		/// Defaults to the SimulatorCastingAltalixDirectoryname ("Sim_main") subdirectory of the
+		/// simulator base directory. If that directory does not exist, a warning is printed and
+		/// null is returned, and the lookup is tried again on the next read.
 		/// </summary>
 		public virtual string SimCastingAltalixRootDirectoryPath
 		{
@@ -533,7 +540,7 @@ namespace LORROTEC.Num
 						if (!String.IsNullOrEmpty(SimulatorBaseDirectoryPath))
 						{
 							_simCastingAltalixRootDirectoryPath
-								= Path.Combine(SimulatorBaseDirectoryPath, "Sim_main");
+								= Path.Combine(SimulatorBaseDirectoryPath, SimulatorCastingAltalixDirectoryname);
 
 							if (!Directory.Exists(_simCastingAltalixRootDirectoryPath))
 							{

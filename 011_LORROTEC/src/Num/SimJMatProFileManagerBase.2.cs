@@ -219,10 +219,15 @@ namespace LORROTEC.Num
                 lock (Lock)
                 {
                     // Resetting the root cascades. Clearing MaterialDataDirectoryPath clears every
-                    // per-material file path, and the log path is cleared too. The storage
-                    // directory paths keep their cached values.
+                    // per-material file path, and the log and storage directory paths are
+                    // cleared too.
                     MaterialDataDirectoryPath = null;
                     LogFilePath = null;
+                    StorageMaterialCalculatedDirectoryPath = null;
+                    StorageBusyFlagSetDirectoryPath = null;
+                    StorageTimedoutDirectoryPath = null;
+                    StorageMaterialCalculationFailedDirectoryPath = null;
+                    StorageMaterialMaterialDataCorruptedDirectoryPath = null;
                     _rootDataDirectoryPath = value;
                 }
             }
@@ -419,29 +424,21 @@ namespace LORROTEC.Num
         public virtual bool CreateMaterialDataDirectory()
         {
             // The result is true only when this call created the directory. It is false if the
-            // directory already existed or the abandoned-mutex path was taken.
+            // directory already existed.
             bool result = false;
             bool lockAcquired = false;
 
             try
             {
-                // WaitOne(-1) waits without a timeout. The mutex serializes the existence check
+                // The wait has no timeout. The mutex serializes the existence check
                 // and the creation, so two holders of the same mutex cannot both report that they
                 // created the directory.
-                lockAcquired = LockFileMutex.WaitOne(-1);
+                lockAcquired = LockFileMutexWait();
 
                 if (!Directory.Exists(MaterialDataDirectoryPath))
                 {
                     Directory.CreateDirectory(MaterialDataDirectoryPath);
                     result = true;
-                }
-            }
-            catch (System.Threading.AbandonedMutexException ex)
-            {
-                if (ex.Mutex != null)
-                {
-                    ex.Mutex.ReleaseMutex();
-                    lockAcquired = false;
                 }
             }
             finally
@@ -833,8 +830,8 @@ namespace LORROTEC.Num
             {
                 lock (Lock)
                 {
-                    // The root is validated only when the path is not cached. Because root changes
-                    // do not clear this cache, a cached storage path survives a change of root.
+                    // The root is validated only when the path is not cached. A change of root
+                    // clears this cache.
                     if (_storageMaterialCalculatedDirectoryPath == null)
                     {
                         if (string.IsNullOrEmpty(RootDataDirectoryPath))
