@@ -1,5 +1,5 @@
 // Stand-in for 2DNatConvCavity.exe, the outside 2D natural-convection-in-a-cavity simulator that
-// ConvectionAltalixFileManager (001/src/Num) runs. It is not the simulator: it only keeps its file
+// ConvectionAltalixFileManager (src/Num) runs. It is not the simulator: it only keeps its file
 // contract. Started with the simulator root as working directory, it reads input.txt (parameters
 // p1 and p2, then the number of processors, one value per line) and writes output.txt with three
 // values, one per line, computed by the formula

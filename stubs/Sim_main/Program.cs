@@ -1,5 +1,5 @@
 // Stand-in for Sim_main.exe, the outside casting simulator that SimCastingAltalixFileManager
-// (001/src/Num) runs. It is not the simulator: it only keeps its file contract. It is started in
+// (src/Num) runs. It is not the simulator: it only keeps its file contract. It is started in
 // <root>/EXE/<project>/, where Drive.Txt holds the root directory. For every parameter vector
 // <root>/IN_PUT/<project>/<sim>.json (a JSON array of numbers, as VectorBase.SaveJson writes it) it
 // writes the output vector <root>/OUTPUT/<project>/<sim>.json, of length 2, computed by the formula

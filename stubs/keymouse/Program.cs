@@ -1,4 +1,4 @@
-// Stand-in for keymouse, the Windows GUI-replay tool that SimJMatProFileManagerBase (001 and 011/src/Num)
+// Stand-in for keymouse, the Windows GUI-replay tool that SimJMatProFileManagerBase (src/Num)
 // runs as UserInteractionCommand with the path of a record (e.g. records/jmatrun.pam), together with the
 // JMatPro program whose window the records drive. Neither can be had here. It is not JMatPro: it keeps the
 // file contract of the manager. The folder of keymouse.exe stands for the JMatPro installation folder
