@@ -47,8 +47,8 @@ namespace LORROTEC.Script
 				}
 				public override double ReferenceValue(LORROTEC.Num.IVector  parameters )
 				{
-				   double  x = ((LORROTEC.Num.IVector<double>) parameters)[ 0 ];
-				   double  y = ((LORROTEC.Num.IVector<double>) parameters)[ 1 ];
+				   double  x = parameters[ 0 ];
+				   double  y = parameters[ 1 ];
 				   double  ret;
 				   // zero is inherited from IG.Num.M, which Container derives from; example: x=3,
 				   // y=4 gives 25.
