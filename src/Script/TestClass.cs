@@ -28,7 +28,7 @@ public class TestClass : LoadableScriptScalarFunctionBase, ILoadableScript
 
 			protected override void InitDynamic()
 			{
-				_numParam = (Int32)2;
+				_numParam = 2;
 				_independentVariableNames = new string[2] { "x", "y" };
 				_returnedValueName = "ret";
 
