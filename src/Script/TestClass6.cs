@@ -43,11 +43,11 @@ namespace LORROTEC.Script
                 {
                     // Expects at least two components, read as x then y; extra components are
                     // ignored.
-                    double x = ((LORROTEC.Num.IVector<double>)parameters)[0]; double y = ((LORROTEC.Num.IVector<double>)parameters)[1];
+                    double x = parameters[0]; double y = parameters[1];
                     // Must match _valueDefinitionString in InitDynamic. At x=0, y=1 the factor is
                     // 1+sin(0)*cos(6)=1, so the value is 1.
                     double ret = (zero + x * x + y * y * (1 + sin(2 * x) * cos(6 * y)));
-                    return (double)(ret);
+                    return ret;
                 }
             }
         }
