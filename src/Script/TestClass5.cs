@@ -60,9 +60,7 @@ namespace LORROTEC.Script
                     var y = parameters[1];
 
                     // Example: x = 0, y = 1 gives 0 + 1*(1 + 0) = 1, since sin(0) is 0.
-                    var retVal = zero + x * x + y * y * (1 + sin(2 * x) * cos(6 * y));
-
-                    return retVal;
+                    return zero + x * x + y * y * (1 + sin(2 * x) * cos(6 * y));
                 }
             }
         }
