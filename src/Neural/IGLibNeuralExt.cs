@@ -98,11 +98,11 @@ namespace LORROTEC.Neural
 
     #region protected fields
 
-    protected LinearLayer _inputVal;
+    protected LinearLayer _inputLayer;
     
-    protected SigmoidLayer[] _hiddenVal;
+    protected SigmoidLayer[] _hiddenLayers;
 
-    protected SigmoidLayer _outputVal;
+    protected SigmoidLayer _outputLayer;
 
     protected BackpropagationConnector[] _connector;
     
@@ -203,38 +203,38 @@ namespace LORROTEC.Neural
           // besides that for each neuron in any hidden layer there is additional connection (having a form of a
           // 'bias offset') which is not represented by any second layer, it is simply implemened as a threshold value.
 
-          this._hiddenVal = new SigmoidLayer [numNeurons.Length];
+          this._hiddenLayers = new SigmoidLayer [numNeurons.Length];
           this._connector = new BackpropagationConnector [numNeurons.Length + 1];
 
-          this._outputVal = new SigmoidLayer (numOutputs);
-          this._inputVal  = new LinearLayer (InputLength);
+          this._outputLayer = new SigmoidLayer (numOutputs);
+          this._inputLayer  = new LinearLayer (InputLength);
 
           for (int h = 0; h < NumHiddenLayers; h ++)
           {
-            this._hiddenVal [h] = new SigmoidLayer (numNeurons [h]);
+            this._hiddenLayers [h] = new SigmoidLayer (numNeurons [h]);
           } // for h
 
           this._connector [noCon] = 
-            new BackpropagationConnector(this._inputVal, this._hiddenVal [ noCon ]);
+            new BackpropagationConnector(this._inputLayer, this._hiddenLayers [ noCon ]);
           noCon ++;
 
           for (int h = 1; h < NumHiddenLayers; h ++)
           {
             this._connector [noCon] = 
-              new BackpropagationConnector(this._hiddenVal [noCon - 1], this._hiddenVal [ noCon ]);
+              new BackpropagationConnector(this._hiddenLayers [noCon - 1], this._hiddenLayers [ noCon ]);
             noCon ++;
           } // for h
 
-          this._outputVal  = new SigmoidLayer (numOutputs);
+          this._outputLayer  = new SigmoidLayer (numOutputs);
 
           this._connector [noCon] = 
-              new BackpropagationConnector(this._hiddenVal [noCon - 1], this._outputVal );
+              new BackpropagationConnector(this._hiddenLayers [noCon - 1], this._outputLayer );
           noCon ++;
 
           for (int i = 0; i < noCon; i ++)
             this._connector [i].Momentum = Momentum;
 
-          this._networks [n] = new MyNeuronBackPropagation(this._inputVal, this._outputVal );
+          this._networks [n] = new MyNeuronBackPropagation(this._inputLayer, this._outputLayer );
 
           this._networks [n].SetLearningRate (LearningRate);
           this._networks [n].JitterNoiseLimit = 0.0;
