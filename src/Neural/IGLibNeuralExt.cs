@@ -490,12 +490,11 @@ namespace LORROTEC.Neural
 
             for (int k = 0; k < TrainingData.OutputLength; k ++)
             {
-              double[] inputArray  = mappedInputVector;
               double[] outputArray = new double [1];
 
               outputArray [0] = mappedOutputVector [k];
 
-              trainingSetsSingleOutput [k].Add (new TrainingSample (inputArray, outputArray));
+              trainingSetsSingleOutput [k].Add (new TrainingSample (mappedInputVector, outputArray));
             } // for k
           } // for s
 
@@ -528,10 +527,7 @@ namespace LORROTEC.Neural
 
             // Now create a training sample ...
 
-            double[] inputArray  = mappedInputVector;
-            double[] outputArray = mappedOutputVector;
-
-            trainingSetsInOut.Add (new TrainingSample (inputArray, outputArray));
+            trainingSetsInOut.Add (new TrainingSample (mappedInputVector, mappedOutputVector));
           } // for s
 
           TrainingSetInOut = trainingSetsInOut;
