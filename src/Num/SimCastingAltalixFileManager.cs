@@ -55,8 +55,8 @@ namespace LORROTEC.Num
 
 
         /// <summary>
-        /// Lives in the executable directory; UpdateRootDirectory overwrites it with the parent of
-        /// the root directory before each use.
+        /// Lives in the executable directory; UpdateRootDirectory overwrites it with the root
+        /// directory before each use.
         /// </summary>
         protected string _rootDirectoryContainingFilename = "Drive.Txt";
         protected string _rootDirectoryContainingPath = null;
@@ -585,14 +585,13 @@ namespace LORROTEC.Num
                 string spec_tmp1 = File.ReadAllText(fileName);
 
                 // update: create path that contains the working directory
-                var temp_dirpath = RootDirectory;
                 // RootDirectory ends with a separator, so GetDirectoryName returns the root itself
                 // without its trailing separator; it is standardized again before writing.
-                String parentDirpath = Path.GetDirectoryName(temp_dirpath);
-                UtilSystem.StandardizeDirectoryPath(ref parentDirpath);
+                String rootDirpath = Path.GetDirectoryName(RootDirectory);
+                UtilSystem.StandardizeDirectoryPath(ref rootDirpath);
 
-                // write the parent directory into the file
-                System.IO.File.WriteAllText(fileName, parentDirpath + System.Environment.NewLine);
+                // write the root directory into the file
+                System.IO.File.WriteAllText(fileName, rootDirpath + System.Environment.NewLine);
 
                 if (OutputLevel > 1)
                 {
