@@ -319,9 +319,9 @@ namespace LORROTEC.Num
                         // checks again.
                         if (!Directory.Exists(_plotoutputDirpath))
                         {
-                            var spec_tmp = _plotoutputDirpath;
+                            var missingDirpath = _plotoutputDirpath;
                             _plotoutputDirpath = null;
-                            throw new InvalidDataException($"Directory with executables does not exist.  Directory path: {spec_tmp}");
+                            throw new InvalidDataException($"Directory with executables does not exist.  Directory path: {missingDirpath}");
                         }
                     }
                     return _plotoutputDirpath;
@@ -364,9 +364,9 @@ namespace LORROTEC.Num
                         // throwing so a failed lookup is not remembered.
                         if (!Directory.Exists(_materialDirpath))
                         {
-                            var spec_tmp = _materialDirpath;
+                            var missingDirpath = _materialDirpath;
                             _materialDirpath = null;
-                            throw new InvalidDataException($"Directory with executables does not exist.  Directory path: {spec_tmp}");
+                            throw new InvalidDataException($"Directory with executables does not exist.  Directory path: {missingDirpath}");
                         }
                     }
                     return _materialDirpath;
@@ -582,7 +582,7 @@ namespace LORROTEC.Num
             if (File.Exists(fileName))
             {
                 // read-in current content of the file
-                string spec_tmp1 = File.ReadAllText(fileName);
+                string previousContents = File.ReadAllText(fileName);
 
                 // update: create path that contains the working directory
                 // RootDirectory ends with a separator, so GetDirectoryName returns the root itself
@@ -599,7 +599,7 @@ namespace LORROTEC.Num
                     Console.WriteLine($"  {fileName}");
                     Console.WriteLine($"Updated contents: ");
                     // Prints the content read before overwriting, not the new value.
-                    Console.WriteLine(spec_tmp1);
+                    Console.WriteLine(previousContents);
                     Console.WriteLine();
                 }
             }
