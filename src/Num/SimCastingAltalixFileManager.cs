@@ -839,8 +839,7 @@ namespace LORROTEC.Num
         protected static string[] emptyCommandArguments = new string[] { };
         public void RunSimulator()
         {
-            var commandArguments = emptyCommandArguments;
-            RunSimulator(commandArguments);
+            RunSimulator(emptyCommandArguments);
         }
         public void RunSimulator(string[] commandlineArguments)
         {
