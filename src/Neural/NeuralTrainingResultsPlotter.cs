@@ -422,12 +422,12 @@ namespace LORROTEC.Neural {
 		/// </summary>
 		public static void PlotCompleteConvergence(NeuralTrainingParameters results)
 		{
-			NeuralTrainingResultsPlotter forecasting = new NeuralTrainingResultsPlotter(results);
+			NeuralTrainingResultsPlotter plotter = new NeuralTrainingResultsPlotter(results);
 			for (int i = 0; i < results.OutputLength; i++) {
-				forecasting.PlotConvergenceTrainingRms(i);
-				forecasting.PlotConvergenceTrainingMax(i);
-				forecasting.PlotConvergenceVerificationRms(i);
-				forecasting.PlotConvergenceVerificationMax(i);
+				plotter.PlotConvergenceTrainingRms(i);
+				plotter.PlotConvergenceTrainingMax(i);
+				plotter.PlotConvergenceVerificationRms(i);
+				plotter.PlotConvergenceVerificationMax(i);
 			} // for i
 		} // PlotCompleteConvergence
 
@@ -436,9 +436,9 @@ namespace LORROTEC.Neural {
 		/// </summary>
 		public static void PlotCompleteConvergenceMax(NeuralTrainingParameters results)
 		{
-			NeuralTrainingResultsPlotter forecasting = new NeuralTrainingResultsPlotter(results);
+			NeuralTrainingResultsPlotter plotter = new NeuralTrainingResultsPlotter(results);
 			for (int i = 0; i < results.OutputLength; i++) {
-				forecasting.PlotConvergenceMax(i);
+				plotter.PlotConvergenceMax(i);
 			} // for i
 		} // PlotCompleteConvergenceMax
 
@@ -447,9 +447,9 @@ namespace LORROTEC.Neural {
 		/// </summary>
 		public static void PlotCompleteConvergenceRms(NeuralTrainingParameters results)
 		{
-			NeuralTrainingResultsPlotter forecasting = new NeuralTrainingResultsPlotter(results);
+			NeuralTrainingResultsPlotter plotter = new NeuralTrainingResultsPlotter(results);
 			for (int i = 0; i < results.OutputLength; i++) {
-				forecasting.PlotConvergenceRms(i);
+				plotter.PlotConvergenceRms(i);
 			} // for i
 		} // PlotCompleteConvergenceRms
 
@@ -458,9 +458,9 @@ namespace LORROTEC.Neural {
 		/// </summary>
 		public static void ExampleConvergence(NeuralTrainingParameters results)
 		{
-			NeuralTrainingResultsPlotter forecasting = new NeuralTrainingResultsPlotter(results);
+			NeuralTrainingResultsPlotter plotter = new NeuralTrainingResultsPlotter(results);
 			for (int i = 0; i < results.OutputLength; i++) {
-				forecasting.PlotConvergenceTrainingRms(i);
+				plotter.PlotConvergenceTrainingRms(i);
 			} // for i
 		} // ExampleConvergence
 		#endregion // statics
