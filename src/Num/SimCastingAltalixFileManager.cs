@@ -55,8 +55,8 @@ namespace LORROTEC.Num
 
 
         /// <summary>
-        /// Lives in the executable directory; UpdateRootDirectory overwrites it with the parent of
-        /// the root directory before each use.
+        /// Lives in the executable directory; UpdateRootDirectory overwrites it with the root
+        /// directory before each use.
         /// </summary>
         protected string _rootDirectoryContainingFilename = "Drive.Txt";
         protected string _rootDirectoryContainingPath = null;
@@ -319,9 +319,9 @@ namespace LORROTEC.Num
                         // checks again.
                         if (!Directory.Exists(_plotoutputDirpath))
                         {
-                            var spec_tmp = _plotoutputDirpath;
+                            var missingDirpath = _plotoutputDirpath;
                             _plotoutputDirpath = null;
-                            throw new InvalidDataException($"Directory with executables does not exist.  Directory path: {spec_tmp}");
+                            throw new InvalidDataException($"Directory with executables does not exist.  Directory path: {missingDirpath}");
                         }
                     }
                     return _plotoutputDirpath;
@@ -364,9 +364,9 @@ namespace LORROTEC.Num
                         // throwing so a failed lookup is not remembered.
                         if (!Directory.Exists(_materialDirpath))
                         {
-                            var spec_tmp = _materialDirpath;
+                            var missingDirpath = _materialDirpath;
                             _materialDirpath = null;
-                            throw new InvalidDataException($"Directory with executables does not exist.  Directory path: {spec_tmp}");
+                            throw new InvalidDataException($"Directory with executables does not exist.  Directory path: {missingDirpath}");
                         }
                     }
                     return _materialDirpath;
@@ -582,17 +582,16 @@ namespace LORROTEC.Num
             if (File.Exists(fileName))
             {
                 // read-in current content of the file
-                string spec_tmp1 = File.ReadAllText(fileName);
+                string previousContents = File.ReadAllText(fileName);
 
                 // update: create path that contains the working directory
-                var temp_dirpath = RootDirectory;
                 // RootDirectory ends with a separator, so GetDirectoryName returns the root itself
                 // without its trailing separator; it is standardized again before writing.
-                String parentDirpath = Path.GetDirectoryName(temp_dirpath);
-                UtilSystem.StandardizeDirectoryPath(ref parentDirpath);
+                String rootDirpath = Path.GetDirectoryName(RootDirectory);
+                UtilSystem.StandardizeDirectoryPath(ref rootDirpath);
 
-                // write the parent directory into the file
-                System.IO.File.WriteAllText(fileName, parentDirpath + System.Environment.NewLine);
+                // write the root directory into the file
+                System.IO.File.WriteAllText(fileName, rootDirpath + System.Environment.NewLine);
 
                 if (OutputLevel > 1)
                 {
@@ -600,7 +599,7 @@ namespace LORROTEC.Num
                     Console.WriteLine($"  {fileName}");
                     Console.WriteLine($"Updated contents: ");
                     // Prints the content read before overwriting, not the new value.
-                    Console.WriteLine(spec_tmp1);
+                    Console.WriteLine(previousContents);
                     Console.WriteLine();
                 }
             }
@@ -840,8 +839,7 @@ namespace LORROTEC.Num
         protected static string[] emptyCommandArguments = new string[] { };
         public void RunSimulator()
         {
-            var commandArguments = emptyCommandArguments;
-            RunSimulator(commandArguments);
+            RunSimulator(emptyCommandArguments);
         }
         public void RunSimulator(string[] commandlineArguments)
         {
