@@ -114,12 +114,12 @@ namespace LORROTEC.Neural
       int inputLength = trainingData.InputLength;
       int outputLength = trainingData.OutputLength;
 
-      int verificationLength = trainingData.Length;
+      int trainingLength = trainingData.Length;
 
-      // The factor 0.0 always gives zero extra elements, so verificationLength equals the training
+      // The factor 0.0 always gives zero extra elements, so trainingLength equals the training
       // data length.
-      int NrOfErrorElements = (int)System.Math.Round(verificationLength * 0.0);
-      verificationLength += NrOfErrorElements;
+      int NrOfErrorElements = (int)System.Math.Round(trainingLength * 0.0);
+      trainingLength += NrOfErrorElements;
 
 
       int[] hiddenLayers;
