@@ -543,20 +543,20 @@ namespace LORROTEC.Neural
 
 
       IVector[][] vec = new IVector[yNumSteps][];
-      int firstInputLen = 3;
+      int coordinateLength = 3;
       int w = 0;
       for (int i = 0; i < yNumSteps; i++)
         {
         vec[i] = new IVector[xNumSteps];
         for (int j = 0; j < xNumSteps; j++)
           {
-          vec[i][j] = new Vector(firstInputLen);
+          vec[i][j] = new Vector(coordinateLength);
           IVector inpPar = new Vector(trainingData.InputLength);
           IVector outPar = new Vector(trainingData.OutputLength);
           inpPar = trainingData.GetInputParameters(w);
           outPar = trainingData.GetOutputValues(w);
 
-          IVector zvarpri3dplot = new Vector(firstInputLen);
+          IVector zvarpri3dplot = new Vector(coordinateLength);
           zvarpri3dplot[0] = inpPar[0];
           zvarpri3dplot[1] = inpPar[1];
           zvarpri3dplot[2] = outPar[0];
