@@ -12,7 +12,7 @@ namespace LORROTEC.Lib
 
     /// <summary>A command: gets the thread that runs it, the command name as typed and the arguments;
     /// returns its result, or null.</summary>
-    public delegate string ApplicationCommandDelegate(CommandThread interpreter, string cmdName, string[] args);
+    public delegate string ApplicationCommandDelegate(CommandThread thread, string cmdName, string[] args);
 
     private Dictionary<string, ApplicationCommandDelegate> _commands;
     private CommandThread _mainThread;

@@ -38,7 +38,7 @@ namespace LORROTEC.Neural
     /// <summary>
     /// Test / example command that does nothing
     /// </summary>
-    public static string CmdExampleNeuronDotNet(CommandThread interpreter, string cmdName, string[] args)
+    public static string CmdExampleNeuronDotNet(CommandThread thread, string cmdName, string[] args)
       {
 
       // A first argument "?" prints the usage line only and returns.
