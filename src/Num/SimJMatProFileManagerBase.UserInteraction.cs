@@ -48,8 +48,7 @@ namespace LORROTEC.Num
             {
                 lock (Lock)
                 {
-                    string x = _userInteractionRecordNameCloseJMat;
-                    return x;
+                    return _userInteractionRecordNameCloseJMat;
                 }
             }
             set
@@ -92,8 +91,7 @@ namespace LORROTEC.Num
             {
                 lock (Lock)
                 {
-                    string x = _userInteractionRecordNameRepairJMat;
-                    return x;
+                    return _userInteractionRecordNameRepairJMat;
                 }
             }
             set
@@ -136,8 +134,7 @@ namespace LORROTEC.Num
             {
                 lock (Lock)
                 {
-                    string x = _userInteractionRecordNameStartCalculation;
-                    return x;
+                    return _userInteractionRecordNameStartCalculation;
                 }
             }
             set
@@ -686,8 +683,7 @@ namespace LORROTEC.Num
             try
             {
                 lockTaken = LockFileMutexWait();
-                string path = MsgMaterialResultsWrongPath;
-                using (TextWriter w = new StreamWriter(path))
+                using (TextWriter w = new StreamWriter(MsgMaterialResultsWrongPath))
                 {
                     w.WriteLine(DateTime.Now.ToString() + Environment.NewLine +
                         "Errors in result file: " + Environment.NewLine + errorsString);
