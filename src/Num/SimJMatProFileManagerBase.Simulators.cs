@@ -18,8 +18,6 @@ namespace LORROTEC.Num
 		/// </summary>
 		public virtual void PrepareJMatInput(IVector materialParameters, string filePath)
 		{
-			IVector inputMatPars = MaterialParameters;
-
 			// The writer is opened before the lock is taken, so the file is created even if the
 			// calculation below throws; the finally block then closes it.
 			TextWriter w = new StreamWriter(filePath);
@@ -426,7 +424,6 @@ namespace LORROTEC.Num
 		/// </summary>
 		protected virtual SimCastingAltalixFileManager GetSimCastingAltalix(int whichSimulator)
 		{
-			SimCastingAltalixFileManager simMain_FM = null;
 			// The root given to InitSimCastingAltalix (or already found) serves the current simulator.
 			string simCasteringAltalixRootDir = whichSimulator == WhichSimulator && !String.IsNullOrEmpty(_simCastingAltalixRootDirectoryPath)
 				? _simCastingAltalixRootDirectoryPath : GetSimulatorCastingAltalixDirectoryPath(whichSimulator);
@@ -463,10 +460,8 @@ namespace LORROTEC.Num
 			if (String.IsNullOrEmpty(SimCastingAltalixSimulationName))
 				throw new InvalidDataException("Can not create casting simulator "
 					+ "file manager: simulation name is not specified.");
-			simMain_FM = new SimCastingAltalixFileManager(simCasteringAltalixRootDir,
+			return new SimCastingAltalixFileManager(simCasteringAltalixRootDir,
 				SimCastingAltalixProjectName, SimCastingAltalixSimulationName);
-
-			return simMain_FM;
 		}
 
 		/// <summary>
