@@ -396,11 +396,11 @@ namespace LORROTEC.Num
             }
 
 
-            InputOutputDataDefiniton x = new InputOutputDataDefiniton();
-            InputOutputDataDefiniton xNoN = new InputOutputDataDefiniton();
+            InputOutputDataDefiniton jmatDef = new InputOutputDataDefiniton();
+            InputOutputDataDefiniton jmatDefNoN = new InputOutputDataDefiniton();
             int compElem, index;
-            // Composition elements missing from the superset are skipped, so x can be shorter than
-            // the composition list, and its order follows composition order, not superset order.
+            // Composition elements missing from the superset are skipped, so jmatDef can be shorter
+            // than the composition list, and its order follows composition order, not superset order.
             for (compElem = 0; compElem < numCompElements; compElem++)
             {
                 string symbol = GetCompositionElementSymbol(compElem);
@@ -408,17 +408,17 @@ namespace LORROTEC.Num
                 if (index >= 0)
                 {
                     InputElementDefinition elem = supersetDef.GetInputElement(index);
-                    x.AddInputElement(elem.GetCopy(), false);
+                    jmatDef.AddInputElement(elem.GetCopy(), false);
                     if (symbol != "N") // nitrogen is excluded from the reduced definition
                     {
-                        xNoN.AddInputElement(elem.GetCopy(), false);
+                        jmatDefNoN.AddInputElement(elem.GetCopy(), false);
                     }
                 }
             }
 
 
-            InputOutputDataDefiniton.SaveJson(x, DataDefinitionJMatFilePath);
-            InputOutputDataDefiniton.SaveJson(xNoN, DataDefinitionJMatFilePathNoNitrogen);
+            InputOutputDataDefiniton.SaveJson(jmatDef, DataDefinitionJMatFilePath);
+            InputOutputDataDefiniton.SaveJson(jmatDefNoN, DataDefinitionJMatFilePathNoNitrogen);
 
 
             if (OutputLevel >= 0)
@@ -429,22 +429,22 @@ namespace LORROTEC.Num
             // Joint definition layout: composition inputs first, then process inputs; outputs come
             // only from the process definition. Every element is copied, so later edits do not
             // alter the source definitions.
-            InputOutputDataDefiniton y, yNoN;
-            y = new InputOutputDataDefiniton();
-            for (int i = 0; i < x.InputLength; i++)
+            InputOutputDataDefiniton jointDef, jointDefNoN;
+            jointDef = new InputOutputDataDefiniton();
+            for (int i = 0; i < jmatDef.InputLength; i++)
             {
-                y.AddInputElement(x.GetInputElement(i).GetCopy(), false);
+                jointDef.AddInputElement(jmatDef.GetInputElement(i).GetCopy(), false);
             }
             for (int i = 0; i < processDef.InputLength; i++)
             {
-                y.AddInputElement(processDef.GetInputElement(i).GetCopy(), false);
+                jointDef.AddInputElement(processDef.GetInputElement(i).GetCopy(), false);
             }
             for (int i = 0; i < processDef.OutputLength; i++)
             {
-                y.AddOutputElement(processDef.GetOutputElement(i).GetCopy(), false);
+                jointDef.AddOutputElement(processDef.GetOutputElement(i).GetCopy(), false);
             }
 
-            InputOutputDataDefiniton.SaveJson(y, DataDefinitionJointFilePath);
+            InputOutputDataDefiniton.SaveJson(jointDef, DataDefinitionJointFilePath);
             if (OutputLevel >= 0)
             {
                 Console.WriteLine("Data definitions prepared.\r\n");
@@ -459,21 +459,21 @@ namespace LORROTEC.Num
                 Console.WriteLine("Prepairing joint input/output definitions without nitrogen...");
                 LogFileWriter.WriteLine("Prepairing joint input/output definitions without nitrogen...");
             }
-            yNoN = new InputOutputDataDefiniton();
-            for (int i = 0; i < xNoN.InputLength; i++)
+            jointDefNoN = new InputOutputDataDefiniton();
+            for (int i = 0; i < jmatDefNoN.InputLength; i++)
             {
-               yNoN.AddInputElement(xNoN.GetInputElement(i).GetCopy(), false);
+               jointDefNoN.AddInputElement(jmatDefNoN.GetInputElement(i).GetCopy(), false);
             }
             for (int i = 0; i < processDef.InputLength; i++)
             {
-               yNoN.AddInputElement(processDef.GetInputElement(i).GetCopy(), false);
+               jointDefNoN.AddInputElement(processDef.GetInputElement(i).GetCopy(), false);
             }
             for (int i = 0; i < processDef.OutputLength; i++)
             {
-               yNoN.AddOutputElement(processDef.GetOutputElement(i).GetCopy(), false);
+               jointDefNoN.AddOutputElement(processDef.GetOutputElement(i).GetCopy(), false);
             }
 
-            InputOutputDataDefiniton.SaveJson(yNoN, DataDefinitionJointFilePathNoNitrogen);
+            InputOutputDataDefiniton.SaveJson(jointDefNoN, DataDefinitionJointFilePathNoNitrogen);
             if (OutputLevel >= 0)
             {
                 Console.WriteLine("Data definitions without nitrogen prepared.\r\n");
@@ -919,7 +919,7 @@ namespace LORROTEC.Num
         public virtual bool JMatWaitResultsSaved()
         {
 
-            long oldXmlFileSize = 0;
+            long oldResultsFileSize = 0;
             bool ret = false;
             bool waitResultsSavedTimedout = false;
 
@@ -939,7 +939,7 @@ namespace LORROTEC.Num
                         FileInfo fi = new FileInfo(JMatResultsFilePath);
                         long fileLength = fi.Length;
                         resultsChangeElapsed = sw.Time;
-                        if (fileLength == oldXmlFileSize)
+                        if (fileLength == oldResultsFileSize)
                             Console.Write(".");
                         else
                         {
@@ -947,7 +947,7 @@ namespace LORROTEC.Num
                             sw.Start();
                             Console.WriteLine("\r\nNew file size: " + fileLength +
                                 " B, change time: " + resultsChangeElapsed + " s.");
-                            oldXmlFileSize = fileLength;
+                            oldResultsFileSize = fileLength;
                             // The size changed on this poll, so the file has not settled yet.
                             resultsChangeElapsed = 0;
                         }
