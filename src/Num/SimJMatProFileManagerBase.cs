@@ -100,7 +100,7 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 	{
 		try
 		{
-			return LockFileMutex.WaitOne(-1);
+			return LockFileMutex.WaitOne(Timeout.Infinite);
 		}
 		catch (AbandonedMutexException)
 		{
@@ -235,9 +235,9 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 	/// <summary>
 	/// Defaults: poll every 0.1 s, completion size threshold 2000, and a 3.5 s wait before saving.
 	/// </summary>
-	protected double _jmatCompletionDetectionSleepTimeSeconds = 0.1;
-	protected int _jmatCompletionDetectionSize = 2000;
-	protected double _jmatBeforeSaveSleepTimeSeconds = 3.5;
+	protected double _jmatCompletionDetectionSleepTimeSeconds = SimJMatProConst.JMatCompletionDetectionSleepTimeSeconds;
+	protected int _jmatCompletionDetectionSize = SimJMatProConst.JmatCompletionDetectionSize;
+	protected double _jmatBeforeSaveSleepTimeSeconds = SimJMatProConst.JMatBeforeSaveSleepTimeSeconds;
 
 	protected string _jmatCompletionDetectionFilePath;
 
@@ -435,8 +435,8 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 	/// <summary>
 	/// Result file size limits, in bytes.
 	/// </summary>
-	protected int _jMatResultsMinimalSize = 1000;		// in bytes
-	protected int _jMatResultsGoodSize = 150000;		// in bytes
+	protected int _jMatResultsMinimalSize = SimJMatProConst.JMatResultsMinimalSize;		// in bytes
+	protected int _jMatResultsGoodSize = SimJMatProConst.JMatResultsGoodSize;		// in bytes
 
 	protected string _msgMaterialCalculationBusyFilename =     @"busy.msg";
 	protected string _msgMaterialCalculationFinishedFilename = @"materialcalculated.msg";
@@ -449,7 +449,7 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 	protected string _storageMaterialCalculationFailedDirectoryname = @"00storage_materialcalculationfailed";
 	protected string _storageMaterialMaterialDataCorruptedDirectoryname = @"00storage_materialdatacorrupted";
 
-	protected double _waitSleepTimeSeconds = 0.1;
+	protected double _waitSleepTimeSeconds = SimJMatProConst.WaitSleepTime;
 
 	public string _userInteractionCommand = "keymouse";
 	public string _userInteractionRecordDir = @"d:\users\workspaceprojects\12_09_jmatpro\records\";
@@ -471,10 +471,10 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 	protected string _userInteractionRecordPathChangeTemperatureUnit;
 	protected string _userInteractionRecordPathChangeFractionUnit;
 
-	public double _jMatTimeoutWaitCalculationSeconds = 2400;			// in seconds
-	public double _jMatTimeoutWaitResultsSavedSeconds = 10;         // in seconds
-	protected int _jMatResultsSavedDetectionSize = 2000;			// in bytes
-	protected double _jMatBeforeResultsSavedSleepTimeSeconds = 1.5;	// in seconds
+	public double _jMatTimeoutWaitCalculationSeconds = SimJMatProConst.JMatTimeoutWaitCalculationSeconds;			// in seconds
+	public double _jMatTimeoutWaitResultsSavedSeconds = SimJMatProConst.JMatTimeoutWaitResultsSavedSeconds;         // in seconds
+	protected int _jMatResultsSavedDetectionSize = SimJMatProConst.JMatResultsSavedDetectionSize;			// in bytes
+	protected double _jMatBeforeResultsSavedSleepTimeSeconds = SimJMatProConst.JMatBeforeResultsSavedSleepTimeSeconds;	// in seconds
 
 	protected string _processNameSubstringJava = @"javaw";
 	protected string _processNameSubstringJMatMain = @"JMatPro";
