@@ -81,10 +81,10 @@ namespace LORROTEC.Num
                                 // blank rows are therefore not counted.
                                 int rowIndex = CsvTable.Length - 1;
 
-                                bool isRowEmpty = false;
-                                // Despite its name, isRowEmpty becomes true when a row with data
-                                // is found, and that ends the loop.
-                                while (!isRowEmpty && rowIndex >= 0)
+                                bool rowHasData = false;
+                                // rowHasData becomes true when a row with data is found, and that
+                                // ends the loop.
+                                while (!rowHasData && rowIndex >= 0)
                                 {
                                     String[] row = CsvTable[rowIndex];
                                     if (row != null)
@@ -95,13 +95,13 @@ namespace LORROTEC.Num
                                             if (!String.IsNullOrEmpty(tempEl))
                                             {
                                                 if (tempEl.Trim().Length > 0)
-                                                    isRowEmpty = true;
+                                                    rowHasData = true;
                                             }
                                             
                                         }
 
                                     }
-                                    if (!isRowEmpty) rowIndex--;
+                                    if (!rowHasData) rowIndex--;
                                 }
 
                                 // The result is one past the last data row, and the header row is
