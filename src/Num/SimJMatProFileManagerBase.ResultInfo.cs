@@ -350,18 +350,18 @@ namespace LORROTEC.Num
                                     // The last row that contains data holds the lowest
                                     // temperature. A partly written last row may still hold a
                                     // valid temperature here.
-                                    String[] firstRow = CsvTable[NumRowsContainingData - 1];
-                                    if (firstRow != null)
+                                    String[] lastRow = CsvTable[NumRowsContainingData - 1];
+                                    if (lastRow != null)
                                     {
-                                        if (firstRow.Length > TemperatureColumn)
+                                        if (lastRow.Length > TemperatureColumn)
                                         {
-                                            String firstRowEl = firstRow[TemperatureColumn];
-                                            if (firstRowEl != null)
+                                            String lastRowEl = lastRow[TemperatureColumn];
+                                            if (lastRowEl != null)
                                             {
-                                                firstRowEl = firstRowEl.Trim();
+                                                lastRowEl = lastRowEl.Trim();
                                                 try
                                                 {
-                                                    _lowestTemperature = Double.Parse(firstRowEl);
+                                                    _lowestTemperature = Double.Parse(lastRowEl);
                                                 }
                                                 catch
                                                 {
