@@ -157,13 +157,13 @@ namespace LORROTEC.Num
                     Console.WriteLine("  Moving " + di.Name + "...");
                     LogFileWriter.WriteLine("  Moving " + di.Name + "...");
                     LogFileWriter.Flush(); 
-                    bool cool = false;
+                    bool moved = false;
                     // move to storage only of it is still material calculated
                     // since it might have been changed since its path was read
                     if (IsMaterialCalculated(di.FullName) && !IsBusyFlagSet(di.FullName) && !IsMaterialDirectoryCorrupted(di.FullName))
                     {
-                        cool = MoveMaterialDirectory(di.FullName, StorageMaterialCalculatedDirectoryPath);
-                        if (!cool)
+                        moved = MoveMaterialDirectory(di.FullName, StorageMaterialCalculatedDirectoryPath);
+                        if (!moved)
                         {
                             Console.WriteLine("  Directory not moved (reason unknown).");
                             LogFileWriter.WriteLine("  Directory not moved (reason unknown).");
@@ -216,7 +216,7 @@ namespace LORROTEC.Num
                     Console.WriteLine("  Moving " + di.Name + "...");
                     LogFileWriter.WriteLine("  Moving " + di.Name + "...");
                     LogFileWriter.Flush();
-                    bool cool = false;
+                    bool moved = false;
                     // The busy flag must be cleared before moving, because MoveMaterialDirectory
                     // refuses to move any directory that still has the busy flag set.
                     if (IsBusyFlagSet(di.FullName))
@@ -224,8 +224,8 @@ namespace LORROTEC.Num
                         Console.WriteLine("  Warning: busy flag cleared!");
                         LogFileWriter.WriteLine("  Warning: busy flag cleared!");
                         ClearBusyFlag(di.FullName);
-                        cool = MoveMaterialDirectory(di.FullName, StorageBusyFlagSetDirectoryPath);
-                        if (!cool)
+                        moved = MoveMaterialDirectory(di.FullName, StorageBusyFlagSetDirectoryPath);
+                        if (!moved)
                         {
                             Console.WriteLine("Directory not moved (reason unknown).");
                             LogFileWriter.WriteLine("Directory not moved (reason unknown).");
@@ -278,7 +278,7 @@ namespace LORROTEC.Num
                     Console.WriteLine("  Moving " + di.Name + "...");
                     LogFileWriter.WriteLine("  Moving " + di.Name + "...");
                     LogFileWriter.Flush();
-                    bool cool = false;
+                    bool moved = false;
                     // The timed-out flag is re-read because it may have changed since the list was
                     // built.
                     if (!IsTimedoutFlagSet(di.FullName))
@@ -297,8 +297,8 @@ namespace LORROTEC.Num
                             LogFileWriter.WriteLine("  WARNING: busy flag cleared!");
                             ClearBusyFlag(di.FullName);
                         }
-                        cool = MoveMaterialDirectory(di.FullName, StorageTimedoutDirectoryPath);
-                        if (!cool)
+                        moved = MoveMaterialDirectory(di.FullName, StorageTimedoutDirectoryPath);
+                        if (!moved)
                         {
                             Console.WriteLine("Directory not moved (reason unknown).");
                             LogFileWriter.WriteLine("Directory not moved (reason unknown).");
