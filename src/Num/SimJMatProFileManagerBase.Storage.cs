@@ -634,7 +634,7 @@ namespace LORROTEC.Num
         /// </summary>
         public bool IsMaterialCalculationTimedout()
         {
-            bool Timedoutd = false;
+            bool isTimedout = false;
             bool lLocked = false;
             try
             {
@@ -642,15 +642,15 @@ namespace LORROTEC.Num
                 if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
                     throw new InvalidOperationException("Material data directory is not defined.");
                 if (File.Exists(MsgMaterialCalculationTimedoutPath))
-                    Timedoutd = true;
+                    isTimedout = true;
                 else
-                    Timedoutd = false;
+                    isTimedout = false;
             }
             finally
             {
                 if (lLocked) LockFileMutex.ReleaseMutex();
             }
-            return Timedoutd;
+            return isTimedout;
         }
 
         /// <summary>
@@ -706,7 +706,7 @@ namespace LORROTEC.Num
         /// </summary>
         public bool IsMaterialResultsWrong()
         {
-            bool resultsWrongd = false;
+            bool isResultsWrong = false;
             bool lLocked = false;
             try
             {
@@ -714,15 +714,15 @@ namespace LORROTEC.Num
                 if (string.IsNullOrEmpty(MaterialDataDirectoryPath))
                     throw new InvalidOperationException("Material data directory is not defined.");
                 if (File.Exists(MsgMaterialResultsWrongPath))
-                    resultsWrongd = true;
+                    isResultsWrong = true;
                 else
-                    resultsWrongd = false;
+                    isResultsWrong = false;
             }
             finally
             {
                 if (lLocked) LockFileMutex.ReleaseMutex();
             }
-            return resultsWrongd;
+            return isResultsWrong;
         }
 
         /// <summary>
