@@ -612,10 +612,9 @@ namespace LORROTEC.Num
             try
             {
                 lLocked = LockFileMutexWait();
-                string filename = MsgMaterialCalculationFinishedPath;
                 // The StreamWriter constructor creates or overwrites the file. Setting the marker
                 // when it already exists just replaces its contents with the new timestamp.
-                using (TextWriter w = new StreamWriter(filename))
+                using (TextWriter w = new StreamWriter(MsgMaterialCalculationFinishedPath))
                 {
                     w.WriteLine(DateTime.Now.ToString() + Environment.NewLine + "Material calculation finished.");
                 }
@@ -684,8 +683,7 @@ namespace LORROTEC.Num
             try
             {
                 lLocked = LockFileMutexWait();
-                string filename = MsgMaterialCalculationTimedoutPath;
-                using (TextWriter w = new StreamWriter(filename))
+                using (TextWriter w = new StreamWriter(MsgMaterialCalculationTimedoutPath))
                 {
                     // The timeout is written as given. For example, 120 produces the text "120 s
                     // timeout occurred." below the timestamp line.
