@@ -924,7 +924,7 @@ namespace LORROTEC.Num
             // The joint layout is all material parameters followed by all process parameters. With
             // 3 material and 2 process parameters, indices 0..2 hold material values and 3..4 hold
             // process values.
-            Boolean r;
+            Boolean resizeNeeded;
             Int32 i;
 
             // Check that parameter values are non-null and of proper dimension
@@ -946,16 +946,16 @@ namespace LORROTEC.Num
             }
 
             // Resize if needed
-            r = false;
+            resizeNeeded = false;
             // The caller's vector is reused when its length already equals NumParameters. It is
             // reallocated only when it is null or has a different length, so repeated calls avoid
             // allocation.
-            if (jointParameters == null) { r = true; }
+            if (jointParameters == null) { resizeNeeded = true; }
             else if (jointParameters.Length != NumParameters)
             {
-                r = true;
+                resizeNeeded = true;
             }
-            if (r) { LORROTEC.Num.VectorBase.Resize(ref jointParameters, NumParameters); }
+            if (resizeNeeded) { LORROTEC.Num.VectorBase.Resize(ref jointParameters, NumParameters); }
 
             // Fill in by material parameters
             for (i = 0; i < NumMaterialParameters; i++)
@@ -985,22 +985,22 @@ namespace LORROTEC.Num
         {
             // Only null is rejected for the joint vector. Its length is not checked, and it must
             // hold at least NumMaterialParameters elements.
-            Boolean r;
+            Boolean resizeNeeded;
             Int32 i;
 
             // Check that problem parameter values are non-null
             if (jointParameters == null) { throw new ArgumentException("Vector of problem parameters not specified (null reference)."); }
 
             // Resize if needed
-            r = false;
+            resizeNeeded = false;
             // The output vector is reused when it already has NumMaterialParameters elements, and
             // is otherwise resized.
-            if (materialParameters == null) { r = true; }
+            if (materialParameters == null) { resizeNeeded = true; }
             else if (materialParameters.Length != NumMaterialParameters)
             {
-                r = true;
+                resizeNeeded = true;
             }
-            if (r) { LORROTEC.Num.VectorBase.Resize(ref materialParameters, NumMaterialParameters); }
+            if (resizeNeeded) { LORROTEC.Num.VectorBase.Resize(ref materialParameters, NumMaterialParameters); }
 
             // Fill in by material parameters
             for (i = 0; i < NumMaterialParameters; i++)
