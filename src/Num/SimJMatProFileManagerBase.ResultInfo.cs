@@ -43,8 +43,8 @@ namespace LORROTEC.Num
                                     sb.AppendLine("    Wrong fraction unit: " + FractionUnit + " instead of " + CorrectFractionUnit + ".");
                                 }
 
-                                // Exact double comparisons: a limit parsed as 1499.9999 will not
-                                // match an expected 1500 and is reported as an error.
+                                // Exact double comparisons: a highest temperature parsed as 1599.9999
+                                // does not match a CorrectHighestTemperature of 1600 and is reported.
                                 if (this.LowestTemperature != CorrectLowestTemperature)
                                 {
                                     sb.AppendLine("    Wrong lowest temperature value, " + LowestTemperature + " instead of " + CorrectLowestTemperature + ".");
@@ -66,7 +66,7 @@ namespace LORROTEC.Num
 
 
                     /// <summary>
-                    /// Index of the last row with any elements in it.
+                    /// Number of rows up to and including the last row with data (the header row included).
                     /// </summary>
                     public virtual int NumRowsContainingData
                     {
