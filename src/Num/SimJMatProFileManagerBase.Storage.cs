@@ -60,7 +60,7 @@ namespace LORROTEC.Num
                 throw new ArgumentException("Material directory path is not specified (null or empty string).");
             if (string.IsNullOrEmpty(storageDirectoryPath))
                 throw new ArgumentException("Storage directory path is not specified (null or empty string).");
-            bool fileMoved = false;
+            bool directoryMoved = false;
             bool locked = false;
             try
             {
@@ -105,7 +105,7 @@ namespace LORROTEC.Num
                     try
                     {
                         Directory.Move(materialDirectoryPath, storageSubDir);
-                        fileMoved = true;
+                        directoryMoved = true;
                     }
                     catch (IOException)
                     {
@@ -115,7 +115,7 @@ namespace LORROTEC.Num
                         // and nothing is returned.
                         Directory.Delete(storageSubDir, true);
                         Directory.Move(materialDirectoryPath, storageSubDir);
-                        fileMoved = true;
+                        directoryMoved = true;
                     }
                 }
             }
@@ -125,7 +125,7 @@ namespace LORROTEC.Num
                 // when the calling thread does not own the mutex.
                 if (locked) LockFileMutex.ReleaseMutex();
             }
-            return fileMoved;
+            return directoryMoved;
         }
 
         /// <summary>
