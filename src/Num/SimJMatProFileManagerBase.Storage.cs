@@ -460,7 +460,7 @@ namespace LORROTEC.Num
 
         /// <summary>
         /// Checks whether material calculation is busy by verifying if 
-        /// StorageFilesNameMaterialLocalSpecificationMessageCalculationBusy file exists 
+        /// the file at MsgMaterialCalculationBusyPath exists 
         /// in the data directory.
         /// </summary>
         public bool IsMaterialCalculationBusy()
@@ -489,7 +489,7 @@ namespace LORROTEC.Num
         }
 
         /// <summary>
-        /// Deletes the StorageFilesNameMaterialLocalSpecificationMessageCalculationBusy file in the main data directory.
+        /// Deletes the file at MsgMaterialCalculationBusyPath in the main data directory.
         /// </summary>
         public virtual void ClearMaterialCalculationBusy()
         {
@@ -511,7 +511,7 @@ namespace LORROTEC.Num
         }
 
         /// <summary>
-        /// Set the StorageFilesNameMaterialLocalSpecificationMessageCalculationBusy file in the data directory.
+        /// Set the file at MsgMaterialCalculationBusyPath in the data directory.
         /// </summary>
         public virtual bool SetMaterialCalculationBusy()
         {
@@ -555,7 +555,7 @@ namespace LORROTEC.Num
 
         /// <summary>
         /// Checks whether material calculation is finished by verifying if 
-        /// StorageFilesNameMaterialLocalSpecificationMessageCalculationFinished file exists 
+        /// the file at MsgMaterialCalculationFinishedPath exists 
         /// in the data directory.
         /// </summary>
         public bool IsMaterialCalculationFinished()
@@ -580,7 +580,7 @@ namespace LORROTEC.Num
         }
 
         /// <summary>
-        /// Deletes the StorageFilesNameMaterialLocalSpecificationMessageCalculationFinished file in the data directory.
+        /// Deletes the file at MsgMaterialCalculationFinishedPath in the data directory.
         /// </summary>
         public virtual void ClearMaterialCalculationFinished()
         {
@@ -604,7 +604,7 @@ namespace LORROTEC.Num
         }
 
         /// <summary>
-        /// Set the StorageFilesNameMaterialLocalSpecificationMessageCalculationFinished file in the data directory.
+        /// Set the file at MsgMaterialCalculationFinishedPath in the data directory.
         /// </summary>
         public virtual void SetMaterialCalculationFinished()
         {
@@ -628,7 +628,7 @@ namespace LORROTEC.Num
 
         /// <summary>
         /// Checks whether material calculation timed out by verifying if 
-        /// StorageFilesNameMaterialLocalSpecificationMessageCalculationTimedout file exists 
+        /// the file at MsgMaterialCalculationTimedoutPath exists 
         /// in the data directory.
         /// </summary>
         public bool IsMaterialCalculationTimedout()
@@ -653,7 +653,7 @@ namespace LORROTEC.Num
         }
 
         /// <summary>
-        /// Deletes the StorageFilesNameMaterialLocalSpecificationMessageCalculationTimedout file in the data directory.
+        /// Deletes the file at MsgMaterialCalculationTimedoutPath in the data directory.
         /// </summary>
         public virtual void ClearMaterialCalculationTimedout()
         {
@@ -675,7 +675,7 @@ namespace LORROTEC.Num
         }
 
         /// <summary>
-        /// Set the StorageFilesNameMaterialLocalSpecificationMessageCalculationTimedout file in the data directory.
+        /// Set the file at MsgMaterialCalculationTimedoutPath in the data directory.
         /// </summary>
         public virtual void SetMaterialCalculationTimedout(double timeOutSeconds)
         {
