@@ -194,7 +194,7 @@ namespace LORROTEC.Neural.Forms {
       this.tbRmsVerError2D.Text = Math.Round((rmsV_2D)[0], 7).ToString();
 
       //Plot Error convergence graph
-      double errorOfLast, errorOfFirst, maxOccuredError, minOccuredError, xMax, xMin;
+      double maxOccuredError, minOccuredError, xMax, xMin;
       List<IVector> errorGraphValues = new List<IVector>();
 
       // A later flag overrides an earlier one, but with the radio buttons only one is true. The
@@ -213,8 +213,8 @@ namespace LORROTEC.Neural.Forms {
       int epochInBundle = ((NeuralApproximatorBase)NeuralApproximator).EpochsInBundle;
       xMin = epochInBundle;
       xMax = errorGraphValues.Count * epochInBundle;
-      errorOfLast = (errorGraphValues[errorGraphValues.Count - 1])[0];
-      errorOfFirst = (errorGraphValues[0])[0];
+      minOccuredError = (errorGraphValues[errorGraphValues.Count - 1])[0];
+      maxOccuredError = (errorGraphValues[0])[0];
 
       // To create curve with the lines, as in the "Error_Line3" example:
       if (errorConvergenceFunction2D == null)
@@ -227,21 +227,21 @@ namespace LORROTEC.Neural.Forms {
         // epochs, not at zero.
         double epoch = (i + 1) * epochInBundle;
         errorConvergenceFunction2D.AddPoint(epoch, errorValue);
-        // errorOfFirst ends as the largest value and errorOfLast as the smallest, so the Y axis
-        // spans the whole curve. For entries 0.5, 0.2 and 0.05 with 500 epochs per bundle, X runs
-        // from 500 to 1500 and Y from 0.05 to 0.5.
-        if (errorValue > errorOfFirst)
-          errorOfFirst = errorValue;
-        if (errorValue < errorOfLast)
-          errorOfLast = errorValue;
+        // maxOccuredError ends as the largest value and minOccuredError as the smallest, so the
+        // Y axis spans the whole curve. For entries 0.5, 0.2 and 0.05 with 500 epochs per bundle,
+        // X runs from 500 to 1500 and Y from 0.05 to 0.5.
+        if (errorValue > maxOccuredError)
+          maxOccuredError = errorValue;
+        if (errorValue < minOccuredError)
+          minOccuredError = errorValue;
       }
 
       errorConvergenceFunction2D.Symbol.Type = SymbolType.None;
       errorConvergenceFunction2D.Color = Color.Red;
       errorConvergenceFunction2D.Line.Width = 2;
 
-      pane2DError.YAxis.Scale.Max = errorOfFirst;
-      pane2DError.YAxis.Scale.Min = errorOfLast;
+      pane2DError.YAxis.Scale.Max = maxOccuredError;
+      pane2DError.YAxis.Scale.Min = minOccuredError;
       pane2DError.XAxis.Scale.Max = xMax;
       pane2DError.XAxis.Scale.Min = xMin;
       pane2DError.AxisChange();
