@@ -178,18 +178,18 @@ namespace LORROTEC.Neural.Forms {
     private void WriteErrors2D() {
 
       //wrtie new errors to textboxes
-      IVector rmsMaxT_2D = null, rmsMaxV_2D = null, rmsT_2D = null, rmsV_2D = null;
+      IVector maxT_2D = null, maxV_2D = null, rmsT_2D = null, rmsV_2D = null;
 
       // Removes the previous curve and clears all four text boxes. Because this nulls the field, a
       // new LineItem is created below.
       this.ClearErrorGraph2D();
-      this.NeuralApproximator.GetErrorsTrainingMax(ref rmsMaxT_2D);
+      this.NeuralApproximator.GetErrorsTrainingMax(ref maxT_2D);
       // Index 0 is the single output of the two-variable function.
-      this.tbMaxTrainError2D.Text = Math.Round((rmsMaxT_2D)[0], 7).ToString();
+      this.tbMaxTrainError2D.Text = Math.Round((maxT_2D)[0], 7).ToString();
       this.NeuralApproximator.GetErrorsTrainingRms(ref rmsT_2D);
       this.tbRmsTrainError2D.Text = Math.Round((rmsT_2D)[0], 7).ToString();
-      this.NeuralApproximator.GetErrorsVerificationMax(ref rmsMaxV_2D);
-      this.tbMaxVerError2D.Text = Math.Round((rmsMaxV_2D)[0], 7).ToString();
+      this.NeuralApproximator.GetErrorsVerificationMax(ref maxV_2D);
+      this.tbMaxVerError2D.Text = Math.Round((maxV_2D)[0], 7).ToString();
       this.NeuralApproximator.GetErrorsVerificationRms(ref rmsV_2D);
       this.tbRmsVerError2D.Text = Math.Round((rmsV_2D)[0], 7).ToString();
 
