@@ -192,22 +192,22 @@ namespace LORROTEC.Neural.Forms.Old
 		{
             int dataLength = defaultFunctionData.Length;         	
 			// This holds the chosen positions in defaultFunctionData. Every entry starts at zero.
-			int[] temp = new int[samples]; // random positions on source function for training AND verification
-			int cc = 0;
+			int[] positions = new int[samples]; // random positions on source function for training AND verification
+			int numChosen = 0;
 			if (randomPoints) // Randomly generate a desired number of points on source function (Monte Carlo)
 			{
 				Random random = new Random();
-				// This loop draws distinct indices among the cc already chosen. If samples exceeds
-				// dataLength, it ends once every index is taken and the rest stay at index 0.
+				// This loop draws indices distinct from the numChosen already chosen. If samples
+				// exceeds dataLength, it ends once every index is taken and the rest stay at index 0.
 				do
 				{
-					int dz = random.Next( 0, dataLength );
-					if ( !temp.Take(cc).Contains(dz) )
+					int position = random.Next( 0, dataLength );
+					if ( !positions.Take(numChosen).Contains(position) )
 						{
-							temp[cc] = dz;
-						    cc++;
+							positions[numChosen] = position;
+						    numChosen++;
 						}
-				} while (cc < samples && cc < dataLength);
+				} while (numChosen < samples && numChosen < dataLength);
 			}
 			else // Generate a given number of points by equally splitting the source-function (Uniform grid)
 			{
@@ -219,11 +219,11 @@ namespace LORROTEC.Neural.Forms.Old
 				for (int i=0; i<samples; i++)
 				{
 					if (i == 0) // First point
-						temp[i] = 0;
+						positions[i] = 0;
 					else if (0 < i && i < samples-1)
-                        temp[i] = (i)*interval;
+                        positions[i] = (i)*interval;
                     else if (i == samples - 1) // last points lighty different from previous
-                        temp[i] = defaultFunctionData.Length - 1;
+                        positions[i] = defaultFunctionData.Length - 1;
 				}
 			}
 				
@@ -233,8 +233,8 @@ namespace LORROTEC.Neural.Forms.Old
 			// Create training data from source function
 			for (int i=0; i<samples; i++)
 			{
-                input = defaultFunctionData.GetInputParameters(temp[i]);
-                output = defaultFunctionData.GetOutputValues(temp[i]);
+                input = defaultFunctionData.GetInputParameters(positions[i]);
+                output = defaultFunctionData.GetOutputValues(positions[i]);
                 trainingData.AddElement(new SampledDataElement(input, output));
 
                 // The first training input sets both verification limits. Later inputs only widen
