@@ -532,32 +532,32 @@ namespace LORROTEC.Neural.Forms.Old
             if (trainingData == null)
                 throw new ArgumentNullException("No training data defined for writing training points.");
             
-            IVector a;
-            IVector b;
+            IVector input;
+            IVector output;
 
-            double[] temp1 = new double[trainingData.Length];
-            double[] temp2 = new double[trainingData.Length];
+            double[] inputValues = new double[trainingData.Length];
+            double[] outputValues = new double[trainingData.Length];
 
             for (int i = 0; i < trainingData.Length; i++)
             {
-                a = new Vector(trainingData.InputLength);
-                b = new Vector(trainingData.OutputLength);            
-                a = trainingData.GetInputParameters(i);
-                b = trainingData.GetOutputValues(i);
+                input = new Vector(trainingData.InputLength);
+                output = new Vector(trainingData.OutputLength);            
+                input = trainingData.GetInputParameters(i);
+                output = trainingData.GetOutputValues(i);
                 
                 // Only the last component is kept. With one input and one output, that is the
                 // value.
-                for (int j = 0; j < a.Length; j++)
+                for (int j = 0; j < input.Length; j++)
                 {
-                    temp1[i] = a[j];
+                    inputValues[i] = input[j];
                 }
-                for (int j = 0; j < b.Length; j++)
+                for (int j = 0; j < output.Length; j++)
                 {
-                    temp2[i] = b[j];
+                    outputValues[i] = output[j];
                 }
             }
             
-            trainingPoints = new LineItem("", temp1, temp2, enabledColor, SymbolType.Diamond);
+            trainingPoints = new LineItem("", inputValues, outputValues, enabledColor, SymbolType.Diamond);
             trainingPoints.Line.IsVisible = false;
             trainingPoints.Symbol.Fill.Type = FillType.Solid;
 
