@@ -580,7 +580,7 @@ namespace LORROTEC.Neural.Forms.Old
             {
                 IVector[] exactInputParameters = null;
                 IVector[] approximatedOutputValues = null;
-                IVector exactOutputValues = new Vector(1);
+                IVector inputParameter = new Vector(1);
                 IVector approximatedOutputValue = new Vector(1);
                 
                 // The array is sized to noThreads when it is first created after a CleanseGraph.
@@ -599,9 +599,9 @@ namespace LORROTEC.Neural.Forms.Old
                 double[] OutputValues = new double[1];
                 for (int i = 0; i < exactInputParameters.Length; i++)
                 {
-                    exactOutputValues = exactInputParameters[i];
+                    inputParameter = exactInputParameters[i];
                     approximatedOutputValue = approximatedOutputValues[i];
-                    InputParameters[0] = exactOutputValues[0];
+                    InputParameters[0] = inputParameter[0];
                     OutputValues[0] = approximatedOutputValue[0];
                     approximatedLine[thread].AddPoint(InputParameters[0], OutputValues[0]);
                 }
