@@ -1058,7 +1058,7 @@ namespace LORROTEC.Neural.Forms.Old
         System.Windows.Forms.Button bthelp;
         System.Windows.Forms.ToolTip toolTip;
         ZedGraph.ZedGraphControl zedGraphControl1;
-        double abc = 0;
+        double numConstantPredictionRuns = 0;
         bool multipleThread = false;
         int noThreads = 100;
         int thread=0;

@@ -652,7 +652,7 @@ namespace LORROTEC.Neural.Forms.Old
             IVector[] exact_data_test = new Vector[approximator.TrainingData.Length];
             IVector[] appr_data_test = new Vector[approximator.TrainingData.Length];
             IVector[] exact_outputValues_test = new Vector[approximator.TrainingData.Length];
-            double[] abcccc = new double[approximator.TrainingData.Length];
+            double[] predictedValues = new double[approximator.TrainingData.Length];
 			for (int i = 0; i < approximator.TrainingData.Length; i++)
 			{
 				IVector tmpInputParameters = approximator.TrainingData.GetInputParameters(i);
@@ -663,7 +663,7 @@ namespace LORROTEC.Neural.Forms.Old
                 exact_data_test[i] = tmpInputParameters;
                 exact_outputValues_test[i] = tmpExactOutputValue;
                 appr_data_test[i] = tmpApproximatedOutputValue;
-                abcccc[i] = tmpApproximatedOutputValue[0];
+                predictedValues[i] = tmpApproximatedOutputValue[0];
 
                 if (testFromFile == false)
                 {
@@ -671,10 +671,10 @@ namespace LORROTEC.Neural.Forms.Old
                     approximatedOutputValues[i] = tmpApproximatedOutputValue;
                 }
 			}
-            // abc counts runs whose predictions over all training points are identical.
-            if (Enumerable.Min(abcccc) == Enumerable.Max(abcccc))
+            // Counts the runs whose predictions over all training points are identical.
+            if (Enumerable.Min(predictedValues) == Enumerable.Max(predictedValues))
             {
-                abc = abc + 1;
+                numConstantPredictionRuns = numConstantPredictionRuns + 1;
             }
             double maxError = 0.0;
             double averageError = 0.0;
