@@ -829,10 +829,7 @@ namespace LORROTEC.Neural.Forms.Old
 				exactOutputValue = exactOutputValues[i];
                 approximatedOutputValue = approximatedOutputValues[i];
              
-                double ddd = (exactOutputValue[0]);
-                double ddd_2 = (approximatedOutputValue[0]);
-
-                exactError[i] = Math.Abs(ddd - ddd_2);
+                exactError[i] = Math.Abs(exactOutputValue[0] - approximatedOutputValue[0]);
                 // Each error is scaled by the output range of the training data, taken from the
                 // last output component. For example, exact 4, predicted 3.5 and range 25 give
                 // 0.02. A range of zero makes every error NaN or infinity.
