@@ -386,14 +386,14 @@ public class NeuralParametricDemoOldCopy : Form
 
         // Filled by the approximator with the largest training error per output. The definition's
         // output i must describe the approximator's output i.
-        IVector errorsMeanTraining = new Vector(approximator.TrainingData.OutputLength);
-        approximator.GetErrorsTrainingMax(ref errorsMeanTraining);
+        IVector errorMaxTraining = new Vector(approximator.TrainingData.OutputLength);
+        approximator.GetErrorsTrainingMax(ref errorMaxTraining);
         for (int i = 0; i < approximator.TrainingData.OutputLength; i++)
         {
             strings = new string[2];
             strings[0] = NeuralDataDefinition.GetOutputElement(i).Name + ":";
             // Rounded to 6 decimals for display only.
-            strings[1] = System.Math.Round(errorsMeanTraining[i], 6).ToString();
+            strings[1] = System.Math.Round(errorMaxTraining[i], 6).ToString();
             dGridInfoValues.Rows.Add(strings);
         }
 
