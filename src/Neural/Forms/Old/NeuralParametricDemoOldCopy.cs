@@ -563,9 +563,9 @@ public class NeuralParametricDemoOldCopy : Form
 
     private void ReadValuesFromGrid(ref IVector Values)
     {
-        int numInput = approximator.TrainingData.OutputLength;
-        Values = new Vector(numInput);
-        for (int i = 0; i < numInput; i++)
+        int numOutput = approximator.TrainingData.OutputLength;
+        Values = new Vector(numOutput);
+        for (int i = 0; i < numOutput; i++)
         {
             string output = dGridOutputValues.Rows[i].Cells[2].Value.ToString();
             Values[i] = double.Parse(output);
@@ -576,8 +576,8 @@ public class NeuralParametricDemoOldCopy : Form
     /// </summary>
     private void WriteValesToGrid(IVector Values)
     {
-        int numInput = approximator.TrainingData.OutputLength;
-        for (int i = 0; i < numInput; i++)
+        int numOutput = approximator.TrainingData.OutputLength;
+        for (int i = 0; i < numOutput; i++)
         {
             double tmp = Values[i];
             tmp = System.Math.Round(tmp, 4);
