@@ -579,10 +579,9 @@ public class NeuralParametricDemoOldCopy : Form
         int numOutput = approximator.TrainingData.OutputLength;
         for (int i = 0; i < numOutput; i++)
         {
-            double tmp = Values[i];
-            tmp = System.Math.Round(tmp, 4);
-            string vector = tmp.ToString();
-            dGridOutputValues.Rows[i].Cells[2].Value = vector;
+            double value = Values[i];
+            value = System.Math.Round(value, 4);
+            dGridOutputValues.Rows[i].Cells[2].Value = value.ToString();
         }
     }
 
@@ -601,10 +600,9 @@ public class NeuralParametricDemoOldCopy : Form
         int numInput = approximator.TrainingData.InputLength;
         for (int i = 0; i < numInput; i++)
         {
-            double tmp = Parameters[i];
-            tmp = System.Math.Round(tmp, 4);
-            string vector = tmp.ToString();
-            dGridInputParam.Rows[i].Cells[2].Value = vector;
+            double value = Parameters[i];
+            value = System.Math.Round(value, 4);
+            dGridInputParam.Rows[i].Cells[2].Value = value.ToString();
         }
     }
 
