@@ -510,8 +510,8 @@ public class NeuralParametricDemoOldCopy : Form
             {
                 // Row i must correspond to network input i. A cleared cell or text that is not a
                 // number is flagged red like a value out of range.
-                double tmp;
-                if (!double.TryParse(Convert.ToString(dGridInputParam.Rows[i].Cells[2].Value), out tmp))
+                double value;
+                if (!double.TryParse(Convert.ToString(dGridInputParam.Rows[i].Cells[2].Value), out value))
                 {
                     dGridInputParam.Rows[i].Cells[2].Style.BackColor = Color.Red;
                     tbInfoLine.Text = "Value for parameter (" + NeuralDataDefinition.GetInputElement(i).Name + ") is not a number!";
@@ -520,12 +520,12 @@ public class NeuralParametricDemoOldCopy : Form
                 double minValue = NeuralDataDefinition.GetInputElement(i).MinimalValue;
                 double maxValue = NeuralDataDefinition.GetInputElement(i).MaximalValue;
 
-                if (tmp < minValue || tmp > maxValue)
+                if (value < minValue || value > maxValue)
                 {
                     dGridInputParam.Rows[i].Cells[2].Style.BackColor = Color.Red;
                     tbInfoLine.Text = "Value for parameter (" + NeuralDataDefinition.GetInputElement(i).Name + ") out of range!";
                 }
-                if (tmp >= minValue && tmp <= maxValue)
+                if (value >= minValue && value <= maxValue)
                 {
                     dGridInputParam.Rows[i].Cells[2].Style.BackColor = Color.White;
                 }
