@@ -845,9 +845,9 @@ public class NeuralParametricDemoOldCopy : Form
         // Slots: [0] = minimum x, [1] = maximum x, [2] = minimum y, [3] = maximum y.
         IVector rangeX = new Vector(4);
         GraphPane myPane = new GraphPane();
-        int numTrainingRows = ParmTestSelectedPoints.Count;
+        int numSelectedPoints = ParmTestSelectedPoints.Count;
 
-        for (int k = 0; k < numTrainingRows; k++)
+        for (int k = 0; k < numSelectedPoints; k++)
         {
             IVector Parameters = null;
             // The sweep writes into this vector, so it works on a copy and the stored verification
@@ -882,7 +882,7 @@ public class NeuralParametricDemoOldCopy : Form
             }
 
             // Colour goes from dark blue for the first verification point to red for the last.
-            ApplyPlotSettingsCurveBlueRed(myCurve, k, numTrainingRows - 1);
+            ApplyPlotSettingsCurveBlueRed(myCurve, k, numSelectedPoints - 1);
             myPane.CurveList.Add(myCurve);
         }
 
