@@ -591,8 +591,8 @@ public class NeuralParametricDemoOldCopy : Form
         Parameters = new Vector(numInput);
         for (int i = 0; i < numInput; i++)
         {
-            string output = Convert.ToString(dGridInputParam.Rows[i].Cells[2].Value);
-            Parameters[i] = double.Parse(output);
+            string input = Convert.ToString(dGridInputParam.Rows[i].Cells[2].Value);
+            Parameters[i] = double.Parse(input);
         }
     }
     private void WriteParametersToGridPrediction(IVector Parameters)
@@ -615,11 +615,11 @@ public class NeuralParametricDemoOldCopy : Form
         {
             IVector Parameter;
 
-            string output = dGridParmTestInputParamRand.Rows[i].Cells[4].Value.ToString();
+            string check = dGridParmTestInputParamRand.Rows[i].Cells[4].Value.ToString();
 
             // The check cell holds the string "True" after a grid rebuild and the bool true after
             // Select All. Both turn into "True" through ToString, so both count as checked.
-            if (output == "True")
+            if (check == "True")
             {
                 // Layout of each entry: [0] = input index as a double, [1] = minimum, [2] =
                 // maximum.
