@@ -46,8 +46,7 @@ namespace LORROTEC.Num
 
       public double Value(double x)
       {
-        IVector parameters = new Vector(1, x);
-        return _function.Value(parameters);
+        return _function.Value(new Vector(1, x));
       }
     }
 
