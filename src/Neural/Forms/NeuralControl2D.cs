@@ -457,8 +457,7 @@ namespace LORROTEC.Neural.Forms {
       this.plotApproximation2D.Create();
 
       //add the scalar bar, over the same 0 to 1 range as the surface colour scale
-      ColorScale associate = this.plotApproximation2D.SurfaceColorScale;
-      SclarBar2D(0.0, 1.0, associate);
+      SclarBar2D(0.0, 1.0, this.plotApproximation2D.SurfaceColorScale);
     }
 
     public void RemoveApproximationActors() {
