@@ -178,23 +178,23 @@ namespace LORROTEC.Neural.Forms {
     private void WriteErrors2D() {
 
       //wrtie new errors to textboxes
-      IVector rmsMaxT_2D = null, rmsMaxV_2D = null, rmsT_2D = null, rmsV_2D = null;
+      IVector maxT_2D = null, maxV_2D = null, rmsT_2D = null, rmsV_2D = null;
 
       // Removes the previous curve and clears all four text boxes. Because this nulls the field, a
       // new LineItem is created below.
       this.ClearErrorGraph2D();
-      this.NeuralApproximator.GetErrorsTrainingMax(ref rmsMaxT_2D);
+      this.NeuralApproximator.GetErrorsTrainingMax(ref maxT_2D);
       // Index 0 is the single output of the two-variable function.
-      this.tbMaxTrainError2D.Text = Math.Round((rmsMaxT_2D)[0], 7).ToString();
+      this.tbMaxTrainError2D.Text = Math.Round((maxT_2D)[0], 7).ToString();
       this.NeuralApproximator.GetErrorsTrainingRms(ref rmsT_2D);
       this.tbRmsTrainError2D.Text = Math.Round((rmsT_2D)[0], 7).ToString();
-      this.NeuralApproximator.GetErrorsVerificationMax(ref rmsMaxV_2D);
-      this.tbMaxVerError2D.Text = Math.Round((rmsMaxV_2D)[0], 7).ToString();
+      this.NeuralApproximator.GetErrorsVerificationMax(ref maxV_2D);
+      this.tbMaxVerError2D.Text = Math.Round((maxV_2D)[0], 7).ToString();
       this.NeuralApproximator.GetErrorsVerificationRms(ref rmsV_2D);
       this.tbRmsVerError2D.Text = Math.Round((rmsV_2D)[0], 7).ToString();
 
       //Plot Error convergence graph
-      double errorOfLast, errorOfFirst, maxOccuredError, minOccuredError, xMax, xMin;
+      double maxOccuredError, minOccuredError, xMax, xMin;
       List<IVector> errorGraphValues = new List<IVector>();
 
       // A later flag overrides an earlier one, but with the radio buttons only one is true. The
@@ -213,8 +213,8 @@ namespace LORROTEC.Neural.Forms {
       int epochInBundle = ((NeuralApproximatorBase)NeuralApproximator).EpochsInBundle;
       xMin = epochInBundle;
       xMax = errorGraphValues.Count * epochInBundle;
-      errorOfLast = (errorGraphValues[errorGraphValues.Count - 1])[0];
-      errorOfFirst = (errorGraphValues[0])[0];
+      minOccuredError = (errorGraphValues[errorGraphValues.Count - 1])[0];
+      maxOccuredError = (errorGraphValues[0])[0];
 
       // To create curve with the lines, as in the "Error_Line3" example:
       if (errorConvergenceFunction2D == null)
@@ -227,21 +227,21 @@ namespace LORROTEC.Neural.Forms {
         // epochs, not at zero.
         double epoch = (i + 1) * epochInBundle;
         errorConvergenceFunction2D.AddPoint(epoch, errorValue);
-        // errorOfFirst ends as the largest value and errorOfLast as the smallest, so the Y axis
-        // spans the whole curve. For entries 0.5, 0.2 and 0.05 with 500 epochs per bundle, X runs
-        // from 500 to 1500 and Y from 0.05 to 0.5.
-        if (errorValue > errorOfFirst)
-          errorOfFirst = errorValue;
-        if (errorValue < errorOfLast)
-          errorOfLast = errorValue;
+        // maxOccuredError ends as the largest value and minOccuredError as the smallest, so the
+        // Y axis spans the whole curve. For entries 0.5, 0.2 and 0.05 with 500 epochs per bundle,
+        // X runs from 500 to 1500 and Y from 0.05 to 0.5.
+        if (errorValue > maxOccuredError)
+          maxOccuredError = errorValue;
+        if (errorValue < minOccuredError)
+          minOccuredError = errorValue;
       }
 
       errorConvergenceFunction2D.Symbol.Type = SymbolType.None;
       errorConvergenceFunction2D.Color = Color.Red;
       errorConvergenceFunction2D.Line.Width = 2;
 
-      pane2DError.YAxis.Scale.Max = errorOfFirst;
-      pane2DError.YAxis.Scale.Min = errorOfLast;
+      pane2DError.YAxis.Scale.Max = maxOccuredError;
+      pane2DError.YAxis.Scale.Min = minOccuredError;
       pane2DError.XAxis.Scale.Max = xMax;
       pane2DError.XAxis.Scale.Min = xMin;
       pane2DError.AxisChange();
@@ -457,8 +457,7 @@ namespace LORROTEC.Neural.Forms {
       this.plotApproximation2D.Create();
 
       //add the scalar bar, over the same 0 to 1 range as the surface colour scale
-      ColorScale associate = this.plotApproximation2D.SurfaceColorScale;
-      SclarBar2D(0.0, 1.0, associate);
+      SclarBar2D(0.0, 1.0, this.plotApproximation2D.SurfaceColorScale);
     }
 
     public void RemoveApproximationActors() {

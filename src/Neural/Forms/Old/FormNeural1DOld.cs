@@ -192,22 +192,22 @@ namespace LORROTEC.Neural.Forms.Old
 		{
             int dataLength = defaultFunctionData.Length;         	
 			// This holds the chosen positions in defaultFunctionData. Every entry starts at zero.
-			int[] temp = new int[samples]; // random positions on source function for training AND verification
-			int cc = 0;
+			int[] positions = new int[samples]; // random positions on source function for training AND verification
+			int numChosen = 0;
 			if (randomPoints) // Randomly generate a desired number of points on source function (Monte Carlo)
 			{
 				Random random = new Random();
-				// This loop draws distinct indices among the cc already chosen. If samples exceeds
-				// dataLength, it ends once every index is taken and the rest stay at index 0.
+				// This loop draws indices distinct from the numChosen already chosen. If samples
+				// exceeds dataLength, it ends once every index is taken and the rest stay at index 0.
 				do
 				{
-					int dz = random.Next( 0, dataLength );
-					if ( !temp.Take(cc).Contains(dz) )
+					int position = random.Next( 0, dataLength );
+					if ( !positions.Take(numChosen).Contains(position) )
 						{
-							temp[cc] = dz;
-						    cc++;
+							positions[numChosen] = position;
+						    numChosen++;
 						}
-				} while (cc < samples && cc < dataLength);
+				} while (numChosen < samples && numChosen < dataLength);
 			}
 			else // Generate a given number of points by equally splitting the source-function (Uniform grid)
 			{
@@ -219,11 +219,11 @@ namespace LORROTEC.Neural.Forms.Old
 				for (int i=0; i<samples; i++)
 				{
 					if (i == 0) // First point
-						temp[i] = 0;
+						positions[i] = 0;
 					else if (0 < i && i < samples-1)
-                        temp[i] = (i)*interval;
+                        positions[i] = (i)*interval;
                     else if (i == samples - 1) // last points lighty different from previous
-                        temp[i] = defaultFunctionData.Length - 1;
+                        positions[i] = defaultFunctionData.Length - 1;
 				}
 			}
 				
@@ -233,8 +233,8 @@ namespace LORROTEC.Neural.Forms.Old
 			// Create training data from source function
 			for (int i=0; i<samples; i++)
 			{
-                input = defaultFunctionData.GetInputParameters(temp[i]);
-                output = defaultFunctionData.GetOutputValues(temp[i]);
+                input = defaultFunctionData.GetInputParameters(positions[i]);
+                output = defaultFunctionData.GetOutputValues(positions[i]);
                 trainingData.AddElement(new SampledDataElement(input, output));
 
                 // The first training input sets both verification limits. Later inputs only widen
@@ -532,32 +532,32 @@ namespace LORROTEC.Neural.Forms.Old
             if (trainingData == null)
                 throw new ArgumentNullException("No training data defined for writing training points.");
             
-            IVector a;
-            IVector b;
+            IVector input;
+            IVector output;
 
-            double[] temp1 = new double[trainingData.Length];
-            double[] temp2 = new double[trainingData.Length];
+            double[] inputValues = new double[trainingData.Length];
+            double[] outputValues = new double[trainingData.Length];
 
             for (int i = 0; i < trainingData.Length; i++)
             {
-                a = new Vector(trainingData.InputLength);
-                b = new Vector(trainingData.OutputLength);            
-                a = trainingData.GetInputParameters(i);
-                b = trainingData.GetOutputValues(i);
+                input = new Vector(trainingData.InputLength);
+                output = new Vector(trainingData.OutputLength);            
+                input = trainingData.GetInputParameters(i);
+                output = trainingData.GetOutputValues(i);
                 
                 // Only the last component is kept. With one input and one output, that is the
                 // value.
-                for (int j = 0; j < a.Length; j++)
+                for (int j = 0; j < input.Length; j++)
                 {
-                    temp1[i] = a[j];
+                    inputValues[i] = input[j];
                 }
-                for (int j = 0; j < b.Length; j++)
+                for (int j = 0; j < output.Length; j++)
                 {
-                    temp2[i] = b[j];
+                    outputValues[i] = output[j];
                 }
             }
             
-            trainingPoints = new LineItem("", temp1, temp2, enabledColor, SymbolType.Diamond);
+            trainingPoints = new LineItem("", inputValues, outputValues, enabledColor, SymbolType.Diamond);
             trainingPoints.Line.IsVisible = false;
             trainingPoints.Symbol.Fill.Type = FillType.Solid;
 
@@ -580,7 +580,7 @@ namespace LORROTEC.Neural.Forms.Old
             {
                 IVector[] exactInputParameters = null;
                 IVector[] approximatedOutputValues = null;
-                IVector exactOutputValues = new Vector(1);
+                IVector inputParameter = new Vector(1);
                 IVector approximatedOutputValue = new Vector(1);
                 
                 // The array is sized to noThreads when it is first created after a CleanseGraph.
@@ -599,9 +599,9 @@ namespace LORROTEC.Neural.Forms.Old
                 double[] OutputValues = new double[1];
                 for (int i = 0; i < exactInputParameters.Length; i++)
                 {
-                    exactOutputValues = exactInputParameters[i];
+                    inputParameter = exactInputParameters[i];
                     approximatedOutputValue = approximatedOutputValues[i];
-                    InputParameters[0] = exactOutputValues[0];
+                    InputParameters[0] = inputParameter[0];
                     OutputValues[0] = approximatedOutputValue[0];
                     approximatedLine[thread].AddPoint(InputParameters[0], OutputValues[0]);
                 }
@@ -652,7 +652,7 @@ namespace LORROTEC.Neural.Forms.Old
             IVector[] exact_data_test = new Vector[approximator.TrainingData.Length];
             IVector[] appr_data_test = new Vector[approximator.TrainingData.Length];
             IVector[] exact_outputValues_test = new Vector[approximator.TrainingData.Length];
-            double[] abcccc = new double[approximator.TrainingData.Length];
+            double[] predictedValues = new double[approximator.TrainingData.Length];
 			for (int i = 0; i < approximator.TrainingData.Length; i++)
 			{
 				IVector tmpInputParameters = approximator.TrainingData.GetInputParameters(i);
@@ -663,7 +663,7 @@ namespace LORROTEC.Neural.Forms.Old
                 exact_data_test[i] = tmpInputParameters;
                 exact_outputValues_test[i] = tmpExactOutputValue;
                 appr_data_test[i] = tmpApproximatedOutputValue;
-                abcccc[i] = tmpApproximatedOutputValue[0];
+                predictedValues[i] = tmpApproximatedOutputValue[0];
 
                 if (testFromFile == false)
                 {
@@ -671,10 +671,10 @@ namespace LORROTEC.Neural.Forms.Old
                     approximatedOutputValues[i] = tmpApproximatedOutputValue;
                 }
 			}
-            // abc counts runs whose predictions over all training points are identical.
-            if (Enumerable.Min(abcccc) == Enumerable.Max(abcccc))
+            // Counts the runs whose predictions over all training points are identical.
+            if (Enumerable.Min(predictedValues) == Enumerable.Max(predictedValues))
             {
-                abc = abc + 1;
+                numConstantPredictionRuns = numConstantPredictionRuns + 1;
             }
             double maxError = 0.0;
             double averageError = 0.0;
@@ -829,10 +829,7 @@ namespace LORROTEC.Neural.Forms.Old
 				exactOutputValue = exactOutputValues[i];
                 approximatedOutputValue = approximatedOutputValues[i];
              
-                double ddd = (exactOutputValue[0]);
-                double ddd_2 = (approximatedOutputValue[0]);
-
-                exactError[i] = Math.Abs(ddd - ddd_2);
+                exactError[i] = Math.Abs(exactOutputValue[0] - approximatedOutputValue[0]);
                 // Each error is scaled by the output range of the training data, taken from the
                 // last output component. For example, exact 4, predicted 3.5 and range 25 give
                 // 0.02. A range of zero makes every error NaN or infinity.

@@ -386,14 +386,14 @@ public class NeuralParametricDemoOldCopy : Form
 
         // Filled by the approximator with the largest training error per output. The definition's
         // output i must describe the approximator's output i.
-        IVector errorsMeanTraining = new Vector(approximator.TrainingData.OutputLength);
-        approximator.GetErrorsTrainingMax(ref errorsMeanTraining);
+        IVector errorMaxTraining = new Vector(approximator.TrainingData.OutputLength);
+        approximator.GetErrorsTrainingMax(ref errorMaxTraining);
         for (int i = 0; i < approximator.TrainingData.OutputLength; i++)
         {
             strings = new string[2];
             strings[0] = NeuralDataDefinition.GetOutputElement(i).Name + ":";
             // Rounded to 6 decimals for display only.
-            strings[1] = System.Math.Round(errorsMeanTraining[i], 6).ToString();
+            strings[1] = System.Math.Round(errorMaxTraining[i], 6).ToString();
             dGridInfoValues.Rows.Add(strings);
         }
 
@@ -510,8 +510,8 @@ public class NeuralParametricDemoOldCopy : Form
             {
                 // Row i must correspond to network input i. A cleared cell or text that is not a
                 // number is flagged red like a value out of range.
-                double tmp;
-                if (!double.TryParse(Convert.ToString(dGridInputParam.Rows[i].Cells[2].Value), out tmp))
+                double value;
+                if (!double.TryParse(Convert.ToString(dGridInputParam.Rows[i].Cells[2].Value), out value))
                 {
                     dGridInputParam.Rows[i].Cells[2].Style.BackColor = Color.Red;
                     tbInfoLine.Text = "Value for parameter (" + NeuralDataDefinition.GetInputElement(i).Name + ") is not a number!";
@@ -520,12 +520,12 @@ public class NeuralParametricDemoOldCopy : Form
                 double minValue = NeuralDataDefinition.GetInputElement(i).MinimalValue;
                 double maxValue = NeuralDataDefinition.GetInputElement(i).MaximalValue;
 
-                if (tmp < minValue || tmp > maxValue)
+                if (value < minValue || value > maxValue)
                 {
                     dGridInputParam.Rows[i].Cells[2].Style.BackColor = Color.Red;
                     tbInfoLine.Text = "Value for parameter (" + NeuralDataDefinition.GetInputElement(i).Name + ") out of range!";
                 }
-                if (tmp >= minValue && tmp <= maxValue)
+                if (value >= minValue && value <= maxValue)
                 {
                     dGridInputParam.Rows[i].Cells[2].Style.BackColor = Color.White;
                 }
@@ -563,9 +563,9 @@ public class NeuralParametricDemoOldCopy : Form
 
     private void ReadValuesFromGrid(ref IVector Values)
     {
-        int numInput = approximator.TrainingData.OutputLength;
-        Values = new Vector(numInput);
-        for (int i = 0; i < numInput; i++)
+        int numOutput = approximator.TrainingData.OutputLength;
+        Values = new Vector(numOutput);
+        for (int i = 0; i < numOutput; i++)
         {
             string output = dGridOutputValues.Rows[i].Cells[2].Value.ToString();
             Values[i] = double.Parse(output);
@@ -576,13 +576,12 @@ public class NeuralParametricDemoOldCopy : Form
     /// </summary>
     private void WriteValesToGrid(IVector Values)
     {
-        int numInput = approximator.TrainingData.OutputLength;
-        for (int i = 0; i < numInput; i++)
+        int numOutput = approximator.TrainingData.OutputLength;
+        for (int i = 0; i < numOutput; i++)
         {
-            double tmp = Values[i];
-            tmp = System.Math.Round(tmp, 4);
-            string vector = tmp.ToString();
-            dGridOutputValues.Rows[i].Cells[2].Value = vector;
+            double value = Values[i];
+            value = System.Math.Round(value, 4);
+            dGridOutputValues.Rows[i].Cells[2].Value = value.ToString();
         }
     }
 
@@ -592,8 +591,8 @@ public class NeuralParametricDemoOldCopy : Form
         Parameters = new Vector(numInput);
         for (int i = 0; i < numInput; i++)
         {
-            string output = Convert.ToString(dGridInputParam.Rows[i].Cells[2].Value);
-            Parameters[i] = double.Parse(output);
+            string input = Convert.ToString(dGridInputParam.Rows[i].Cells[2].Value);
+            Parameters[i] = double.Parse(input);
         }
     }
     private void WriteParametersToGridPrediction(IVector Parameters)
@@ -601,10 +600,9 @@ public class NeuralParametricDemoOldCopy : Form
         int numInput = approximator.TrainingData.InputLength;
         for (int i = 0; i < numInput; i++)
         {
-            double tmp = Parameters[i];
-            tmp = System.Math.Round(tmp, 4);
-            string vector = tmp.ToString();
-            dGridInputParam.Rows[i].Cells[2].Value = vector;
+            double value = Parameters[i];
+            value = System.Math.Round(value, 4);
+            dGridInputParam.Rows[i].Cells[2].Value = value.ToString();
         }
     }
 
@@ -617,11 +615,11 @@ public class NeuralParametricDemoOldCopy : Form
         {
             IVector Parameter;
 
-            string output = dGridParmTestInputParamRand.Rows[i].Cells[4].Value.ToString();
+            string check = dGridParmTestInputParamRand.Rows[i].Cells[4].Value.ToString();
 
             // The check cell holds the string "True" after a grid rebuild and the bool true after
             // Select All. Both turn into "True" through ToString, so both count as checked.
-            if (output == "True")
+            if (check == "True")
             {
                 // Layout of each entry: [0] = input index as a double, [1] = minimum, [2] =
                 // maximum.
@@ -847,9 +845,9 @@ public class NeuralParametricDemoOldCopy : Form
         // Slots: [0] = minimum x, [1] = maximum x, [2] = minimum y, [3] = maximum y.
         IVector rangeX = new Vector(4);
         GraphPane myPane = new GraphPane();
-        int numTrainingRows = ParmTestSelectedPoints.Count;
+        int numSelectedPoints = ParmTestSelectedPoints.Count;
 
-        for (int k = 0; k < numTrainingRows; k++)
+        for (int k = 0; k < numSelectedPoints; k++)
         {
             IVector Parameters = null;
             // The sweep writes into this vector, so it works on a copy and the stored verification
@@ -884,7 +882,7 @@ public class NeuralParametricDemoOldCopy : Form
             }
 
             // Colour goes from dark blue for the first verification point to red for the last.
-            ApplyPlotSettingsCurveBlueRed(myCurve, k, numTrainingRows - 1);
+            ApplyPlotSettingsCurveBlueRed(myCurve, k, numSelectedPoints - 1);
             myPane.CurveList.Add(myCurve);
         }
 
