@@ -243,7 +243,7 @@ namespace LORROTEC.Lib
         /// <summary>
         /// Number of seconds to wait before the file size is checked after it is created.
         /// </summary>
-        public double JMatBeforeSaveSleepTimeSeconds = 3.5;
+        public double JMatBeforeSaveSleepTimeSeconds = SimJMatProConst.JMatBeforeSaveSleepTimeSeconds;
 
 
         /// <summary>
