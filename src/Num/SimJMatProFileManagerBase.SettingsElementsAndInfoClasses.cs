@@ -620,7 +620,7 @@ namespace LORROTEC.Num
       /// <summary>Description of errors in loaded file, which maybe the result of file corruption.</summary>
       /// <remarks>
       ///   <para>The value is inherently loaded with the JMatPro results table.</para>
-      ///   <para>Set by property IsDataLoaded.</para>
+      ///   <para>Set by property DataErrorDescriptions.</para>
       /// </remarks>
       protected string _dataErrors;
 
