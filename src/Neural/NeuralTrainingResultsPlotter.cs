@@ -245,7 +245,6 @@ namespace LORROTEC.Neural {
 			PlotZedgraphCurve plotConvergence = new PlotZedgraphCurve(plotter);
 
 			List<int> epochNumbers = ntp.EpochNumbers;
-			int epochInBundle = Results.EpochsInBundle;
 
 			// The epoch number and the error vector share the index i, so EpochNumbers needs at
 			// least as many entries as the error list. Otherwise indexing throws.
@@ -383,7 +382,6 @@ namespace LORROTEC.Neural {
 			List<int> epochNumbers = ntp.EpochNumbers;
 
 			List<IVector> errors = ntp.ErrorsTrainingRmsList;
-			int epochInBundle = Results.EpochsInBundle;
 			for (int i = 0; i < errors.Count; i++) {
 				plotTrainingError.AddPoint(
 					epochNumbers[i],
