@@ -843,7 +843,7 @@ public class NeuralParametricDemoOldCopy : Form
         int numPoints = 50;
         double tmpGraphRange = 0;
         // Slots: [0] = minimum x, [1] = maximum x, [2] = minimum y, [3] = maximum y.
-        IVector rangeX = new Vector(4);
+        IVector rangeXY = new Vector(4);
         GraphPane myPane = new GraphPane();
         int numSelectedPoints = ParmTestSelectedPoints.Count;
 
@@ -869,16 +869,16 @@ public class NeuralParametricDemoOldCopy : Form
 
                 myCurve.AddPoint(tmpPoint, tmpValue);
 
-                // The first sample of the first curve starts all four ranges.
+                // The first sample of the first curve starts all four rangeXY.
                 if (k == 0 && i == 0)
                 {
-                    rangeX[0] = tmpPoint; rangeX[1] = tmpPoint; rangeX[2] = tmpValue; rangeX[3] = tmpValue;
+                    rangeXY[0] = tmpPoint; rangeXY[1] = tmpPoint; rangeXY[2] = tmpValue; rangeXY[3] = tmpValue;
                 }
 
-                if (tmpPoint < rangeX[0]) rangeX[0] = tmpPoint;
-                if (tmpPoint > rangeX[1]) rangeX[1] = tmpPoint;
-                if (tmpValue < rangeX[2]) rangeX[2] = tmpValue;
-                if (tmpValue > rangeX[3]) rangeX[3] = tmpValue;
+                if (tmpPoint < rangeXY[0]) rangeXY[0] = tmpPoint;
+                if (tmpPoint > rangeXY[1]) rangeXY[1] = tmpPoint;
+                if (tmpValue < rangeXY[2]) rangeXY[2] = tmpValue;
+                if (tmpValue > rangeXY[3]) rangeXY[3] = tmpValue;
             }
 
             // Colour goes from dark blue for the first verification point to red for the last.
@@ -887,8 +887,8 @@ public class NeuralParametricDemoOldCopy : Form
         }
 
         // With tmpGraphRange at 0, the x axis spans exactly the swept range.
-        myPane.XAxis.Scale.Min = rangeX[0] - tmpGraphRange * 0.02;
-        myPane.XAxis.Scale.Max = rangeX[1] + tmpGraphRange * 0.02;
+        myPane.XAxis.Scale.Min = rangeXY[0] - tmpGraphRange * 0.02;
+        myPane.XAxis.Scale.Max = rangeXY[1] + tmpGraphRange * 0.02;
 
         myPane.AxisChange();
         ParmTestInitializeGraphPane(myPane, whichOutput, whichParameter);
