@@ -609,8 +609,8 @@ namespace LORROTEC.Neural.Forms {
 
       verificationData2D = new SampledDataSet();
       int numberOfSamples = numAllXPoints2D * numAllYPoints2D;
-      StructuredMesh2d3d meshCopy = new StructuredMesh2d3d();
-      meshCopy = plotDefault2D.Mesh;
+      StructuredMesh2d3d defaultMesh = new StructuredMesh2d3d();
+      defaultMesh = plotDefault2D.Mesh;
       // The verification set is the dense default mesh, not a separate sample. With the 100 by 100
       // grid it holds 10000 points, and each point's third coordinate is the true function value.
       // The loop count must equal the size of the mesh built in GenerateDefaultPoints2D.
@@ -620,7 +620,7 @@ namespace LORROTEC.Neural.Forms {
         vec3 xyzPoint = new vec3();
         IVector inputVector = new Vector(2);
         IVector outputVector = new Vector(1);
-        xyzPoint = meshCopy.GetValue(j);
+        xyzPoint = defaultMesh.GetValue(j);
         inputVector[0] = xyzPoint[0];
         inputVector[1] = xyzPoint[1];
         outputVector[0] = xyzPoint[2];
