@@ -522,12 +522,12 @@ namespace LORROTEC.Neural.Forms {
     }
 
     // The scalar bar
-    public void SclarBar2D(double minRange, double maxRange, ColorScale Color) {
+    public void SclarBar2D(double minRange, double maxRange, ColorScale colorScale) {
       plotter2D.DecorationHandler.ScalarBarTitle = "APROXIMATION ERROR";
       plotter2D.DecorationHandler.ScalarBarNumberOfLabels = 6;
       plotter2D.DecorationHandler.LookUpTableMinRange = minRange;
       plotter2D.DecorationHandler.LookUpTableMaxRange = maxRange;
-      plotter2D.DecorationHandler.LookUpTableColorScale = Color;
+      plotter2D.DecorationHandler.LookUpTableColorScale = colorScale;
       plotter2D.DecorationHandler.ShowScalarBar = true;
     }
 
