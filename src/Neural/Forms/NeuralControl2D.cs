@@ -783,7 +783,7 @@ namespace LORROTEC.Neural.Forms {
         this.cbEquation2D.Visible = true;
         this.tbSelfMadeEquation2D.Visible = false;
         // The formula used is again the one shown in the list.
-        this.equation2D = Convert.ToString(this.cbEquation2D.Text);
+        this.equation2D = this.cbEquation2D.Text;
       }
     }
 
@@ -883,14 +883,14 @@ namespace LORROTEC.Neural.Forms {
     // If another equation in the drop down room is chosen, the current training and testing data should be deleted and network reset
     private void cbEquation2D_SelectedIndexChanged(object sender, EventArgs e) {
       // Picking a listed formula discards the data and the network.
-      this.equation2D = Convert.ToString(this.cbEquation2D.Text);
+      this.equation2D = this.cbEquation2D.Text;
       this.ResetAll2D();
     }
 
     // Self made equations only reset when the network is trained again
     private void tbSelfMadeEquation2D_TextChanged(object sender, EventArgs e) {
       // There is no reset here. The typed text is used the next time data is generated.
-      this.equation2D = Convert.ToString(tbSelfMadeEquation2D.Text);
+      this.equation2D = tbSelfMadeEquation2D.Text;
     }
 
     // Data sampling rate
