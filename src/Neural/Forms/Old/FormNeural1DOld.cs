@@ -215,7 +215,7 @@ namespace LORROTEC.Neural.Forms.Old
 				// the final sample. For example, 1001 samples and samples = 3 give interval 500
 				// and indices 0, 500 and 1000. numSamples has a minimum of 3, so samples - 1 is at
 				// least 2.
-				int interval = Convert.ToInt32((defaultFunctionData.Length/(samples-1)));
+				int interval = defaultFunctionData.Length/(samples-1);
 				for (int i=0; i<samples; i++)
 				{
 					if (i == 0) // First point
@@ -376,7 +376,7 @@ namespace LORROTEC.Neural.Forms.Old
 		private void cbEquation_SelectedIndexChanged( object sender, EventArgs e )
 		{
 			// The chosen formula takes effect only on the next Generate Data.
-			equation = Convert.ToString(cbEquation.Text);
+			equation = cbEquation.Text;
 		}
 
 		#region functions
@@ -898,7 +898,7 @@ namespace LORROTEC.Neural.Forms.Old
         {
             // Typing replaces the formula used on the next Generate Data, even though the combo
             // box keeps its own selection.
-            equation = Convert.ToString(tbSelfMadeEquation.Text);
+            equation = tbSelfMadeEquation.Text;
         }
         private void cbSelfMade_CheckedChanged(object sender, EventArgs e)
         {
@@ -916,7 +916,7 @@ namespace LORROTEC.Neural.Forms.Old
                 tbSelfMadeEquation.Visible = false;
                 bthelp.Visible = false;
                 // The formula used is again the one shown in the list.
-                equation = Convert.ToString(cbEquation.Text);
+                equation = cbEquation.Text;
             }
         }
 
