@@ -522,12 +522,12 @@ namespace LORROTEC.Neural.Forms {
     }
 
     // The scalar bar
-    public void SclarBar2D(double minRange, double maxRange, ColorScale Color) {
+    public void SclarBar2D(double minRange, double maxRange, ColorScale colorScale) {
       plotter2D.DecorationHandler.ScalarBarTitle = "APROXIMATION ERROR";
       plotter2D.DecorationHandler.ScalarBarNumberOfLabels = 6;
       plotter2D.DecorationHandler.LookUpTableMinRange = minRange;
       plotter2D.DecorationHandler.LookUpTableMaxRange = maxRange;
-      plotter2D.DecorationHandler.LookUpTableColorScale = Color;
+      plotter2D.DecorationHandler.LookUpTableColorScale = colorScale;
       plotter2D.DecorationHandler.ShowScalarBar = true;
     }
 
@@ -609,8 +609,8 @@ namespace LORROTEC.Neural.Forms {
 
       verificationData2D = new SampledDataSet();
       int numberOfSamples = numAllXPoints2D * numAllYPoints2D;
-      StructuredMesh2d3d meshCopy = new StructuredMesh2d3d();
-      meshCopy = plotDefault2D.Mesh;
+      StructuredMesh2d3d defaultMesh = new StructuredMesh2d3d();
+      defaultMesh = plotDefault2D.Mesh;
       // The verification set is the dense default mesh, not a separate sample. With the 100 by 100
       // grid it holds 10000 points, and each point's third coordinate is the true function value.
       // The loop count must equal the size of the mesh built in GenerateDefaultPoints2D.
@@ -620,7 +620,7 @@ namespace LORROTEC.Neural.Forms {
         vec3 xyzPoint = new vec3();
         IVector inputVector = new Vector(2);
         IVector outputVector = new Vector(1);
-        xyzPoint = meshCopy.GetValue(j);
+        xyzPoint = defaultMesh.GetValue(j);
         inputVector[0] = xyzPoint[0];
         inputVector[1] = xyzPoint[1];
         outputVector[0] = xyzPoint[2];
@@ -783,7 +783,7 @@ namespace LORROTEC.Neural.Forms {
         this.cbEquation2D.Visible = true;
         this.tbSelfMadeEquation2D.Visible = false;
         // The formula used is again the one shown in the list.
-        this.equation2D = Convert.ToString(this.cbEquation2D.Text);
+        this.equation2D = this.cbEquation2D.Text;
       }
     }
 
@@ -883,14 +883,14 @@ namespace LORROTEC.Neural.Forms {
     // If another equation in the drop down room is chosen, the current training and testing data should be deleted and network reset
     private void cbEquation2D_SelectedIndexChanged(object sender, EventArgs e) {
       // Picking a listed formula discards the data and the network.
-      this.equation2D = Convert.ToString(this.cbEquation2D.Text);
+      this.equation2D = this.cbEquation2D.Text;
       this.ResetAll2D();
     }
 
     // Self made equations only reset when the network is trained again
     private void tbSelfMadeEquation2D_TextChanged(object sender, EventArgs e) {
       // There is no reset here. The typed text is used the next time data is generated.
-      this.equation2D = Convert.ToString(tbSelfMadeEquation2D.Text);
+      this.equation2D = tbSelfMadeEquation2D.Text;
     }
 
     // Data sampling rate
