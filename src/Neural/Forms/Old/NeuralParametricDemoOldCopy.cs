@@ -869,7 +869,7 @@ public class NeuralParametricDemoOldCopy : Form
 
                 myCurve.AddPoint(tmpPoint, tmpValue);
 
-                // The first sample of the first curve starts all four rangeXY.
+                // The first sample of the first curve starts all four ranges.
                 if (k == 0 && i == 0)
                 {
                     rangeXY[0] = tmpPoint; rangeXY[1] = tmpPoint; rangeXY[2] = tmpValue; rangeXY[3] = tmpValue;
