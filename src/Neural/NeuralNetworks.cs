@@ -373,11 +373,11 @@ namespace LORROTEC.Neural
       IBoundingBox minMaxoutput = null;
       Approximator.TrainingData.GetOutputRange(out minMaxoutput);
 
-      double max = 0;
+      double outputRange = 0;
       for (int i = 0; i < Approximator.OutputLength; i++)
         {
-        // Each pass overwrites max, so only the range of the last output component remains.
-        max = minMaxoutput.GetMax(i) - minMaxoutput.GetMin(i);
+        // Each pass overwrites outputRange, so only the range of the last output component remains.
+        outputRange = minMaxoutput.GetMax(i) - minMaxoutput.GetMin(i);
         }
 
       // Inputs, exact outputs and approximations are collected per training point but never
@@ -419,11 +419,11 @@ namespace LORROTEC.Neural
     private static void CalculateError(IBoundingBox bounds, IVector[] exactOutputValues, IVector[] approximatedOutputValues,
                                         out double maxError, out double averageError)
       {
-      double max = 0;
+      double outputRange = 0;
       for (int i = 0; i < bounds.Dimension; i++)
         {
         // Only the range of the last output is kept. A zero range makes every error infinite or NaN.
-        max = bounds.GetMax(i) - bounds.GetMin(i);
+        outputRange = bounds.GetMax(i) - bounds.GetMin(i);
         }
 
       double[] CalcRelErr = new double[exactOutputValues.Length];
@@ -446,7 +446,7 @@ namespace LORROTEC.Neural
         // approximation 3.8 with range 2.0, the error is 0.1.
         CalcRelErr[i] = Math.Abs(x - y);
 
-        CalcRelErr[i] = CalcRelErr[i] / max;
+        CalcRelErr[i] = CalcRelErr[i] / outputRange;
         }
 
 
