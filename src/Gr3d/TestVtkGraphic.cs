@@ -49,16 +49,16 @@ namespace LORROTEC.Gr3d
 
       BoundingBox2d bounds = new BoundingBox2d(minX, maxX, minY, maxY);
 
-      VtkPlotter start = new VtkPlotter();
-      start.WindowSizeX = 1000;
-      start.WindowSizeY = 800;
-      start.DecorationHandler.CubeAxesFlyMode = VtkFlyMode.CLOSEST;
-      start.DecorationHandler.CubeAxesXLabel = "X LABEL";
-      start.DecorationHandler.CubeAxesYLabel = "Y LABEL";
-      start.DecorationHandler.CubeAxesZLabel = "Z LABEL";
+      VtkPlotter plotter = new VtkPlotter();
+      plotter.WindowSizeX = 1000;
+      plotter.WindowSizeY = 800;
+      plotter.DecorationHandler.CubeAxesFlyMode = VtkFlyMode.CLOSEST;
+      plotter.DecorationHandler.CubeAxesXLabel = "X LABEL";
+      plotter.DecorationHandler.CubeAxesYLabel = "Y LABEL";
+      plotter.DecorationHandler.CubeAxesZLabel = "Z LABEL";
 
       // Definicija idealne (točne) funkcije.
-      VtkSurfacePlot computedLn = new VtkSurfacePlot(start);
+      VtkSurfacePlot computedLn = new VtkSurfacePlot(plotter);
       computedLn.OutputLevel = +1;
       computedLn.SetSurfaceDefinition(cutter);
       computedLn.SetBoundsParameters(bounds);
@@ -168,7 +168,7 @@ namespace LORROTEC.Gr3d
       ExampleValueFunctionDiff3D valueFunction = new ExampleValueFunctionDiff3D(cutter, networkFunction);
 
       // Definiranje plota, ki ga bomo tudi dejansko izrisal.
-      VtkSurfacePlot compare = new VtkSurfacePlot(start);
+      VtkSurfacePlot compare = new VtkSurfacePlot(plotter);
 
       compare.OutputLevel = +1;
       compare.SetBoundsParameters(bounds);
@@ -226,7 +226,7 @@ namespace LORROTEC.Gr3d
       computedCutter.CreateCustomPlot();
 
 
-      VtkContourPlot computedContours = new VtkContourPlot(start);
+      VtkContourPlot computedContours = new VtkContourPlot(plotter);
 
 
       computedContours.OutputLevel = +1;
