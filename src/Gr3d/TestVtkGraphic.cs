@@ -209,16 +209,16 @@ namespace LORROTEC.Gr3d
         vec3 vecFromMesh1 = new vec3();
         vecFromMesh1 = trainingMesh.GetValue(counter3);
 
-        vec3 vecFromMesh2 = new vec3();
-        vecFromMesh2.Z = networkFunction.Value(new Vector2d(vecFromMesh1.X, vecFromMesh1.Y));
+        vec3 vecFromNetwork = new vec3();
+        vecFromNetwork.Z = networkFunction.Value(new Vector2d(vecFromMesh1.X, vecFromMesh1.Y));
 
 
         computedCutter.AddPoint(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh1.Z);
         // Both points share the x and y of the fine mesh; the second takes the network's height
         // there, and the line drawn next joins the two, so its length is the network's error.
-        computedCutter.AddPoint(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh2.Z);
+        computedCutter.AddPoint(vecFromMesh1.X, vecFromMesh1.Y, vecFromNetwork.Z);
 
-        computedCutter.AddLine(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh1.Z, vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh2.Z);
+        computedCutter.AddLine(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh1.Z, vecFromMesh1.X, vecFromMesh1.Y, vecFromNetwork.Z);
 
         counter3 += step;
         }
