@@ -202,12 +202,12 @@ namespace LORROTEC.Gr3d
       // giving indices 17, 34, ..., 850.
       int step = Convert.ToInt32(Math.Truncate(NumTrainPoints / (double)(num + 1)));
 
-      int counter3 = step;
+      int meshIndex = step;
 
       for (int counter1 = 0; counter1 < num; counter1++)
         {
         vec3 vecFromMesh1 = new vec3();
-        vecFromMesh1 = trainingMesh.GetValue(counter3);
+        vecFromMesh1 = trainingMesh.GetValue(meshIndex);
 
         vec3 vecFromNetwork = new vec3();
         vecFromNetwork.Z = networkFunction.Value(new Vector2d(vecFromMesh1.X, vecFromMesh1.Y));
@@ -220,7 +220,7 @@ namespace LORROTEC.Gr3d
 
         computedCutter.AddLine(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh1.Z, vecFromMesh1.X, vecFromMesh1.Y, vecFromNetwork.Z);
 
-        counter3 += step;
+        meshIndex += step;
         }
 
       computedCutter.CreateCustomPlot();
