@@ -49,16 +49,16 @@ namespace LORROTEC.Gr3d
 
       BoundingBox2d bounds = new BoundingBox2d(minX, maxX, minY, maxY);
 
-      VtkPlotter start = new VtkPlotter();
-      start.WindowSizeX = 1000;
-      start.WindowSizeY = 800;
-      start.DecorationHandler.CubeAxesFlyMode = VtkFlyMode.CLOSEST;
-      start.DecorationHandler.CubeAxesXLabel = "X LABEL";
-      start.DecorationHandler.CubeAxesYLabel = "Y LABEL";
-      start.DecorationHandler.CubeAxesZLabel = "Z LABEL";
+      VtkPlotter plotter = new VtkPlotter();
+      plotter.WindowSizeX = 1000;
+      plotter.WindowSizeY = 800;
+      plotter.DecorationHandler.CubeAxesFlyMode = VtkFlyMode.CLOSEST;
+      plotter.DecorationHandler.CubeAxesXLabel = "X LABEL";
+      plotter.DecorationHandler.CubeAxesYLabel = "Y LABEL";
+      plotter.DecorationHandler.CubeAxesZLabel = "Z LABEL";
 
       // Definicija idealne (točne) funkcije.
-      VtkSurfacePlot computedLn = new VtkSurfacePlot(start);
+      VtkSurfacePlot computedLn = new VtkSurfacePlot(plotter);
       computedLn.OutputLevel = +1;
       computedLn.SetSurfaceDefinition(cutter);
       computedLn.SetBoundsParameters(bounds);
@@ -168,7 +168,7 @@ namespace LORROTEC.Gr3d
       ExampleValueFunctionDiff3D valueFunction = new ExampleValueFunctionDiff3D(cutter, networkFunction);
 
       // Definiranje plota, ki ga bomo tudi dejansko izrisal.
-      VtkSurfacePlot compare = new VtkSurfacePlot(start);
+      VtkSurfacePlot compare = new VtkSurfacePlot(plotter);
 
       compare.OutputLevel = +1;
       compare.SetBoundsParameters(bounds);
@@ -202,31 +202,31 @@ namespace LORROTEC.Gr3d
       // giving indices 17, 34, ..., 850.
       int step = Convert.ToInt32(Math.Truncate(NumTrainPoints / (double)(num + 1)));
 
-      int counter3 = step;
+      int meshIndex = step;
 
       for (int counter1 = 0; counter1 < num; counter1++)
         {
         vec3 vecFromMesh1 = new vec3();
-        vecFromMesh1 = trainingMesh.GetValue(counter3);
+        vecFromMesh1 = trainingMesh.GetValue(meshIndex);
 
-        vec3 vecFromMesh2 = new vec3();
-        vecFromMesh2.Z = networkFunction.Value(new Vector2d(vecFromMesh1.X, vecFromMesh1.Y));
+        vec3 vecFromNetwork = new vec3();
+        vecFromNetwork.Z = networkFunction.Value(new Vector2d(vecFromMesh1.X, vecFromMesh1.Y));
 
 
         computedCutter.AddPoint(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh1.Z);
         // Both points share the x and y of the fine mesh; the second takes the network's height
         // there, and the line drawn next joins the two, so its length is the network's error.
-        computedCutter.AddPoint(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh2.Z);
+        computedCutter.AddPoint(vecFromMesh1.X, vecFromMesh1.Y, vecFromNetwork.Z);
 
-        computedCutter.AddLine(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh1.Z, vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh2.Z);
+        computedCutter.AddLine(vecFromMesh1.X, vecFromMesh1.Y, vecFromMesh1.Z, vecFromMesh1.X, vecFromMesh1.Y, vecFromNetwork.Z);
 
-        counter3 += step;
+        meshIndex += step;
         }
 
       computedCutter.CreateCustomPlot();
 
 
-      VtkContourPlot computedContours = new VtkContourPlot(start);
+      VtkContourPlot computedContours = new VtkContourPlot(plotter);
 
 
       computedContours.OutputLevel = +1;
