@@ -347,13 +347,13 @@ public abstract partial class SimJMatProFileManagerBase : ILockable
 		if (jointParameters == null)
 			throw new ArgumentException("Vector of problem parameters not specified (null reference).");
 
-		bool dimSet = false;
+		bool resizeNeeded = false;
 		if (processParameters == null)
-			dimSet = true;
+			resizeNeeded = true;
 		else if (processParameters.Length != NumProcessParameters)
-			dimSet = true;
+			resizeNeeded = true;
 
-		if (dimSet)
+		if (resizeNeeded)
 			VectorBase.Resize(ref processParameters, NumProcessParameters);
 
 		for (int i = 0; i < NumProcessParameters; ++i)
