@@ -572,7 +572,7 @@ namespace LORROTEC.Num
         public virtual string GetMaterialDirectoryPath(string specifiedMaterialDirectoryPath,
             bool throwExceptions)
         {
-            string retIODirName = null;
+            string materialDirectoryPath = null;
             if (string.IsNullOrEmpty(specifiedMaterialDirectoryPath))
             {
                 if (throwExceptions)
@@ -583,21 +583,21 @@ namespace LORROTEC.Num
                 string test = specifiedMaterialDirectoryPath;
                 if (Directory.Exists(test))
                 {
-                    retIODirName = test;
+                    materialDirectoryPath = test;
                 }
                 else
                 {
                     test = Path.Combine(RootDataDirectoryPath, specifiedMaterialDirectoryPath);
                     if (Directory.Exists(test))
                     {
-                        retIODirName = test;
+                        materialDirectoryPath = test;
                     }
                     else
                     {
                         test = Path.Combine(WorkingDirectory, specifiedMaterialDirectoryPath);
                         if (Directory.Exists(test))
                         {
-                            retIODirName = test;
+                            materialDirectoryPath = test;
                         }
                         else
                         {
@@ -613,7 +613,7 @@ namespace LORROTEC.Num
             }
 
 
-            return retIODirName;
+            return materialDirectoryPath;
         }
         #endregion Directory handling
 
