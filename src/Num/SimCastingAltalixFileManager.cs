@@ -892,7 +892,7 @@ namespace LORROTEC.Num
                 // sw.Time gives the duration of the last Start/Stop span and TotalTime the sum
                 // over all spans.
                 var sw = new StopWatch1();
-                double twi = 0, tr = 0, two = 0, ttot = 0;
+                double writeInputTime = 0, runTime = 0, readOutputTime = 0, totalTime = 0;
 
                 sw.Start();
                 // Deletion must come before the run, otherwise a missing new result would be
@@ -900,18 +900,18 @@ namespace LORROTEC.Num
                 DeleteOutputFiles();
                 WriteInputParameters(inputParameters);
                 sw.Stop();
-                twi = sw.Time;
+                writeInputTime = sw.Time;
 
                 sw.Start();
                 RunSimulator();
                 sw.Stop();
-                tr = sw.Time;
+                runTime = sw.Time;
 
                 sw.Start();
                 ReadOutputValues(ref outputValues);
                 sw.Stop();
-                two = sw.Time;
-                ttot = sw.TotalTime;
+                readOutputTime = sw.Time;
+                totalTime = sw.TotalTime;
 
                 // A null result here means the simulator produced no readable output file.
                 if (outputValues == null)
@@ -927,8 +927,8 @@ namespace LORROTEC.Num
                 if (OutputLevel > 0)
                 {
                     Console.WriteLine("... calculation of response finished.");
-                    Console.WriteLine($"Durations: Writing input: {twi} s, running simulation: {tr} s, " +
-                        $"{Environment.NewLine}  reading output: {two} s, total: {ttot}s.");
+                    Console.WriteLine($"Durations: Writing input: {writeInputTime} s, running simulation: {runTime} s, " +
+                        $"{Environment.NewLine}  reading output: {readOutputTime} s, total: {totalTime}s.");
                     Console.WriteLine($"Calculated Response:");
                     Console.WriteLine($"  {"" + outputValues}");
                 }
