@@ -937,24 +937,24 @@ namespace LORROTEC.Num
 
         public override string ToString()
         {
-            var out1 = new StringBuilder();
-            out1.AppendLine("======");
-            out1.AppendLine("Interface with casting simulation code of Alex Example.");
-            out1.AppendLine($"  Project name: {ProjectName}");
-            out1.AppendLine($"  Simulation name: {SimulationName}");
-            out1.AppendLine($"  Root directory: {RootDirectory}");
-            out1.AppendLine($"----");
-            out1.AppendLine($"  Executable directory: {ExecutableDirpath}");
-            out1.AppendLine($"  Input directory: {InputDirpath}");
-            out1.AppendLine($"  Output directory: {OutputDirpath}");
-            out1.AppendLine($"----");
-            out1.AppendLine($"  Executable: {ExecutablePath}");
-            out1.AppendLine($"  File containing simulation name: {SimulationNamePath}");
-            out1.AppendLine($"  Opt. input file (JSON): {OptInputJsonPath}");
-            out1.AppendLine($"  Opt. output file (JSON): {OptOutputJsonPath}");
-            out1.AppendLine("------");
+            var sb = new StringBuilder();
+            sb.AppendLine("======");
+            sb.AppendLine("Interface with casting simulation code of Alex Example.");
+            sb.AppendLine($"  Project name: {ProjectName}");
+            sb.AppendLine($"  Simulation name: {SimulationName}");
+            sb.AppendLine($"  Root directory: {RootDirectory}");
+            sb.AppendLine($"----");
+            sb.AppendLine($"  Executable directory: {ExecutableDirpath}");
+            sb.AppendLine($"  Input directory: {InputDirpath}");
+            sb.AppendLine($"  Output directory: {OutputDirpath}");
+            sb.AppendLine($"----");
+            sb.AppendLine($"  Executable: {ExecutablePath}");
+            sb.AppendLine($"  File containing simulation name: {SimulationNamePath}");
+            sb.AppendLine($"  Opt. input file (JSON): {OptInputJsonPath}");
+            sb.AppendLine($"  Opt. output file (JSON): {OptOutputJsonPath}");
+            sb.AppendLine("------");
 
-            return out1.ToString();
+            return sb.ToString();
         }
     }
 }
