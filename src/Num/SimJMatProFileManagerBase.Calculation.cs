@@ -834,8 +834,7 @@ namespace LORROTEC.Num
                     for (int row = 0; row < this.GetNumCompositionElements(); row++)
                     {
                         string symbol = GetCompositionElementSymbol(row);
-                        JMatProElemetData copy = GetElementData(symbol).Getcopy();
-                        _compositionData.Add(copy);
+                        _compositionData.Add(GetElementData(symbol).Getcopy());
                     }
                 }
 
