@@ -892,7 +892,7 @@ namespace LORROTEC.Num
                 // sw.Time gives the duration of the last Start/Stop span and TotalTime the sum
                 // over all spans.
                 var sw = new StopWatch1();
-                double twi = 0, tr = 0, two = 0, ttot = 0;
+                double writeInputTime = 0, runTime = 0, readOutputTime = 0, totalTime = 0;
 
                 sw.Start();
                 // Deletion must come before the run, otherwise a missing new result would be
@@ -900,18 +900,18 @@ namespace LORROTEC.Num
                 DeleteOutputFiles();
                 WriteInputParameters(inputParameters);
                 sw.Stop();
-                twi = sw.Time;
+                writeInputTime = sw.Time;
 
                 sw.Start();
                 RunSimulator();
                 sw.Stop();
-                tr = sw.Time;
+                runTime = sw.Time;
 
                 sw.Start();
                 ReadOutputValues(ref outputValues);
                 sw.Stop();
-                two = sw.Time;
-                ttot = sw.TotalTime;
+                readOutputTime = sw.Time;
+                totalTime = sw.TotalTime;
 
                 // A null result here means the simulator produced no readable output file.
                 if (outputValues == null)
@@ -927,8 +927,8 @@ namespace LORROTEC.Num
                 if (OutputLevel > 0)
                 {
                     Console.WriteLine("... calculation of response finished.");
-                    Console.WriteLine($"Durations: Writing input: {twi} s, running simulation: {tr} s, " +
-                        $"{Environment.NewLine}  reading output: {two} s, total: {ttot}s.");
+                    Console.WriteLine($"Durations: Writing input: {writeInputTime} s, running simulation: {runTime} s, " +
+                        $"{Environment.NewLine}  reading output: {readOutputTime} s, total: {totalTime}s.");
                     Console.WriteLine($"Calculated Response:");
                     Console.WriteLine($"  {"" + outputValues}");
                 }
@@ -937,24 +937,24 @@ namespace LORROTEC.Num
 
         public override string ToString()
         {
-            var out1 = new StringBuilder();
-            out1.AppendLine("======");
-            out1.AppendLine("Interface with casting simulation code of Alex Example.");
-            out1.AppendLine($"  Project name: {ProjectName}");
-            out1.AppendLine($"  Simulation name: {SimulationName}");
-            out1.AppendLine($"  Root directory: {RootDirectory}");
-            out1.AppendLine($"----");
-            out1.AppendLine($"  Executable directory: {ExecutableDirpath}");
-            out1.AppendLine($"  Input directory: {InputDirpath}");
-            out1.AppendLine($"  Output directory: {OutputDirpath}");
-            out1.AppendLine($"----");
-            out1.AppendLine($"  Executable: {ExecutablePath}");
-            out1.AppendLine($"  File containing simulation name: {SimulationNamePath}");
-            out1.AppendLine($"  Opt. input file (JSON): {OptInputJsonPath}");
-            out1.AppendLine($"  Opt. output file (JSON): {OptOutputJsonPath}");
-            out1.AppendLine("------");
+            var sb = new StringBuilder();
+            sb.AppendLine("======");
+            sb.AppendLine("Interface with casting simulation code of Alex Example.");
+            sb.AppendLine($"  Project name: {ProjectName}");
+            sb.AppendLine($"  Simulation name: {SimulationName}");
+            sb.AppendLine($"  Root directory: {RootDirectory}");
+            sb.AppendLine($"----");
+            sb.AppendLine($"  Executable directory: {ExecutableDirpath}");
+            sb.AppendLine($"  Input directory: {InputDirpath}");
+            sb.AppendLine($"  Output directory: {OutputDirpath}");
+            sb.AppendLine($"----");
+            sb.AppendLine($"  Executable: {ExecutablePath}");
+            sb.AppendLine($"  File containing simulation name: {SimulationNamePath}");
+            sb.AppendLine($"  Opt. input file (JSON): {OptInputJsonPath}");
+            sb.AppendLine($"  Opt. output file (JSON): {OptOutputJsonPath}");
+            sb.AppendLine("------");
 
-            return out1.ToString();
+            return sb.ToString();
         }
     }
 }
